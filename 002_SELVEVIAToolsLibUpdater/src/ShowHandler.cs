@@ -1,0 +1,4 @@
+namespace SELVEVIA.Tools.LibUpdater
+{
+    public delegate void ShowHandler();
+}

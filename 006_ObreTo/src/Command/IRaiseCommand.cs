@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace ObreTo.Command
+{
+    public interface IRaiseCommand
+    {
+        void RaiseCanExecuteChanged();
+    }
+}

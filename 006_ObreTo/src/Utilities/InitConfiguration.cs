@@ -1,0 +1,9 @@
+namespace ObreTo.Utilities
+{
+    public class InitConfiguration
+    {
+        public static void InitAutoMap()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using ObreTo.View;
+using ObreTo.ViewModel;
+
+namespace ObreTo.View
+{
+    public interface ILocalization
+    {
+        void Translate();
+    }
+}

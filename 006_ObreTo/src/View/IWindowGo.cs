@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace ObreTo.View
+{
+    public interface IWindowGo
+    {
+        void Init();
+    }
+}

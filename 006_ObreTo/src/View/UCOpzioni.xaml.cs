@@ -1,0 +1,38 @@
+using System.Windows.Controls;
+using ObreTo.Utilities;
+using ObreTo.ViewModel;
+
+namespace ObreTo.View
+{
+    /// <summary>
+    /// Interaction logic for UCOpzioni.xaml
+    /// </summary>
+    public partial class UCOpzioni 
+    {
+        private readonly UCOpzioniViewModel ucboViewModel;
+
+        public UCOpzioni()
+        {
+            InitializeComponent();
+
+            ucboViewModel = new UCOpzioniViewModel();
+            ucboViewModel.ShowUserControl += ShowUserControl;
+            DataContext = ucboViewModel;
+        }
+
+        private void ShowUserControl(object sender, UserControlEventArgs uce)
+        {
+            var oldContent = Container.Content as IUserControl;
+            if (oldContent != null) oldContent.Close();
+            Container.Content = uce.UserControlObj;
+        }
+
+        public override void Close()
+        {
+            ucboViewModel.ShowUserControl -= ShowUserControl;
+            var oldContent = Container.Content as IUserControl;
+            if (oldContent != null) oldContent.Close();
+            base.Close();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using System.Windows.Controls;
+using DevComponents.WpfSchedule;
+using ObreTo.ViewModel;
+using ObreTo.Utilities;
+
+namespace ObreTo.View
+{
+    public enum UCPFLState
+    {
+        Preventivo,
+        FoglioDiLavoro
+    };
+}

@@ -1,0 +1,21 @@
+using ObreTo.ViewModel;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ObreTo.View
+{
+    /// <summary>
+    /// Logica di interazione per UCRuoli.xaml
+    /// </summary>
+    public partial class UCRuoli : UCBase
+    {
+        private readonly UCRuoliViewModel ucrvm;
+
+        public UCRuoli()
+        {
+            InitializeComponent();
+            ucrvm = new UCRuoliViewModel();
+            DataContext = ucrvm;
+        }
+    }
+}

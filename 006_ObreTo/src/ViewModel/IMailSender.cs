@@ -1,0 +1,8 @@
+namespace ObreTo.ViewModel
+{    
+    internal interface IMailSender
+    {
+        string getSubjectMail();
+        string getBodyMail();
+    }
+}
