@@ -1,0 +1,6 @@
+namespace Talridor.Present.Core
+{
+    public interface IViewModel
+    {
+    }
+}
