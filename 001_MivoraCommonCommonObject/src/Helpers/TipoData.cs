@@ -1,0 +1,7 @@
+namespace Mivora.Common.CommonObject.Helpers
+{
+    public enum TipoData
+    {
+        Revisione
+    }
+}
