@@ -5,7 +5,7 @@ namespace Mivora.Common.CommonObject
 {
     [DataContract()]
     [Serializable()]
-    public class DettaglioDocumento : BaseObject
+    public class DettaglioDocumento : AbstractDettaglioDocumento
     {
         private string descrizione;
         [DataMember()]

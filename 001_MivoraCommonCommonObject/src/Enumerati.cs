@@ -2,6 +2,19 @@ using System.Runtime.Serialization;
 
 namespace Mivora.Common.CommonObject
 {
+    [DataContract]
+    public enum ArubaPlatform
+    {
+        [EnumMember] Standard,
+        [EnumMember] Digital3
+    }
+
+    [DataContract]
+    public enum PeriodoEnum
+    {
+        [EnumMember] ultimoMese
+    }
+
     public enum TipoDocumentoEmesso
     {
         FL = 0,

@@ -1,3 +1,5 @@
+using Mivora.Common.PrintService;
+
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 [global::System.ServiceModel.ServiceContractAttribute(ConfigurationName="INetwork", Namespace="http://mivora.com/CarService/2010/v0.1")]
 public interface INetwork {
@@ -32,10 +34,10 @@ public interface INetwork2 {
     bool EndPing(System.IAsyncResult result);
     
     [global::System.ServiceModel.OperationContractAttribute(Action="http://Mivora.Common/INetwork2/LogMessage2Mivora", ReplyAction="http://Mivora.Common/INetwork2/LogMessage2MivoraResponse")]
-    void LogMessage2Mivora(string message, int severity);
+    void LogMessage2Mivora(string message, ProxyClient.InfoType severity);
     
     [global::System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://Mivora.Common/INetwork2/LogMessage2Mivora", ReplyAction="http://Mivora.Common/INetwork2/LogMessage2MivoraResponse")]
-    System.IAsyncResult BeginLogMessage2Mivora(string message, int severity, System.AsyncCallback callback, object asyncState);
+    System.IAsyncResult BeginLogMessage2Mivora(string message, ProxyClient.InfoType severity, System.AsyncCallback callback, object asyncState);
     
     void EndLogMessage2Mivora(System.IAsyncResult result);
 }

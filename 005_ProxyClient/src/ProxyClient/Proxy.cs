@@ -6,6 +6,11 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Discovery;
 using System.Xml;
 using System.Configuration;
+using Proxy;
+using Mivora.Common.PrintService;
+using Mivora.Common.UpdateService;
+using ProxyClient.ServiceReferenceCarService;
+using ProxyClient.ServiceReferenceVivid;
 namespace ProxyClient
 {
     public class Proxy

@@ -100,7 +100,16 @@ namespace ProxyClient
         }
         private T CreateChannel()
         {
-            return _factory.CreateChannel();
+            try
+            {
+                return _factory.CreateChannel();
+            }
+            catch (ObjectDisposedException)
+            {
+                // Mono: l'abort di un channel mai aperto chiude anche la factory interna; la si ricrea
+                CreateFactory();
+                return _factory.CreateChannel();
+            }
         }
         private void CreateFactory()
         {

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+using ProxyClient.ServiceReferenceCarService;
 
 namespace Mivora.Common.UpdateService {
     

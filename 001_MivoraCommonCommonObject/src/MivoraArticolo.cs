@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Mivora.Common.CommonObject
+{
+    [DataContract()]
+    [Serializable()]
+    public class MivoraArticolo : BaseObject
+    {
+    }
+}
