@@ -1,4 +1,3 @@
-using LibUpdater;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Present.Validation;
 using Mivora.Common.CommonObject;
 using ObreTo.Service;
 using System;

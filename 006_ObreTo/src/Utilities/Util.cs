@@ -6,7 +6,6 @@ using System.Resources;
 using System.Windows.Threading;
 using System.Windows;
 using Mivora.Common.CommonObject;
-using ObreToLicenceBL;
 using ObreTo.Service;
 using System.Security.AccessControl;
 using System.Security.Principal;

@@ -1,21 +1,16 @@
-using LibUpdater;
 using System.ServiceModel;
 using Mivora.Common.CommonObject;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.Windows.Controls;
-using DevComponents.WpfEditors;
 using System.Windows;
 using System.Xml.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using ObreTo.Command;
 using ObreTo.View;
-using DevComponents.WpfSchedule;
 using ObreTo.ViewModel;
 using LicenceBL;
 using System.Windows.Threading;
-using DevComponents.WpfRibbon;
-using BusinessObjects;
 
 namespace ObreTo.Utilities
 {

@@ -3,7 +3,6 @@ using System.Security.Principal;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using DevComponents.WpfEditors;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 

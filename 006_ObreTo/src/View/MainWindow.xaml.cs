@@ -10,7 +10,6 @@ using System.Reflection;
 using ObreTo.Utilities;
 using DevComponents.WpfRibbon;
 using System.Runtime.InteropServices;
-using Microsoft.Windows.Controls;
 using System.Data;
 using System.Threading;
 

@@ -5,8 +5,6 @@ using ObreTo.Service.Utenti;
 using ObreTo.ViewModel;
 using ObreTo.Service.Anagrafica;
 using System.Diagnostics.CodeAnalysis;
-using Present.Core.Controls;
-using MessageBoxEx = Present.Core.Controls.MessageBoxEx;
 
 namespace ObreTo.View
 {

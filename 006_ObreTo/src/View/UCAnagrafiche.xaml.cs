@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using DataGridFilterLibrary;
-using DataGridFilterLibrary.Querying;
 using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;

@@ -1,6 +1,5 @@
 using System.Windows;
 using ObreTo.ViewModel;
-using DevComponents.WpfEditors;
 using System.Windows.Controls;
 
 namespace ObreTo.View

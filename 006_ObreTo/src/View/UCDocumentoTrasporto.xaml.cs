@@ -1,4 +1,3 @@
-using MessageBoxExLibrary;
 using ObreTo.ViewModel;
 using System;
 using System.Windows;

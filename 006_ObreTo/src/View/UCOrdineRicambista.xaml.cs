@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using Present.Service.Crosscutting.Runtime;
 using ObreTo.Utilities;
 using ObreTo.Service;
 using Mivora.Common.CommonObject;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using DevComponents.WpfSchedule;
 using ObreTo.ViewModel;
 using ObreTo.Utilities;
 

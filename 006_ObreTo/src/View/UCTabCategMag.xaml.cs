@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ObreTo.ViewModel;
 using System.Windows.Media.Animation;
-using Microsoft.Windows.Controls;
 
 namespace ObreTo.View
 {

@@ -1,5 +1,3 @@
-using Present.Business;
-using Present.Service.Be;
 using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;

@@ -21,9 +21,7 @@ using System.Xml;
 using Mivora.Common.CommonObject;
 using ObreTo.Validations;
 
-using BusinessObjects;
 using Brite.Controls;
-using FatturaElettronica;
 
 namespace ObreTo.ViewModel
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using Mivora.FaultException;
 using ProxyClient;
-using BusinessObjects.Fattura_Elettronica;
 using System.IO.Packaging;
 using System.Xml.Schema;
 using System.Security.Cryptography.X509Certificates;

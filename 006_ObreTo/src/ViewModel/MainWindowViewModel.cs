@@ -10,7 +10,6 @@ using System.Configuration;
 using System.IO;
 
 using SELVEVIA.Tools.LibUpdater;
-using CommonObject.DTO;
 using ProxyClient;
 
 using ObreTo.Command;
@@ -20,7 +19,6 @@ using ObreTo.Utilities;
 using ObreTo.View;
 using System.ComponentModel;
 using System.Threading;
-using ChromiumBrowser;
 
 
 

@@ -1,4 +1,3 @@
-using log4net;
 using ObreTo.Service;
 using ObreTo.Entities;
 

@@ -1,5 +1,4 @@
 #region USING DIRECTIVES
-using Microsoft.Reporting.WinForms;
 using ObreTo.Command;
 using ObreTo.Model;
 using ObreTo.Utilities;

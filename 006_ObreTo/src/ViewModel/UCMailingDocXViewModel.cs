@@ -1,5 +1,4 @@
 using DataGridFilterLibrary.Querying;
-using FatturaElettronica;
 using Novacode;
 using Mivora.Common.CommonObject;
 using ObreTo.Command;

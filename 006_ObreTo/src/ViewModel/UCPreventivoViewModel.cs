@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Input;
 using System.Windows;
-using Present.Service.Be;
 using ObreTo.Utilities;
 using ObreTo.View.Windows;
 using ObreTo.Model;
@@ -13,8 +12,6 @@ using ObreTo.Service;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using Present.Be.Database;
-using Microsoft.Reporting.WinForms;
 using ObreTo.View;
 
 namespace ObreTo.ViewModel

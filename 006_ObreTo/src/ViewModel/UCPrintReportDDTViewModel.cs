@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Mivora.Common.CommonObject;
-using Microsoft.Reporting.WinForms;
 using ObreTo.Utilities;
 using ObreTo.Service;
 using ObreTo.Model;

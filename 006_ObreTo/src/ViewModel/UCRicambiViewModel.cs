@@ -13,7 +13,6 @@ using DataGridFilterLibrary.Querying;
 using SHDocVw;
 using System.Windows.Threading;
 using System.Threading;
-using DevComponents.WpfEditors;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;

@@ -7,7 +7,6 @@ using ObreTo.Utilities;
 using ObreTo.Command;
 using ObreTo.View;
 using ObreTo.Service;
-using ObreToLicenceBL;
 
 namespace ObreTo.ViewModel
 {

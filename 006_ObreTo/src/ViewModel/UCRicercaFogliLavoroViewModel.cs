@@ -5,8 +5,6 @@ using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using DataGridFilterLibrary.Querying;
 using ObreTo.Command;
-using DataGridFilterLibrary;
-using DataGridFilterLibrary.CollectionOp;
 using System.Windows;
 using ObreTo.Utilities;
 using ObreTo.Service;

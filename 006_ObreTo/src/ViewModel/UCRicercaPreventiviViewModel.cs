@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using DataGridFilterLibrary.Querying;
-using DataGridFilterLibrary.Support;
 using Mivora.Common.CommonObject;
 using ObreTo.View;
 using ObreTo.Command;

@@ -5,15 +5,12 @@ using ObreTo.Command;
 using ObreTo.Service;
 using System.Windows;
 using System.Windows.Threading;
-using BusinessObjects;
-using BusinessObjects.Print;
 using ObreTo.Utilities;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using System.Collections.Generic;
 using ObreTo.LogInfrastructure;
 using System.Windows.Controls;
-using DataGridFilterLibrary;
 using DataGridFilterLibrary.Querying;
 using System.Linq;
 

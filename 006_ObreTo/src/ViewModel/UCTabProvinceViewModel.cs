@@ -1,4 +1,3 @@
-using BusinessObjects;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using ObreTo.Service;

@@ -1,9 +1,4 @@
-using DataGridFilterLibrary.Querying.Logic;
 using DataGridFilterLibrary.Querying;
-using DataGridFilterLibrary.Support;
-using DataGridFilterLibrary.Support.Converters;
-using DataGridFilterLibrary.Utils;
-using DataGridFilterLibrary.Data;
 using Microsoft.Win32;
 using Mivora.Common.CommonObject;
 using ObreTo.Command;
@@ -15,16 +10,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using System.Collections.ObjectModel;
-using DevComponents.WpfEditors;
-using DevComponents.WpfSchedule;
 using System.Windows.Controls.Primitives;
-using DataGridFilterLibrary;
-using DevComponents.WpfResources;
 using System.Windows;
 using System.Windows.Threading;
 using ObreTo.Model;
 using System.ServiceModel;
-using Microsoft.Reporting.WinForms;
 
 namespace ObreTo.ViewModel
 {

@@ -1,7 +1,4 @@
-using DataGridFilterLibrary;
-using DataGridFilterLibrary.MultiValues;
 using DataGridFilterLibrary.Querying;
-using DataGridFilterLibrary.ValueWrapper;
 
 using Mivora.Common.CommonObject;
 using Mivora.Common.CommonObject.Static;

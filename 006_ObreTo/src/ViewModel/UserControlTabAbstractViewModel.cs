@@ -1,9 +1,3 @@
-using DataGridFilterLibrary.Querying.Logic;
-using DataGridFilterLibrary.Querying;
-using DataGridFilterLibrary.Support;
-using DataGridFilterLibrary.Support.Converters;
-using DataGridFilterLibrary.Utils;
-using DataGridFilterLibrary.Data;
 using Microsoft.Win32;
 using Mivora.Common.CommonObject;
 using ObreTo.Command;
@@ -12,16 +6,11 @@ using ObreTo.Utilities;
 using ObreTo.View;
 using System.Windows.Controls;
 using System.ComponentModel;
-using DevComponents.WpfEditors;
-using DevComponents.WpfSchedule;
 using System.Windows.Controls.Primitives;
-using DataGridFilterLibrary;
-using DevComponents.WpfResources;
 using System.Windows;
 using System.Windows.Threading;
 using ObreTo.Model;
 using System.ServiceModel;
-using Microsoft.Reporting.WinForms;
 
 namespace ObreTo.ViewModel
 {
