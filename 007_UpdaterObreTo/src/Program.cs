@@ -33,10 +33,13 @@ namespace UpdaterObreTo
     {
       try
       {
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        {
         IntPtr windowHandle = Process.GetCurrentProcess().MainWindowHandle;
         IntPtr hMenu = GetSystemMenu(windowHandle, false);
         EnableMenuItem(hMenu, SC_CLOSE, MF_GRAYED);
         RemoveMenu(hMenu, SC_CLOSE, MF_BYCOMMAND);
+        }
 
         AULog = new AULogger();
         AULog.Add("UpdaterObreTo", "START UpdaterObreTo");
