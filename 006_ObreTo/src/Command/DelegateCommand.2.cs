@@ -14,7 +14,7 @@ namespace ObreTo.Command
         /// </summary>
         /// <param name="executeMethod">Delegate to execute when Execute is called on the command.</param>
         public DelegateCommand(Action<T> executeMethod)
-            : this(executeMethod, o => true)
+            : base(o => executeMethod((T)o), o => true)
         {
         }
 

@@ -13,7 +13,7 @@ namespace ObreTo.Command
         /// </summary>        
         /// <param name="executeMethod">Execute method delegate</param>
         public DelegateCommand(Action executeMethod) :
-            this(executeMethod, () => true)
+            this(o => executeMethod(), o => true)
         {
 
         }

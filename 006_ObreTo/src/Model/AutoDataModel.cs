@@ -3,7 +3,6 @@ using ObreTo.Service;
 using System;
 namespace ObreTo.Model
 {
-    using ObreTo.Core;
     using System.Threading.Tasks;
     using System.Collections.Generic;
 

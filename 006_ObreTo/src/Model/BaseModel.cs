@@ -161,6 +161,42 @@ namespace ObreTo.Model
             IsDisposed = true;
         }
 
+        /// <summary>
+        /// Esegue in un task l'operazione verso il server; le eccezioni vanno a ManageException
+        /// </summary>
+        protected void StartAsync(Action operazione)
+        {
+            if (IsDisposed) return;
+            System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                try
+                {
+                    operazione();
+                }
+                catch (Exception ex)
+                {
+                    ManageException(ex);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Esegue un'operazione sincrona che restituisce un esito: esitoSeChiuso se il model è chiuso, -1 se fallisce
+        /// </summary>
+        protected int Esegui(Func<int> operazione, int esitoSeChiuso)
+        {
+            if (IsDisposed) return esitoSeChiuso;
+            try
+            {
+                return operazione();
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+        }
+
         //this is used by subclasses
         internal void ManageException(Exception ex)
         {

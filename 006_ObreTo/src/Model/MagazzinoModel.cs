@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
-using System.Windows;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 using System.Threading.Tasks;

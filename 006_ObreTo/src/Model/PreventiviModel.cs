@@ -4,6 +4,7 @@ namespace ObreTo.Model
     using System.Collections.Generic;
     using System.Linq;
     using Mivora.Common.CommonObject;
+    using ObreTo.Utilities;
 
     /// <summary>
     /// Classe per la gestione dell'ANAGRAFICA PREVENTIVI

@@ -48,6 +48,19 @@ namespace ObreTo.Model
         FoglioLavDocRegimeForfettario,
         PreventivoRegimeForfettario,
         LavEseguitaRegimeForfettario,
-        FoglioLavDocWithCondioniVetturaRegimeForfettario
+        FoglioLavDocWithCondioniVetturaRegimeForfettario,
+
+        #region Altri nomi degli stessi report (importi ivati e condizioni del veicolo li decide RdlcUtils dalle opzioni dell'utente)
+        RicFiscCmFatt = RicevutaFiscCmFatt,
+        RicFiscSpCmFatt = RicevutaFisc,
+        RicFiscCmFattDuplice = RicevutaFiscCmFattDupliceCopia,
+        RicFiscSpCmFattDuplice = RicevutaFiscDupliceCopia,
+        CliStampaFatturatoCompatto = RiepilogoDocumentiContabili,
+        CliStampaFatturatoEsteso = RiepilogoDocumentiContabiliEsteso,
+        FoglioLavDocConImportoIvato = FoglioLavDoc,
+        FoglioLavDocCheckCondVeiFdl = FoglioLavDocWithCondioniVettura,
+        FoglioLavDocConImportoIvatoECondVeiFdl = FoglioLavDocWithCondioniVettura,
+        AnteprimaPreventivo = Preventivo
+        #endregion
     };
 }

@@ -10,7 +10,6 @@ namespace ObreTo.Model
 {
     using System;
 
-    using ObreTo.Core;
     using ObreTo.Service;
 
     public class SalvaDatiPAModel : BaseModel

@@ -1,6 +1,4 @@
 using Mivora.Common.CommonObject;
-using ObreTo.Core;
-using ObreTo.Resources;
 using ObreTo.Service;
 using ObreTo.Utilities;
 using System;
@@ -77,6 +75,24 @@ namespace ObreTo.Model
             catch (Exception ex)
             {
                 this.ManageException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Rilegge dal server l'utente collegato (null se non riuscito)
+        /// </summary>
+        public GoUser GetGoUser()
+        {
+            if (this.IsDisposed) return null;
+
+            try
+            {
+                return this.GoProxy.GetGoUser(Session.Instance.Username, Session.Instance.PasswordEncoded);
+            }
+            catch (Exception ex)
+            {
+                this.ManageException(ex);
+                return null;
             }
         }
 

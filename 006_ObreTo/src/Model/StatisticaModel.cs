@@ -1,5 +1,4 @@
 using Mivora.Common.CommonObject;
-using ObreTo.Core;
 using ObreTo.Service;
 using System;
 namespace ObreTo.Model

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using ObreTo.Concrete;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 using System.ServiceModel;
-using Mivora.Common.LogTrace;
 
 namespace ObreTo.Model
 {

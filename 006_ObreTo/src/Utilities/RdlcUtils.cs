@@ -1313,7 +1313,7 @@ namespace ObreTo.Utilities
             var parametriTestata = new Intestazione(_doc, string.IsNullOrWhiteSpace(_doc.DDTNum), "Anteprima");
             SetParameterInIntestazioneDdt(ref parametriTestata,
                                           _doc.Destinatario.AnagraficaPrincipale.IntestazioneIndirizzoForReport,
-                                          _doc.TipoTrasportatore == Convert.ToByte(TipoMezzoTrasportatore.ObreTo) && _doc.Vettore != null ? _doc.Vettore.AnagraficaPrincipale.IntestazioneIndirizzoForReport : string.Empty,
+                                          _doc.TipoTrasportatore == Convert.ToByte(TipoMezzoTrasportatore.Vettore) && _doc.Vettore != null ? _doc.Vettore.AnagraficaPrincipale.IntestazioneIndirizzoForReport : string.Empty,
                                           (!string.IsNullOrWhiteSpace(_tipoDoc) ? _tipoDoc : "DDT"),
                                           _doc.DataRitiro,
                                           _doc.Note,

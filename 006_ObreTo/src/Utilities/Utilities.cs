@@ -37,4 +37,9 @@ namespace ObreTo.Utilities
 
     public enum UCAnagraficheModalitaExclusive { tabClienti, tabFornitori, tabAutoVeicoli }
 
+    /// <summary>
+    /// Esiti negativi delle operazioni sui dati (valori iniziali delle AddNew/Update/DeleteRecord dei Model)
+    /// </summary>
+    public enum ProxyErrorCode { ErrDeleteNoData = -2, ErrUpdateData = -3, ErrSistem = -97 }
+
 }

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace ObreTo.Control
+{
+    /// <summary>
+    /// RadioButton delle opzioni (scelta del registratore telematico)
+    /// </summary>
+    public class RadioButtonExtended : RadioButton
+    {
+    }
+}
