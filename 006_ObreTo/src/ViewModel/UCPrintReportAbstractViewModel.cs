@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Threading;
 using Microsoft.Reporting.WinForms;
 using ObreTo.Model;
+using ObreTo.Model.ReportWrapper;
 using ObreTo.Service;
 using ObreTo.Utilities;
 using Mivora.Common.CommonObject;
@@ -27,6 +28,8 @@ namespace ObreTo.ViewModel
 
         public const string ColumnCodProdDescr = "ColumnCodProdDescr";
         public const string ColumnOnlyDescr = "ColumnOnlyDescr";
+
+        public const string MENU_REPORT_PREV_PER_CLI = UCRicercaPreventiviViewModel.MODULE_CODE;
 
         protected List<Object> SorgenteDati { get; set; }
         //Static Variables
@@ -287,6 +290,26 @@ namespace ObreTo.ViewModel
             rv.ShowExportButton = true;
         }
 
+
+        #region DOCUMENTI
+        /// <summary>
+        /// Carica il report con i sottoreport iva e totali (split payment per i documenti elettronici e split payment)
+        /// e lo compila con il documento tramite RdlcUtils
+        /// </summary>
+        protected void CompilaDocumento(object documento, bool showHeaderGarage)
+        {
+            bool splitPayment = TipoReport == ReportEnum.DocumentoElettronico || TipoReport == ReportEnum.NotaCreditoElettronica || TipoReport == ReportEnum.FattRiepElettronica
+                                || TipoReport == ReportEnum.DocumentoSplitPayment || TipoReport == ReportEnum.NotaCreditoSplitPayment || TipoReport == ReportEnum.FattRiepSplitPayment;
+
+            _rv.LocalReport.SubreportProcessing += LocalReport_SubreportProcessing;
+            _rv.LocalReport.LoadReportDefinition(report);
+            if (subreport != null)
+                _rv.LocalReport.LoadSubreportDefinition(splitPayment ? "SubIvaGroupSplitPayment" : "SubIvaGroup", subreport);
+            _rv.LocalReport.LoadSubreportDefinition(splitPayment ? "SubTotalGroupSplitPayment" : "SubTotalGroup", subreportTotal);
+
+            ivaUtils.CompilaReport(ref _rv, ref ive, ref totals, documento, TipoReport, showHeaderGarage, ref paramSubRep, _tipoDoc);
+        }
+        #endregion
 
         protected virtual void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {

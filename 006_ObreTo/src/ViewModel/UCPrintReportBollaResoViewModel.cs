@@ -5,18 +5,10 @@ using System.Windows;
 using System.Windows.Documents;
 using ObreTo.Service;
 using ObreTo.Utilities;
-using ObreTo.Utilities.Pannello;
-using ObreTo.Entity;
-using ObreTo.StateMachine;
 using ObreTo.Model;
-using ObreTo.Source;
 using System.Windows.Media.Animation;
-using ObreTo.Language;
 using System.Drawing.Drawing2D;
 using Mivora.Common.CommonObject;
-using Mivora.Utilities.IVA;
-using Mivora.Reporting;
-using Mivora.Common.CommonObject.Model;
 
 namespace ObreTo.ViewModel
 {

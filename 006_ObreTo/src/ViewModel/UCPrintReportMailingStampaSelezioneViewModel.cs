@@ -6,7 +6,6 @@ using Mivora.Common.CommonObject;
 
 using ObreTo.Command;
 using ObreTo.Model;
-using ObreTo.Service.Authentication;
 using ObreTo.Service;
 using ObreTo.Utilities;
 
