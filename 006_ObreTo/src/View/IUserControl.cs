@@ -24,5 +24,8 @@ namespace ObreTo.View
 
         // In arguments
         void SetInArguments(Dictionary<string, object> input);
+
+        // ViewModel of the view
+        object DataContext { get; set; }
     }
 }

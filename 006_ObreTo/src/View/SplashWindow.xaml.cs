@@ -88,7 +88,7 @@ namespace ObreTo.View
 
             if (obj != null && obj is Panel)
             {
-                (obj as Panel).Children.UnBind();
+                Util.UnBind((obj as Panel).Children);
             }
         }
 

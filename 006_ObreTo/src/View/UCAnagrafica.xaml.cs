@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using ObreTo.Service;
-using ObreTo.Service.Utenti;
 using ObreTo.ViewModel;
-using ObreTo.Service.Anagrafica;
 using System.Diagnostics.CodeAnalysis;
 
 namespace ObreTo.View

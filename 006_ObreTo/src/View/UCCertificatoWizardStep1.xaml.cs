@@ -9,6 +9,7 @@ using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;
 using ObreTo.ViewModel;
+using Mivora.Common.PrintService;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
 

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using ObreTo.ViewModel;
 using ObreTo.Model;
 using Mivora.Common.CommonObject;
-using Mivora.Common.BusinessObjects;
 using ObreTo.Utilities;// internazionalizzazione
 
 namespace ObreTo.View

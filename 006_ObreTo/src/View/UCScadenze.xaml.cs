@@ -1,7 +1,5 @@
 #region import
 
-using ObreTo.Common;
-using ObreTo.Helper;
 using ObreTo.ViewModel;
 using System.Windows;
 using System.Windows.Controls;

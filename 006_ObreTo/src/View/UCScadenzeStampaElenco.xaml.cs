@@ -1,6 +1,5 @@
 #region import
 
-using ObreTo.Common;
 using ObreTo.ViewModel;
 using System.Windows;
 using System.Windows.Controls;

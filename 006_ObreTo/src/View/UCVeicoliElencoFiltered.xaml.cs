@@ -1,7 +1,6 @@
 using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;
-using ObreTo.View.Windows;
 using ObreTo.ViewModel;
 using System.Windows;
 using System.Windows.Controls;

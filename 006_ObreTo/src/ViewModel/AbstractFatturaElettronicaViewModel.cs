@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ObreTo.Messages;
 using Microsoft.Win32;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -12,14 +11,11 @@ using System.Windows;
 using ObreTo.Command;
 using ObreTo.Model;
 using ObreTo.Service;
-using ObreTo.WCFService.FattureInCloud;
-using ObreTo.WCFService.FattureInCloudIDriver;
 using ObreTo.Utilities;
 using ObreTo.Properties;
 using System.Xml;
 
 using Mivora.Common.CommonObject;
-using ObreTo.Validations;
 
 using Brite.Controls;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using ObreTo.Command;
 using ObreTo.Service;
-using ObreTo.Validations;
 using ObreTo.Model;
 using Mivora.Common.CommonObject;
 using System.Windows.Threading;

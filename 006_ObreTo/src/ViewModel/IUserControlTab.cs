@@ -1,5 +1,4 @@
 using System.Windows;
-using Mivora.FaultException;
 using ProxyClient;
 using System.IO.Packaging;
 using System.Xml.Schema;

@@ -1,5 +1,4 @@
 using ObreTo.Service;
-using ObreTo.Entities;
 
 namespace ObreTo.ViewModel
 {

@@ -1685,7 +1685,7 @@ namespace ObreTo.ViewModel {
 		public AccountProfile CatalogSelected {
 			get {
 				if (IsTruckProfile) {
-					return IsCatalogRHSelected ? AccountProfile.Mivora : AccountProfile.Garage;
+					return IsCatalogRHSelected ? AccountProfile.RH : AccountProfile.CA;
 				}
 				else
 					return Session.Instance.AccountProfileEnum;

@@ -1,7 +1,6 @@
 using Mivora.Common.CommonObject;
 using ObreTo.Command;
 using ObreTo.Model;
-using ObreTo.Service.Authentication;
 using ObreTo.Utilities;
 using System;
 using System.Collections.Generic;

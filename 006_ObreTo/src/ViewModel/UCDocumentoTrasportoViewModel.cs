@@ -760,7 +760,7 @@ namespace ObreTo.ViewModel
                         dettagliList.Add(d);
                     }
 
-                    dettagliDocumentiDataGrid = new ObservableCollection<DettaglioDocumentoDataGrid>(dettagliList.OrderBy(d => d.OrdinamentoDettaglio));
+                    dettagliDocumentiDataGrid = new ObservableCollection<DettaglioDocumentoDataGrid>(dettagliList.OrderBy(x => x.OrdinamentoDettaglio));
                     if (dettagliDocumentiDataGrid != null)
                     {
                         dettagliDocumentiDataGrid.CollectionChanged += bdDettagli_CollectionChanged;
@@ -834,6 +834,27 @@ namespace ObreTo.ViewModel
         protected virtual void DDTOperation(object param)
         {
             CheckPrintWithoutDatiFiscali(StatoAbstractDocumento.DocumentoDiTrasporto);
+        }
+
+        /// <summary>
+        /// Stampa del documento di trasporto
+        /// </summary>
+        protected override void PrintOperation()
+        {
+            DDTOperation(null);
+        }
+
+        /// <summary>
+        /// Il documento di trasporto non si invia per SMS ne' per mail
+        /// </summary>
+        protected override bool CanSendSMS { get { return false; } }
+
+        protected override void SendSMSOperation()
+        {
+        }
+
+        protected override void SendMailOperation(object o)
+        {
         }
 
         protected void CheckPrintWithoutDatiFiscali(StatoAbstractDocumento stato)

@@ -14,8 +14,6 @@ using ObreTo.View;
 using ObreTo.Service;
 using System.Windows.Threading;
 
-using Mivora.Common.CommonObject.Validation;
-using Mivora.Common.CommonObject.Commissionatore;
 using System.Diagnostics;
 
 namespace ObreTo.ViewModel

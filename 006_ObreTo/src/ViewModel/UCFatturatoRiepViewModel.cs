@@ -23,7 +23,7 @@ namespace ObreTo.ViewModel
 
         #region Field
         private IDictionary<String, String> fatturatoData;
-        private int stateCalled;
+        private byte stateCalled;
         private bool isDocElettronicoCalled;
         private bool isVenditaCalled;
         private byte tipoDocElettronicoCalled;

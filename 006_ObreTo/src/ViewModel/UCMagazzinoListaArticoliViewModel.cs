@@ -155,7 +155,7 @@ namespace ObreTo.ViewModel
             _magazzinoModel.OnRefreshListaArticoliFromFiltroCompleted += _magazzinoModel_OnRefreshListaArticoliFromFiltroCompleted; 
             AddBaseModel(_magazzinoModel);
 
-            EventManager.Instance.OnOperazioneMagazzinoChanged += EventManager_OnOperazioneMagazzinoChanged;
+            ObreTo.Service.EventManager.Instance.OnOperazioneMagazzinoChanged += EventManager_OnOperazioneMagazzinoChanged;
 
             base.InitModels();
         }
@@ -192,7 +192,7 @@ namespace ObreTo.ViewModel
             _magazzinoModel.OnGetArticoliWithPrezzoAcqCompleted -= _magazzinoModel_OnGetArticoliWithPrezzoAcqCompleted;
             _magazzinoModel.OnRefreshListaArticoliFromFiltroCompleted -= _magazzinoModel_OnRefreshListaArticoliFromFiltroCompleted; 
 
-            EventManager.Instance.OnOperazioneMagazzinoChanged -= EventManager_OnOperazioneMagazzinoChanged;
+            ObreTo.Service.EventManager.Instance.OnOperazioneMagazzinoChanged -= EventManager_OnOperazioneMagazzinoChanged;
 
             base.DestroyModels();
         }

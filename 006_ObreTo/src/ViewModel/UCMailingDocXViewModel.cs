@@ -16,6 +16,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Xml;
+using Talridor.Present.Core;
 
 namespace ObreTo.ViewModel
 {

@@ -10,9 +10,7 @@ using System.Windows;
 using System.Windows.Threading;
 using ObreTo.Command;
 using ObreTo.Utilities;
-using ObreTo.Security;
 using System.Collections.ObjectModel;
-using ObreTo.Enums;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Diagnostics;
@@ -300,7 +298,7 @@ namespace ObreTo.ViewModel
         {
             get
             {
-                return Session.Instance.CurrentUser.StatoLicenzaOfficinaEnum == LicenceState.ATTIVA && (IsMivoraProfile || IsTruckProfile);
+                return Session.Instance.CurrentUser.StatoLicenzaOfficinaEnum == LicenceState.Attiva && (IsMivoraProfile || IsTruckProfile);
             }
         }
 

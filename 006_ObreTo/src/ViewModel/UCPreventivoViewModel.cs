@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Input;
 using System.Windows;
 using ObreTo.Utilities;
-using ObreTo.View.Windows;
 using ObreTo.Model;
 using Mivora.Common.CommonObject;
 using ObreTo.Service;

@@ -396,7 +396,7 @@ namespace ObreTo.ViewModel
                 UCName,
                 parameters,
                 ViewModelState.Reload,
-                pbRecScelto.StatoEnum == StatoAbstractDocumento.CHIUSO ? ViewModelState.Read : ViewModelState.Update,
+                pbRecScelto.StatoEnum == StatoAbstractDocumento.CHIUSO ? ViewModelState.Selected : ViewModelState.Filtered,
                 UCPFLState.Preventivo);
             isOpenPreventivo = true;
         }

@@ -9,7 +9,6 @@ using ObreTo.Utilities;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using System.Collections.Generic;
-using ObreTo.LogInfrastructure;
 using System.Windows.Controls;
 using DataGridFilterLibrary.Querying;
 using System.Linq;

@@ -8,7 +8,6 @@ using ObreTo.Service;
 using ObreTo.Model;
 using ObreTo.Utilities;
 using ObreTo.View;
-using ObreTo.Service.ViewService;
 
 namespace ObreTo.ViewModel
 {

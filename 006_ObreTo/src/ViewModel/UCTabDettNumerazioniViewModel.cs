@@ -1,5 +1,4 @@
 using DataGridFilterLibrary.Querying;
-using ObreTo.Ausiliary;
 using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Mivora.Common.CommonObject;
 using ObreTo.Service;
 using System.Windows;
-using Mivora.Common.CommonObject.Repository.Utils;
 using ObreTo.Model;
 using ObreTo.Utilities;
 using DataGridFilterLibrary.Querying;

@@ -4,7 +4,6 @@ using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;
 using ObreTo.View;
-using ObreTo.ViewModel.Base;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

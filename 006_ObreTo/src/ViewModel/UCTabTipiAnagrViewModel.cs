@@ -9,7 +9,6 @@ using Mivora.Common.CommonObject;
 using System.Collections.Generic;
 using System.Linq;
 using ObreTo.Model;
-using Mivora.Common.BusinessObjects;
 using ObreTo.Utilities;
 using System.Data;
 using System.Windows.Controls;

@@ -1,13 +1,10 @@
 using DataGridFilterLibrary.Querying;
 
 using Mivora.Common.CommonObject;
-using Mivora.Common.CommonObject.Static;
 
 using ObreTo.Command;
-using ObreTo.Report;
 using ObreTo.Service;
 using ObreTo.Utilities;
-using ObreTo.View.UCNavigations.Vivid;
 
 using System;
 using System.Collections.Generic;

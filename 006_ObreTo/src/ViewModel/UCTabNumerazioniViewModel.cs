@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Windows.Threading;
+using Mivora.Common.CommonObject;
+using ObreTo.Command;
+using ObreTo.Model;
+using ObreTo.Utilities;
+using ObreTo.View;
+
+namespace ObreTo.ViewModel
+{
+    /// <summary>
+    /// Elenco delle numerazioni dei documenti: apre il dettaglio (range) della numerazione scelta
+    /// </summary>
+    public class UCTabNumerazioniViewModel : UserControlAbstractViewModel
+    {
+        public const string MODULE_CODE = "mnuNumerazioni";
+
+        #region Fields
+        private NumerazioniModel model;
+        private ObservableCollection<NumerazioneDoc> pbListaGrid;
+        private NumerazioneDoc pbRecScelto;
+        #endregion
+
+        public UCTabNumerazioniViewModel()
+        {
+            InitModels();
+            EditCommand = new DelegateCommand(o => EditOperation(), o => CanEdit && pbRecScelto != null);
+            ReloadCommand = new DelegateCommand(o => Init(), o => CanReload);
+        }
+
+        #region Base Implementation
+        public override void InitModels()
+        {
+            model = new NumerazioniModel();
+            model.OnGetElencoCompleted += model_OnGetElencoCompleted;
+            AddBaseModel(model);
+            base.InitModels();
+        }
+
+        public override void DestroyModels()
+        {
+            model.OnGetElencoCompleted -= model_OnGetElencoCompleted;
+            base.DestroyModels();
+        }
+
+        public override void Init()
+        {
+            IsBusy = true;
+            model.GetElencoAsync();
+        }
+
+        private void model_OnGetElencoCompleted(object sender, NumerazioniEventArgs pe)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                PbListaGrid = new ObservableCollection<NumerazioneDoc>(pe.Elenco ?? new List<NumerazioneDoc>());
+                IsBusy = false;
+            }), DispatcherPriority.Send);
+        }
+
+        public override string GetLabel()
+        {
+            return LocRM.GetString(MODULE_CODE);
+        }
+
+        public override void SetLabelNavBar()
+        {
+            LabelNavBar = LocRM.GetString(MODULE_CODE);
+        }
+
+        public override string GetModuleCode()
+        {
+            return MODULE_CODE;
+        }
+
+        protected override void RefreshViewModelCommandsConditioned()
+        {
+        }
+
+        protected override void RefreshViewModelCommandsUnConditioned()
+        {
+        }
+        #endregion
+
+        #region Properties
+        public ObservableCollection<NumerazioneDoc> PbListaGrid
+        {
+            get { return pbListaGrid; }
+            set
+            {
+                pbListaGrid = value;
+                OnPropertyChanged("PbListaGrid");
+            }
+        }
+
+        public NumerazioneDoc PbRecScelto
+        {
+            get { return pbRecScelto; }
+            set
+            {
+                pbRecScelto = value;
+                OnPropertyChanged("PbRecScelto");
+                RefreshDelegateCommand();
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Apre i range della numerazione scelta
+        /// </summary>
+        private void EditOperation()
+        {
+            InstanceIUserControlByClassNameWithParam(typeof(UCTabDettNumerazioni).FullName,
+                new Dictionary<string, object> { { UCTabDettNumerazioniViewModel.CALL_FROM_TAB, pbRecScelto } },
+                ViewModelState.Reload, ViewModelState.Selected);
+        }
+    }
+}
