@@ -11,10 +11,6 @@ namespace Mivora.Common.CommonObject
     public class DocumentoTrasporto : AbstractDocumento
     {
         #region "Properties"
-        private int idTestata;
-        [DataMember()]
-        public int IdTestata { get { return this.idTestata; } set { this.idTestata = value; OnPropertyChanged("IdTestata"); } }
-
         private int idTestMovimScaricoMag;
         [DataMember()]
         public int IdTestMovimScaricoMag { get { return this.idTestMovimScaricoMag; } set { this.idTestMovimScaricoMag = value; OnPropertyChanged("IdTestMovimScaricoMag"); } }
@@ -248,9 +244,11 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.BolleReso:
+                case TipoDocumentoTrasporto.BollaReso:
                     tipodoc = "tipoBollaReso";
                     break;
                 case TipoDocumentoTrasporto.DDT:
+                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     tipodoc = "tipoDDT";
                     break;
             }
@@ -262,10 +260,12 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.BolleReso:
+                case TipoDocumentoTrasporto.BollaReso:
                     this.DDTNum = code;
                     this.DDTData = dt;
                     break;
                 case TipoDocumentoTrasporto.DDT:
+                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     this.DDTNum = code;
                     this.DDTData = dt;
                     break;
@@ -279,9 +279,11 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.DDT:
+                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     ret = this.DDTNum;
                     break;
                 case TipoDocumentoTrasporto.BolleReso:
+                case TipoDocumentoTrasporto.BollaReso:
                     ret = this.DDTNum;
                     break;
             }
@@ -298,7 +300,9 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.BolleReso:
+                case TipoDocumentoTrasporto.BollaReso:
                 case TipoDocumentoTrasporto.DDT:
+                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     if (this.DDTData != DateTime.MinValue) ret = this.DDTData;
                     break;
             }
@@ -311,6 +315,8 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoEmesso.DT:
+                case TipoDocumentoEmesso.DocumentoTrasporto:
+                case TipoDocumentoEmesso.DocumentoDiTrasporto:
                     if (this.DDTData != DateTime.MinValue) ret = this.DDTData;
                     break;
             }
@@ -322,14 +328,16 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.DDT:
+                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     this.DDTNum = code;
                     this.DDTData = dt;
                     this.TipoDDT = (byte)TipoDocumentoTrasporto.DDT;
                     break;
                 case TipoDocumentoTrasporto.BolleReso:
+                case TipoDocumentoTrasporto.BollaReso:
                     this.DDTNum = code;
                     this.DDTData = dt;
-                    this.TipoDDT = (byte)TipoDocumentoTrasporto.BolleReso;
+                    this.TipoDDT = (byte)tipo;
                     break;
             }
             return this;

@@ -31,19 +31,60 @@ namespace Mivora.Common.CommonObject
         FT_VENDITAPRIVATI = 122,
         NC_VENDITAPRIVATI = 124,
         FT_VE = 202,
-        NC_VE = 204
+        NC_VE = 204,
+        // nomi usati dai documenti del client: stesso valore dello StatoAbstractDocumento omonimo
+        LavorazioneEseguita = 7,
+        Fattura = 11,
+        NotaCredito = 13,
+        NotaDiCredito = 15,
+        RicevutaFiscale = 17,
+        RicevutaFiscaleNonPagata = 19,
+        DocumentoDiTrasporto = 25,
+        Default = -1,
+        Preventivo = 30,
+        RicevutaFiscaleNoPagamento,
+        RFNonPagata,
+        Scontrino,
+        DocumentoTrasporto,
+        FatturaVendita,
+        NotaDiCreditoVendita,
+        NotaDiCredito_FattElett,
+        Allegato_FattElett,
+        DatiFatturaPA_FattElett,
+        NotaDiCredito_NCElett,
+        Allegato_NCElett,
+        DatiFatturaPA_NCElett,
+        // file XML delle fatture elettroniche
+        FatturaPA_XML = 302,
+        NotaCreditoPA_XML = 304,
+        FatturaB2B_XML = 312,
+        NotaCreditoB2B_XML = 314,
+        VenditaB2B_XML = 322,
+        VenditaNotaCreditoB2B_XML = 324
     }
 
     public enum TipoDocumentoTrasporto
     {
         BolleReso = 0,
-        DDT = 1
+        DDT = 1,
+        BollaReso,
+        DocumentoTrasporto,
+        ResoMerce
+    }
+
+    public enum TipoDDT
+    {
+        DdtConsegna = TipoDocumentoTrasporto.DDT,
+        DdtReso = TipoDocumentoTrasporto.BollaReso
     }
 
     public enum TipoFattura
     {
         Cartacea = 0,
-        Elettronica
+        Elettronica,
+        Default,
+        aziende,
+        privati
     }
 
     public enum TipoMailing
@@ -51,7 +92,11 @@ namespace Mivora.Common.CommonObject
         SMS,
         MAIL,
         FE,
-        RT
+        RT,
+        DocRtFiscDownload,
+        E,
+        IMAP,
+        P
     }
 
     [DataContract]
@@ -66,7 +111,8 @@ namespace Mivora.Common.CommonObject
     {
         Mittente = 1,
         Destinatario,
-        Vettore
+        Vettore,
+        ObreTo
     }
 
     public enum TipoNumFattura
@@ -75,7 +121,24 @@ namespace Mivora.Common.CommonObject
         NumVendita,
         NumPA,
         NumB2B,
-        NumVenditaB2B
+        NumVenditaB2B,
+        // stesse numerazioni sotto i nomi usati dalle maschere
+        FatturaCartNormale = NumNormale,
+        FatturaCartVendita = NumVendita,
+        FatturaElettronicaPA = NumPA,
+        FatturaElettronicaB2B = NumB2B,
+        FatturaElettronicaVenditaB2B = NumVenditaB2B,
+        TP_PA = NumPA,
+        TP_PRIVATI = NumB2B,
+        TP_PRIVATI_VENDITA = NumVenditaB2B,
+        Default = NumNormale,
+        ConNumEDataB2C = NumVendita,
+        ConNumEDataB2B = NumPA,
+        ConNumEDataEB2B = NumB2B,
+        ConNumEDataEB2BNoB2C = NumVenditaB2B,
+        FatturaDiretta = NumPA,
+        FatturaDifferita = NumB2B,
+        FatturaAccompagnatoria = NumVenditaB2B
     }
     
     public enum TipoOrdine
@@ -84,7 +147,8 @@ namespace Mivora.Common.CommonObject
         OrdineAcquisto,
         Contratto,
         Convenzione,
-        Ricezione
+        Ricezione,
+        Nessuno = NessunOrdine
     }
 
     public enum TipoRegistratoreTelematico
@@ -92,6 +156,10 @@ namespace Mivora.Common.CommonObject
         NessunRegistratore = 0,
         Ditron,
         RtsWPos1,
+        DITRON = Ditron,
+        Nessuno = NessunRegistratore,
+        Default = NessunRegistratore,
+        NoRegTel = NessunRegistratore
     }
 
     [DataContract]
@@ -100,14 +168,16 @@ namespace Mivora.Common.CommonObject
         [EnumMember] Tutto = -2,
         [EnumMember] Disponibili = -1,
         [EnumMember] Meccanico = 0,
-        [EnumMember] Macchinario = 1
+        [EnumMember] Macchinario = 1,
+        [EnumMember] Tutte = Tutto
     }
 
     public enum TipoRitenutaAcconto
     {
         RT01 = 0,
         RT02 = 1,
-
+        PersoneFisiche,
+        PersoneGiuridiche
     }
 
     [DataContract]
@@ -117,7 +187,8 @@ namespace Mivora.Common.CommonObject
         [EnumMember] PerTarga,
         [EnumMember] PerRagioneSociale,
         [EnumMember] PerTargaConCliente,
-        [EnumMember] PerRagioneSocialeConVeicolo
+        [EnumMember] PerRagioneSocialeConVeicolo,
+        [EnumMember] GetByRagSoc = PerRagioneSociale
     }
 
     public enum VividStatusCode
@@ -127,5 +198,47 @@ namespace Mivora.Common.CommonObject
         IncorrectPassword,
         UserNameNotFound,
         UserHasNoActiveLicence
+    }
+
+    [DataContract]
+    public enum FaultEnum
+    {
+        [EnumMember] General,
+        [EnumMember] Connection,
+        [EnumMember] Network,
+        [EnumMember] SqlServer,
+        [EnumMember] SendingMail,
+        [EnumMember] DbConnection,
+        [EnumMember] DbUpdateDocumento,
+        [EnumMember] SendMail,
+        [EnumMember] FailedAuthentication,
+        [EnumMember] NotSaved
+    }
+
+    /// <summary>
+    /// Tipo della riga di un documento (DettaglioDocumento.TipoRiga)
+    /// </summary>
+    public enum DettaglioDocumentoType
+    {
+        Operazione = 0,
+        Articolo = 1,
+        Griglia = 2,
+        Libero = 3
+    }
+
+    public enum TipoDettaglioDocumento
+    {
+        RigaArticolo = DettaglioDocumentoType.Articolo
+    }
+
+    public enum TipoRigaDocEnum
+    {
+        Articolo = DettaglioDocumentoType.Articolo,
+        Operazione = DettaglioDocumentoType.Operazione
+    }
+
+    public enum RigaDettaglio
+    {
+        Ricambio = DettaglioDocumentoType.Articolo
     }
 }

@@ -7,5 +7,11 @@ namespace Mivora.Common.CommonObject
     [Serializable()]
     public class FileDot : BaseObject
     {
+        private string name;
+
+        public FileDot() { }
+
+        [DataMember()]
+        public string Name { get { return this.name; } set { this.name = value; OnPropertyChanged("Name"); } }
     }
 }

@@ -7,5 +7,14 @@ namespace Mivora.Common.CommonObject
     [Serializable()]
     public class Modello : BaseObject
     {
+        private int idModello;
+        private int idMarca;
+
+        public Modello() { }
+
+        [DataMember()]
+        public int IdModello { get { return this.idModello; } set { this.idModello = value; OnPropertyChanged("IdModello"); } }
+        [DataMember()]
+        public int IdMarca { get { return this.idMarca; } set { this.idMarca = value; OnPropertyChanged("IdMarca"); } }
     }
 }

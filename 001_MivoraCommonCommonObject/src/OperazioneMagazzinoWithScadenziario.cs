@@ -7,5 +7,6 @@ namespace Mivora.Common.CommonObject
     [Serializable()]
     public class OperazioneMagazzinoWithScadenziario : OperazioneMagazzino
     {
+        public OperazioneMagazzinoWithScadenziario() { }
     }
 }

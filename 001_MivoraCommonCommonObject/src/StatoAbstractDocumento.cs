@@ -1,38 +1,39 @@
-using System.Runtime.Serialization;
-
 namespace Mivora.Common.CommonObject
 {
-    [DataContract]
+    /// <summary>
+    /// Stato del documento (byte Stato): per i documenti emessi coincide con TipoDocumentoEmesso
+    /// (FL, BL, FT, RF, NC, RF_NP, DT); per preventivi e DDT 0 = aperto, 1 = chiuso
+    /// </summary>
     public enum StatoAbstractDocumento
     {
-        [EnumMember] Nuovo = 0,
-        [EnumMember] NuovoAperto,
-        [EnumMember] InCreazione,
-        [EnumMember] Aperto,
-        [EnumMember] Chiuso,
-        [EnumMember] CHIUSO,
-        [EnumMember] EseguitoAperto,
-        [EnumMember] LavorazioneEseguita,
-        [EnumMember] EseguitoFatturato,
-        [EnumMember] DaFatturare,
-        [EnumMember] Fatturato,
-        [EnumMember] Fattura,
-        [EnumMember] FatturaEmessa,
-        [EnumMember] NotaCredito,
-        [EnumMember] NotaCreditoEmessa,
-        [EnumMember] NotaDiCredito,
-        [EnumMember] NotadiCredito,
-        [EnumMember] RicevutaFiscale,
-        [EnumMember] RicevutaFiscaleEmessa,
-        [EnumMember] RicevutaFiscaleNonPagata,
-        [EnumMember] RicevutaFiscaleNonPagataEmessa,
-        [EnumMember] RitenutaAccontoEmessa,
-        [EnumMember] RiepilogativaDifferita,
-        [EnumMember] Emesso,
-        [EnumMember] Ddt,
-        [EnumMember] DocumentoDiTrasporto,
-        [EnumMember] DocLavorazione,
-        [EnumMember] FoglioDiLavoro_Aperto,
-        [EnumMember] FoglioDiLavoro_Chiuso
+        Nuovo = 0,
+        NuovoAperto = 0,
+        InCreazione = 0,
+        Aperto = 0,
+        EseguitoAperto = 0,
+        DocLavorazione = 0,
+        FoglioDiLavoro_Aperto = 0,
+        Chiuso = 1,
+        CHIUSO = 1,
+        LavorazioneEseguita = 1,
+        FoglioDiLavoro_Chiuso = 1,
+        DaFatturare = 1,
+        Fatturato = 2,
+        Fattura = 2,
+        FatturaEmessa = 2,
+        Emesso = 2,
+        EseguitoFatturato = 3,
+        RicevutaFiscale = 3,
+        RicevutaFiscaleEmessa = 3,
+        RiepilogativaDifferita = 3,
+        NotaCredito = 4,
+        NotaCreditoEmessa = 4,
+        NotaDiCredito = 4,
+        NotadiCredito = 4,
+        RicevutaFiscaleNonPagata = 5,
+        RicevutaFiscaleNonPagataEmessa = 5,
+        RitenutaAccontoEmessa = 5,
+        Ddt = 105,
+        DocumentoDiTrasporto = 105
     }
 }

@@ -7,5 +7,11 @@ namespace Mivora.Common.CommonObject
     [Serializable()]
     public class Tagliando : BaseObject
     {
+        private Tagliando[] subTagliandi;
+
+        public Tagliando() { }
+
+        [DataMember()]
+        public Tagliando[] SubTagliandi { get { return this.subTagliandi; } set { this.subTagliandi = value; OnPropertyChanged("SubTagliandi"); } }
     }
 }

@@ -40,7 +40,7 @@ namespace ObreTo.Server
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple,
-        AddressFilterMode = AddressFilterMode.Any)]
+        AddressFilterMode = AddressFilterMode.Any, UseSynchronizationContext = false)]
     public class Dispatcher : IUniversal
     {
         private readonly Dictionary<string, KeyValuePair<string, OperationDescription>> operations =
@@ -70,26 +70,22 @@ namespace ObreTo.Server
 
         public Message Process(Message request)
         {
-            System.IO.File.AppendAllText("/tmp/srv.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " in " + request.Headers.Action + "\n");
-            KeyValuePair<string, OperationDescription> op;
-            if (!operations.TryGetValue(request.Headers.Action ?? "", out op))
-                throw new FaultException("Unknown operation " + request.Headers.Action);
-            OperationDescription od = op.Value;
-            Call call = ReadCall(op.Key, od, request);
-            object result;
             try
             {
-                result = handlers.Execute(call);
+                KeyValuePair<string, OperationDescription> op;
+                if (!operations.TryGetValue(request.Headers.Action ?? "", out op))
+                    throw new FaultException("Unknown operation " + request.Headers.Action);
+                OperationDescription od = op.Value;
+                object result = handlers.Execute(ReadCall(op.Key, od, request));
+                return od.IsOneWay ? null : WriteReply(request.Version, od, result);
             }
-            catch (FaultException) { throw; }
             catch (Exception ex)
             {
-                Console.WriteLine(call.Service + "." + call.Name + ": " + ex);
-                throw;
+                // a refusal (FaultException) or a failure: the client gets a FaultException with its message
+                if (!(ex is FaultException)) Console.WriteLine(request.Headers.Action + ": " + ex);
+                return Message.CreateMessage(request.Version, MessageFault.CreateFault(FaultCode.CreateReceiverFaultCode("Fault", ""),
+                    ex.Message), "http://schemas.microsoft.com/net/2005/12/windowscommunicationfoundation/dispatcher/fault");
             }
-            System.IO.File.AppendAllText("/tmp/srv.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " out\n");
-            if (od.IsOneWay) return null;
-            return WriteReply(request.Version, od, result);
         }
 
         #region Request

@@ -13,7 +13,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
-using LicenceBL;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server
@@ -35,7 +34,7 @@ namespace ObreTo.Server
             string name = call.Name;
             if (new[] { "Licen", "Demo", "Attiva", "Activat" }.Any(w => name.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0))
             {
-                if (call.ResultType == typeof(int)) return (int)LicenceState.NonAttiva;
+                if (call.ResultType == typeof(int)) return (int)LicenceBL.LicenceState.NonAttiva;
                 return Store.DefaultOf(call.ResultType);
             }
             if (name.StartsWith("Ping") || name == "StartService") return true;
@@ -84,10 +83,12 @@ namespace ObreTo.Server
             return utente == null ? null : (GoUser)Store.CopyMembers(utente, new GoUser());
         }
 
+        private static MethodInfo encode;
+
         /// <summary>The client's Crypt.EncodeVarChar, when loaded in this process</summary>
         private static string Encode(string password)
         {
-            MethodInfo encode = AppDomain.CurrentDomain.GetAssemblies()
+            encode = encode ?? AppDomain.CurrentDomain.GetAssemblies()
                 .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
                 .Where(t => t.Name == "Crypt").Select(t => t.GetMethod("EncodeVarChar", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null))
                 .FirstOrDefault(m => m != null);
@@ -115,7 +116,7 @@ namespace ObreTo.Server
         {
             if (cf == null || cf.Length != 16) return false;
             cf = cf.ToUpperInvariant();
-            if (!cf.All(char.IsLetterOrDigit) || !char.IsLetter(cf[15])) return false;
+            if (!cf.All(c => (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9'))) return false;
             int sum = 0;
             for (int i = 0; i < 15; i++)
             {

@@ -1,5 +1,6 @@
 // Stand-in for the maker's WCF server: the console program.
-// Usage: mono Server.exe [updateFolder] [logFile]   (defaults: ./update and ./Server.log); runs until Enter or Ctrl+C.
+// Usage: mono Server.exe [updateFolder] [logFile]   (defaults: update and Server.log beside Server.exe); runs until
+// Enter or Ctrl+C.
 using System;
 using System.IO;
 using System.Threading;
@@ -10,8 +11,9 @@ namespace ObreTo.Server
     {
         public static void Main(string[] args)
         {
-            string updateFolder = args.Length > 0 ? args[0] : "update";
-            string logFile = args.Length > 1 ? args[1] : "Server.log";
+            string home = AppDomain.CurrentDomain.BaseDirectory;
+            string updateFolder = args.Length > 0 ? args[0] : Path.Combine(home, "update");
+            string logFile = args.Length > 1 ? args[1] : Path.Combine(home, "Server.log");
             Directory.CreateDirectory(updateFolder);
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };

@@ -3,7 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using System.Threading;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 using System.Xml;
 using ProxyClient.ServiceReferenceCarService;
 using ProxyClient.ServiceReferenceVivid;
@@ -31,13 +33,9 @@ namespace ObreTo.Server
         /// </summary>
         public static IDisposable Start(string updateFolder, string logFile)
         {
-            // Mono's HTTP listener holds a pool thread per endpoint: without enough pool threads the first call waits seconds
-            int workers, ports;
-            ThreadPool.GetMinThreads(out workers, out ports);
-            ThreadPool.SetMinThreads(Math.Max(workers, 64), Math.Max(ports, 64));
             var host = new ServiceHost(new Dispatcher(new Handlers(updateFolder, logFile)), new Uri(BaseAddress));
-            foreach (var service in Services)
-                host.AddServiceEndpoint(typeof(IUniversal), CreateBinding(), service.Key);
+            // one endpoint at the base address takes the requests to every service address (Mono opens listeners slowly)
+            host.AddServiceEndpoint(typeof(IUniversal), CreateBinding(), "").Behaviors.Add(new AnyAddress());
             host.Open();
             return host;
         }
@@ -45,6 +43,19 @@ namespace ObreTo.Server
         private static KeyValuePair<string, Type> Service(string name, Type contract)
         {
             return new KeyValuePair<string, Type>(name, contract);
+        }
+
+        /// <summary>Accepts the messages sent to any address (Mono ignores AddressFilterMode.Any)</summary>
+        private class AnyAddress : IEndpointBehavior
+        {
+            public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher dispatcher)
+            {
+                dispatcher.AddressFilter = new MatchAllMessageFilter();
+            }
+
+            public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection parameters) { }
+            public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime runtime) { }
+            public void Validate(ServiceEndpoint endpoint) { }
         }
 
         private static BasicHttpBinding CreateBinding()

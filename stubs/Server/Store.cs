@@ -10,7 +10,8 @@
 //   next id (per type declaring the key) when the key is 0; nested entities with key 0 get theirs too.
 // Verb: the operation name's prefix. Insert/Add/Save/Salva/Nuovo/Nuova/Crea/Create/Send/Set store, Update/Updatet/
 //   Modifica/Aggiorna/Upgrade replace, Delete/Deletet/Remove/Elimina/Cancella remove, Count/Conta/Tot count,
-//   Exist/Esiste/Check tell whether it exists; any other verb reads (Get, Search, Ricerca, Lista, Verify ...).
+//   Exist/Esiste/Check tell whether it exists, Get/Search/Find/Ricerca/Cerca/Load/Lista/Elenco/Refresh/Verify/Read/
+//   Leggi and any other verb read.
 //   The noun is the rest of the name.
 // Subject: the first parameter that is an entity or an array/list of entities (Insert/Update: stored/replaced;
 //   Delete: removed by key; other verbs: a filter). Without one, the entity type is the result's element type or,
@@ -31,6 +32,8 @@
 //   of the name (dtInizio/dtFine, dtInizioScadenza/dtFineScadenza, startDate/endDate); the rest (less dt/data/date/
 //   range) names the date property; empty, it is the property named like a bound, else the first DateTime property.
 //   Any other DateTime parameter matches the same day.
+// Delete without an entity parameter removes the matches, and nothing when no parameter filters. Update without one
+//   (UpdateImpPagato(scaId, ...)): the id-like parameter picks the entity, the others set the properties they name.
 // Results: entity -> the first match (or the stored/replaced one); array/List -> all matches; int -> new id (insert),
 //   entities affected (update, delete), matches (count, check, exist); bool -> done / exists / true; Stream and byte[]
 //   -> the bytes kept by an operation with the same noun (or key); other -> default (empty collection, null, 0).
@@ -66,6 +69,7 @@ namespace ObreTo.Server
             new[] { "Deletet", "Delete", "Remove", "Elimina", "Cancella" },
             new[] { "Count", "Conta", "Tot" },
             new[] { "Exist", "Esiste", "Check" },
+            new[] { "Get", "Search", "Find", "Ricerca", "Cerca", "Load", "Lista", "Elenco", "Refresh", "Verify", "Read", "Leggi" },
         };
         private static readonly string[] startMarks = { "inizio", "start", "from", "dal", "da", "begin" };
         private static readonly string[] endMarks = { "fine", "end", "to", "al", "a" };
@@ -154,15 +158,16 @@ namespace ObreTo.Server
                 var hits = Query(type, verb == Verb.Read || verb == Verb.Count || verb == Verb.Exist)
                     .Where(h => filters.All(p => ranges.Any(r => r.Contains(p)) || Matches(h, p) != false)
                         && ranges.All(r => r.Matches(h))).ToList();
+                if (verb == Verb.Delete)
+                {
+                    // a delete removes nothing unless one of its parameters filters
+                    DropFiles(others);
+                    bool anyFilter = filters.Any(p => Query(type, false).Any(h => Matches(h, p) != null));
+                    return Result(result, anyFilter ? Remove(hits) : 0);
+                }
                 // the same entity nested in two places is read once
                 hits = hits.GroupBy(h => KeyOf(h.Entity.GetType()) == null || Convert.ToInt64(GetKey(h.Entity)) == 0 ? (object)h
                     : KeyOf(h.Entity.GetType()).DeclaringType.FullName + "|" + GetKey(h.Entity)).Select(g => g.First()).ToList();
-                if (verb == Verb.Delete)
-                {
-                    DropFiles(others);
-                    bool anyFilter = filters.Any(p => Query(type, false).Any(h => Matches(h, p) != null)) || ranges.Any();
-                    return Result(result, anyFilter ? Remove(hits) : 0);
-                }
                 var entities = hits.Select(h => h.Entity).ToList();
                 if (IsEntity(result)) return entities.Select(e => AsType(e, result)).FirstOrDefault();
                 if (IsEntity(ElementType(result))) return Collection(result, entities.Select(e => AsType(e, ElementType(result))));

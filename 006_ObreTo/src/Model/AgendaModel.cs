@@ -49,5 +49,26 @@ namespace ObreTo.Model
         {
             return Esegui(() => GoProxy.DeletePrenotazione(idPrenotazione), 0);
         }
+
+        /// <summary>
+        /// Prenotazione letta dal server (null se non trovata)
+        /// </summary>
+        public Prenotazione GetAppointment(int idPrenotazione)
+        {
+            return Esegui(() => GoProxy.GetAppointment(idPrenotazione));
+        }
+
+        /// <summary>
+        /// Registra la nuova prenotazione; restituisce quella salvata (null in errore)
+        /// </summary>
+        public Prenotazione InsertPrenotazione(Prenotazione prenotazione)
+        {
+            return Esegui(() => GoProxy.InsertPrenotazione(prenotazione));
+        }
+
+        public Prenotazione UpdatePrenotazione(Prenotazione prenotazione)
+        {
+            return Esegui(() => GoProxy.UpdatePrenotazione(prenotazione));
+        }
     }
 }

@@ -197,6 +197,23 @@ namespace ObreTo.Model
             }
         }
 
+        /// <summary>
+        /// Esegue la chiamata al server; null se il model è chiuso o in errore
+        /// </summary>
+        protected T Esegui<T>(Func<T> operazione) where T : class
+        {
+            if (IsDisposed) return null;
+            try
+            {
+                return operazione();
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return null;
+            }
+        }
+
         //this is used by subclasses
         internal void ManageException(Exception ex)
         {

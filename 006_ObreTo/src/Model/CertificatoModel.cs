@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Mivora.Common.CommonObject;
 using Mivora.Common.PrintService;
 
 namespace ObreTo.Model
@@ -13,6 +14,24 @@ namespace ObreTo.Model
         /// Invio dell'immagine terminato (anche se non riuscito)
         /// </summary>
         public event EventHandler SendImageCompletedEvent;
+
+        public Certificato GetCertificato(int idCertificato)
+        {
+            return Esegui(() => GoProxy.GetCertificato(idCertificato));
+        }
+
+        public Certificato InsertCertificato(Certificato certificato)
+        {
+            return Esegui(() => GoProxy.InsertCertificato(certificato));
+        }
+
+        /// <summary>
+        /// Salva il certificato eliminando i dettagli indicati; restituisce quello salvato (null in errore)
+        /// </summary>
+        public Certificato UpdateCertificato(Certificato certificato, int[] dettagliDaEliminare)
+        {
+            return Esegui(() => GoProxy.UpdateCertificato(certificato, dettagliDaEliminare));
+        }
 
         public void SaveStreamImage(StreamFile immagine)
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using LicenceBL;
+using Mivora.Common.CommonObject;
 
 namespace ObreTo.Model
 {

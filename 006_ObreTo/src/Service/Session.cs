@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Interop;
 using System.Windows.Media;
-using LicenceBL;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using ObreTo.Utilities;

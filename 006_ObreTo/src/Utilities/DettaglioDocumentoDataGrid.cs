@@ -8,6 +8,7 @@ namespace ObreTo.Utilities
     /// Riga di dettaglio di un documento come mostrata nelle griglie: copia del dettaglio con iva e unità di misura
     /// prese dalle liste delle combo (stessa istanza, perché la combo la riconosca come selezionata)
     /// </summary>
+    [System.Serializable]
     public class DettaglioDocumentoDataGrid : DettaglioDocumento
     {
         /// <summary>
@@ -16,7 +17,7 @@ namespace ObreTo.Utilities
         public enum TipoDettaglioDocumento : byte
         {
             Articolo = 1,
-            Maintenance = 2
+            Maintenance = 0
         }
 
         #region Constructor

@@ -293,7 +293,7 @@ namespace ObreTo.Utilities
             int nXTotalesRegimeForfettario = 0;
             int nRisEstrForReport = 0;
             if ((Session.Instance.CurrentUser.IsOfficinaWithRegimeForfettario && !_tipoDoc.Equals("RicevutaFiscale")) ||
-                (Session.Instance.CurrentUser.StampaPrevOrdLavWithImportiIvati && (_tipoDoc.Equals("Preventivo") || _tipoDoc.Equals("OrdineLavoro"))))
+                (Session.Instance.CurrentUser.StampaImportiIvatiSuPrevOrdLav && (_tipoDoc.Equals("Preventivo") || _tipoDoc.Equals("OrdineLavoro"))))
             {
                 nXTotalesRegimeForfettario = 3;
                 nRisEstrForReport = numDettagliSupp + extraForTotals; //aggiunti i righi extra per riga su SubRepDescSupp e riga extra per totali

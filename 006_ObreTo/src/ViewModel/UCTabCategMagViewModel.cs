@@ -10,6 +10,7 @@ using System.Windows.Controls.Primitives;
 using DataGridFilterLibrary.Querying;
 using ObreTo.Utilities;
 using ObreTo.Model;
+using ObreTo.View;
 using ObreTo.Service;
 
 namespace ObreTo.ViewModel

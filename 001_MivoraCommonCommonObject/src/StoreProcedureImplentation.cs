@@ -1,6 +1,7 @@
 using System;
+using Mivora.Common.CommonObject.Helpers;
 
-namespace Mivora.Common.CommonObject.Helpers
+namespace Mivora.Common.CommonObject
 {
     /// <summary>
     /// Scadenze del veicolo calcolate come le stored procedure del server

@@ -1,0 +1,79 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using SELVEVIA.Tools.LibUpdater;
+using Xunit;
+
+namespace ObreTo.Tests
+{
+    /// <summary>UpdaterObreTo run as its own process against the server stand-in</summary>
+    [Collection("Server")]
+    public class UpdaterTests : IDisposable
+    {
+        private readonly ServerFixture server;
+        private readonly string root = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
+        private string Client { get { return Path.Combine(root, "client"); } }
+        private string Xml { get { return Path.Combine(root, "xml"); } }
+
+        public UpdaterTests(ServerFixture server)
+        {
+            this.server = server;
+            Directory.CreateDirectory(Client);
+            Directory.CreateDirectory(Xml);
+            Directory.CreateDirectory(Path.Combine(server.UpdateFolder, "xml", "ObreTo"));
+            Directory.CreateDirectory(Path.Combine(server.UpdateFolder, "ObreTo"));
+            File.WriteAllText(Path.Combine(server.UpdateFolder, "ObreTo", "ObreTo.exe"), "new");
+            File.WriteAllText(Path.Combine(Client, "ObreTo.exe"), "old");
+            File.WriteAllText(Path.Combine(Xml, "local.xml"), "<LocalSettings remoteUrl=\"ObreTo\"><LocalFiles>" +
+                "<LocalFile path=\"ObreTo.exe\" version=\"1.0.0.0\" sector=\"CLIENT\"/></LocalFiles></LocalSettings>");
+        }
+
+        public void Dispose() { Directory.Delete(root, true); }
+
+        private void Publish(string version)
+        {
+            File.WriteAllText(Path.Combine(server.UpdateFolder, "xml", "ObreTo", "AutoUpdater.remote"),
+                "<RemoteSettings><RemoteFiles><Sector name=\"CLIENT\"><RemoteFile path=\"ObreTo.exe\" version=\"" + version +
+                "\" size=\"3\"/></Sector></RemoteFiles></RemoteSettings>");
+        }
+
+        private void RunUpdater(params string[] args)
+        {
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdaterObreTo.exe");
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false };
+            using (var process = Process.Start(start))
+                Assert.True(process.WaitForExit(120000));
+        }
+
+        private string LocalVersion()
+        {
+            return new LocalSettings(Path.Combine(Xml, "local.xml"), Client).LocalFiles.Single().Version;
+        }
+
+        [Fact]
+        public void Updater_DownloadsTheNewerClientAndSavesItsVersion()
+        {
+            Publish("1.1.0.0");
+
+            RunUpdater(Client, "local.xml", "CLIENT", "ObreTo.exe", "CLIENT", Xml, "AutoUpdater.remote");
+
+            Assert.Equal("new", File.ReadAllText(Path.Combine(Client, "ObreTo.exe")));
+            Assert.Equal("1.1.0.0", LocalVersion());
+            Assert.Contains("Update applied to Client [ver.1.1.0.0]", File.ReadAllText(server.LogFile));
+        }
+
+        [Fact]
+        public void Updater_LeavesTheFolderWhenVersionsAreEqualOrArgumentsMissing()
+        {
+            Publish("1.0.0.0");
+
+            RunUpdater(Client, "local.xml", "CLIENT", "ObreTo.exe", "CLIENT", Xml, "AutoUpdater.remote");
+            Publish("1.1.0.0");
+            RunUpdater(Client, "local.xml", "CLIENT");
+
+            Assert.Equal("old", File.ReadAllText(Path.Combine(Client, "ObreTo.exe")));
+            Assert.Equal("1.0.0.0", LocalVersion());
+        }
+    }
+}
