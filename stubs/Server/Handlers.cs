@@ -6,12 +6,12 @@
 //    folder, path relative to it; a path outside it is refused with a fault);
 //  - CheckPartitaIva / CheckCodiceFiscale: the check digit of the Italian VAT number / fiscal code;
 //  - Utente passwords are stored encoded (the client sends them in clear to InsertUtente/UpdatetUtente and reads
-//    them encoded), with the client's Crypt.EncodeVarChar when that class is loaded, else as they come;
-//    GetGoUser(username, encryptedPassword): a GoUser made from the stored Utente with that UsrDesc and UsrPwd, else null.
+//    them encoded), with the client's Crypt.EncodeVarChar;
+//    GetGoUser(username, encryptedPassword): a GoUser made from the stored Utente with that UsrDesc and UsrPwd, with the
+//    Authorizations of its role and the workshop data of the stored options (GoUser.SetValue), else null.
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.ServiceModel;
 using Mivora.Common.CommonObject;
 
@@ -22,6 +22,9 @@ namespace ObreTo.Server
         private readonly string updateFolder;
         private readonly string logFile;
         private readonly Store store = new Store();
+
+        /// <summary>The data in memory</summary>
+        public Store Store { get { return store; } }
 
         public Handlers(string updateFolder, string logFile)
         {
@@ -80,19 +83,20 @@ namespace ObreTo.Server
         {
             var utente = store.Query(typeof(Utente), false).Select(h => (Utente)h.Entity)
                 .FirstOrDefault(u => u.UsrDesc == username && u.UsrPwd == encryptedPassword);
-            return utente == null ? null : (GoUser)Store.CopyMembers(utente, new GoUser());
+            if (utente == null) return null;
+            var user = (GoUser)Store.CopyMembers(utente, new GoUser());
+            // the permissions of the user's role, and the workshop data saved as options
+            user.Authorizations = store.Query(typeof(Autorizazzione), false).Select(h => (Autorizazzione)h.Entity)
+                .Where(a => a.IdRuolo == utente.UteIdRuolo).Select(a => a.Authorization).ToList();
+            user.SetValue(store.Query(typeof(Opzione), false).Select(h => (Opzione)h.Entity).Where(o => o.Name != null)
+                .GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.Last()));
+            return user;
         }
 
-        private static MethodInfo encode;
-
-        /// <summary>The client's Crypt.EncodeVarChar, when loaded in this process</summary>
+        /// <summary>The password as the client encodes it (ObreTo's Crypt)</summary>
         private static string Encode(string password)
         {
-            encode = encode ?? AppDomain.CurrentDomain.GetAssemblies()
-                .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
-                .Where(t => t.Name == "Crypt").Select(t => t.GetMethod("EncodeVarChar", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null))
-                .FirstOrDefault(m => m != null);
-            return encode == null || password == null ? password : (string)encode.Invoke(null, new object[] { password });
+            return ObreTo.Utilities.Crypt.EncodeVarChar(password);
         }
         #endregion
 

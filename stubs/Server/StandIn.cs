@@ -27,13 +27,18 @@ namespace ObreTo.Server
             Service("Aruba", typeof(IAruba)),
         };
 
+        /// <summary>The data in memory of the services last started</summary>
+        public static Store Data { get; private set; }
+
         /// <summary>
         /// Opens the services; updateFolder holds the remote XML and the files of the Update service, logFile
         /// receives the log operations. Dispose closes them.
         /// </summary>
         public static IDisposable Start(string updateFolder, string logFile)
         {
-            var host = new ServiceHost(new Dispatcher(new Handlers(updateFolder, logFile)), new Uri(BaseAddress));
+            var handlers = new Handlers(updateFolder, logFile);
+            Data = handlers.Store;
+            var host = new ServiceHost(new Dispatcher(handlers), new Uri(BaseAddress));
             // one endpoint at the base address takes the requests to every service address (Mono opens listeners slowly)
             host.AddServiceEndpoint(typeof(IUniversal), CreateBinding(), "").Behaviors.Add(new AnyAddress());
             host.Open();

@@ -188,8 +188,8 @@ namespace ObreTo.Server
         #endregion
 
         #region Store
-        /// <summary>Stores an entity (replacing the one with its key, if any), giving it and its nested entities their ids</summary>
-        private void Insert(object entity)
+        /// <summary>Stores an entity (replacing the one with its key, if any), giving it and its nested entities their ids (tests seed data with it)</summary>
+        public void Insert(object entity)
         {
             GiveIds(entity, new HashSet<object>(new SameInstance()));
             if (Replace(entity)) return;

@@ -1,0 +1,43 @@
+using System.Threading;
+using Mivora.Common.CommonObject;
+using ObreTo.Model;
+using ObreTo.Server;
+using Xunit;
+
+namespace ObreTo.Tests
+{
+    /// <summary>The start's log-in: the user made in the users table and its role (the licence state: ServerTests)</summary>
+    [Collection("Server")]
+    public class StartTests
+    {
+        private static GoUser LogIn(string username, string password)
+        {
+            using (var model = new AuthenticationModel())
+            {
+                GoUser user = null;
+                var done = new ManualResetEvent(false);
+                model.OnGetUserCompleted += (s, e) => { user = e.Data; done.Set(); };
+                model.GetUserAsync(username, password);
+                Assert.True(done.WaitOne(60000));
+                return user;
+            }
+        }
+
+        [Fact]
+        public void LogIn_GivesTheUserWithItsRoleForTheRightPasswordOnly()
+        {
+            StandIn.Data.Insert(new Autorizazzione { IdRuolo = 7, Modulo = "mnuBanche", Lettura = false });
+            StandIn.Data.Insert(new Autorizazzione { IdRuolo = 8, Modulo = "mnuIva", Lettura = true });
+            using (var utenti = new UtentiModel())
+            {
+                Assert.True(utenti.AddNew(new Utente { UsrDesc = "mario", UsrPwd = "segreta", UteIdRuolo = 7 }) > 0);
+                Assert.True(utenti.AddNew(new Utente { UsrDesc = "luigi", UsrPwd = "altra", UteIdRuolo = 8 }) > 0);
+            }
+
+            GoUser mario = LogIn("mario", "segreta");
+            Assert.Equal(new[] { "mnuBanche|0|0|0|0" }, mario.Authorizations);
+            Assert.Null(LogIn("mario", "altra"));
+            Assert.Null(LogIn("nessuno", "segreta"));
+        }
+    }
+}
