@@ -1,4 +1,3 @@
-using System.Threading;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using ObreTo.Server;
@@ -13,14 +12,11 @@ namespace ObreTo.Tests
         private static GoUser LogIn(string username, string password)
         {
             using (var model = new AuthenticationModel())
-            {
-                GoUser user = null;
-                var done = new ManualResetEvent(false);
-                model.OnGetUserCompleted += (s, e) => { user = e.Data; done.Set(); };
-                model.GetUserAsync(username, password);
-                Assert.True(done.WaitOne(60000));
-                return user;
-            }
+                return Wait.For<GoUser>(done =>
+                {
+                    model.OnGetUserCompleted += (s, e) => done(e.Data);
+                    model.GetUserAsync(username, password);
+                });
         }
 
         [Fact]
