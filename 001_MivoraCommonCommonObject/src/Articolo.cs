@@ -34,6 +34,7 @@ namespace Mivora.Common.CommonObject
         private bool isMivoraGroup;
         private bool isObsoleto;
         private bool isInMagazzino;
+        private int idVersione;
         private bool isSelected;
         private bool isUnderThreshold;
 
@@ -85,6 +86,11 @@ namespace Mivora.Common.CommonObject
         public bool IsObsoleto { get { return this.isObsoleto; } set { this.isObsoleto = value; OnPropertyChanged("IsObsoleto"); } }
         [DataMember()]
         public bool IsInMagazzino { get { return this.isInMagazzino; } set { this.isInMagazzino = value; OnPropertyChanged("IsInMagazzino"); } }
+        /// <summary>
+        /// Versione del veicolo per cui il catalogo propone il ricambio
+        /// </summary>
+        [DataMember()]
+        public int IdVersione { get { return this.idVersione; } set { this.idVersione = value; OnPropertyChanged("IdVersione"); } }
         public bool IsSelected { get { return this.isSelected; } set { this.isSelected = value; OnPropertyChanged("IsSelected"); } }
         public bool IsUnderThreshold { get { return this.isUnderThreshold; } set { this.isUnderThreshold = value; OnPropertyChanged("IsUnderThreshold"); } }
 

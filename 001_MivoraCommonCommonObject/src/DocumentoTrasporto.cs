@@ -244,11 +244,9 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.BolleReso:
-                case TipoDocumentoTrasporto.BollaReso:
                     tipodoc = "tipoBollaReso";
                     break;
                 case TipoDocumentoTrasporto.DDT:
-                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     tipodoc = "tipoDDT";
                     break;
             }
@@ -260,12 +258,10 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.BolleReso:
-                case TipoDocumentoTrasporto.BollaReso:
                     this.DDTNum = code;
                     this.DDTData = dt;
                     break;
                 case TipoDocumentoTrasporto.DDT:
-                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     this.DDTNum = code;
                     this.DDTData = dt;
                     break;
@@ -279,11 +275,9 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.DDT:
-                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     ret = this.DDTNum;
                     break;
                 case TipoDocumentoTrasporto.BolleReso:
-                case TipoDocumentoTrasporto.BollaReso:
                     ret = this.DDTNum;
                     break;
             }
@@ -300,9 +294,7 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.BolleReso:
-                case TipoDocumentoTrasporto.BollaReso:
                 case TipoDocumentoTrasporto.DDT:
-                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     if (this.DDTData != DateTime.MinValue) ret = this.DDTData;
                     break;
             }
@@ -328,16 +320,14 @@ namespace Mivora.Common.CommonObject
             switch (tipo)
             {
                 case TipoDocumentoTrasporto.DDT:
-                case TipoDocumentoTrasporto.DocumentoTrasporto:
                     this.DDTNum = code;
                     this.DDTData = dt;
                     this.TipoDDT = (byte)TipoDocumentoTrasporto.DDT;
                     break;
                 case TipoDocumentoTrasporto.BolleReso:
-                case TipoDocumentoTrasporto.BollaReso:
                     this.DDTNum = code;
                     this.DDTData = dt;
-                    this.TipoDDT = (byte)tipo;
+                    this.TipoDDT = (byte)TipoDocumentoTrasporto.BolleReso;
                     break;
             }
             return this;

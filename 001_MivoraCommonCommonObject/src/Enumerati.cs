@@ -66,16 +66,13 @@ namespace Mivora.Common.CommonObject
     public enum TipoDocumentoTrasporto
     {
         BolleReso = 0,
-        DDT = 1,
-        BollaReso,
-        DocumentoTrasporto,
-        ResoMerce
+        DDT = 1
     }
 
     public enum TipoDDT
     {
         DdtConsegna = TipoDocumentoTrasporto.DDT,
-        DdtReso = TipoDocumentoTrasporto.BollaReso
+        DdtReso = TipoDocumentoTrasporto.BolleReso
     }
 
     public enum TipoFattura

@@ -9,6 +9,7 @@ namespace Mivora.Common.CommonObject
     {
         private int idModello;
         private int idMarca;
+        private string descrizione;
 
         public Modello() { }
 
@@ -16,5 +17,7 @@ namespace Mivora.Common.CommonObject
         public int IdModello { get { return this.idModello; } set { this.idModello = value; OnPropertyChanged("IdModello"); } }
         [DataMember()]
         public int IdMarca { get { return this.idMarca; } set { this.idMarca = value; OnPropertyChanged("IdMarca"); } }
+        [DataMember()]
+        public string Descrizione { get { return this.descrizione; } set { this.descrizione = value; OnPropertyChanged("Descrizione"); } }
     }
 }

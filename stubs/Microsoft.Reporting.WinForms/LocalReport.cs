@@ -113,6 +113,9 @@ namespace Microsoft.Reporting.WinForms
 
         public void LoadSubreportDefinition(string reportName, Stream report)
         {
+            // the definition is read, as the renderer does (its data come from SubreportProcessing)
+            if (report != null)
+                report.CopyTo(Stream.Null);
             if (!subreports.Contains(reportName))
                 subreports.Add(reportName);
         }

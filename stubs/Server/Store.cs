@@ -6,7 +6,8 @@
 //   (in their properties and lists, at any depth), and the stored instances of T's base types copied into a new T
 //   (so GetArticoliInMagazzino -> ArticoloWithPrezzoAcq[] reads the stored Articolo).
 // Key: the int property named Id/ID; else Id<Type>/<Type>Id for the type or a base type; else the first int
-//   property (base class first, declared order) whose name starts with Id/ID or ends with Id/ID. Insert gives the
+//   property (base class first, declared order) whose name starts with Id/ID or ends with Id/ID and doesn't name another
+//   entity type (Autorizazzione.IdRuolo: the role's key, so Autorizazzione has none). Insert gives the
 //   next id (per type declaring the key) when the key is 0; nested entities with key 0 get theirs too.
 // Verb: the operation name's prefix. Insert/Add/Save/Salva/Nuovo/Nuova/Crea/Create/Send/Set store, Update/Updatet/
 //   Modifica/Aggiorna/Upgrade replace, Delete/Deletet/Remove/Elimina/Cancella remove, Count/Conta/Tot count,
@@ -21,8 +22,9 @@
 // Filters (reads, counts, exists, deletes, scalar updates): every other parameter that has a value (not null, "",
 //   0 or negative, false, DateTime.MinValue, empty array) filters; one matching nothing is ignored.
 //   Name match (case-insensitive), on the parameter name and on it with the prefixes filter/p/s/b/str stripped:
-//   equal name; the key under the alias Id, Id<Type>, <Type>Id; then (same kind of value: text, number, date, bool)
-//   a property starting or ending with it (3+ letters) or containing it (4+ letters).
+//   equal name (an id-like int not a text); the key under the alias Id, Id<Type>, <Type>Id; then (same kind of value: text, number, date, bool)
+//   a property starting or ending with it (3+ letters), containing it (4+ letters) or abbreviating it word by word
+//   (two words or more, each the start of the property's word: RagSoc ~ RagioneSociale).
 //   Looked for on the entity, then on its nested entities (one level), then on the entities containing it; at last
 //   an id-like int (id, id..., ...Id) matches the entity's key.
 //   Text: containment (ignoring case); array: membership; number/enum: equal; bool true: true; entity of the queried
@@ -76,6 +78,9 @@ namespace ObreTo.Server
         private static readonly string[] dateWords = { "dt", "data", "date", "range" };
 
         private readonly Dictionary<Type, List<object>> tables = new Dictionary<Type, List<object>>();
+
+        /// <summary>The stored entities by runtime type (the tables of a back-up)</summary>
+        public Dictionary<Type, List<object>> Tables { get { return tables; } }
         private readonly Dictionary<Type, int> lastIds = new Dictionary<Type, int>();
         private readonly List<KeyValuePair<string, byte[]>> files = new List<KeyValuePair<string, byte[]>>();
 
@@ -446,7 +451,8 @@ namespace ObreTo.Server
         {
             var props = Properties(t);
             string raw = p.Name, name = Strip(p.Name);
-            PropertyInfo found = props.FirstOrDefault(q => Eq(q.Name, raw) || Eq(q.Name, name));
+            // equal name, but an id is not a text (GetDocumentoEmesso(int idDocumento): the key, not the text IdDocumento)
+            PropertyInfo found = props.FirstOrDefault(q => (Eq(q.Name, raw) || Eq(q.Name, name)) && !(IsIdLike(p) && q.PropertyType == typeof(string)));
             if (found != null) return found;
             PropertyInfo key = KeyOf(t);
             if (key != null)
@@ -455,7 +461,14 @@ namespace ObreTo.Server
             string n = name.ToLowerInvariant();
             var same = props.Where(q => SameKind(q.PropertyType, p.Type)).ToList();
             return same.FirstOrDefault(q => n.Length >= 3 && (q.Name.ToLowerInvariant().StartsWith(n) || q.Name.ToLowerInvariant().EndsWith(n)))
-                ?? same.FirstOrDefault(q => n.Length >= 4 && q.Name.ToLowerInvariant().Contains(n));
+                ?? same.FirstOrDefault(q => n.Length >= 4 && q.Name.ToLowerInvariant().Contains(n))
+                ?? same.FirstOrDefault(q => Abbreviates(name, q.Name));
+        }
+
+        private static bool Abbreviates(string name, string property)
+        {
+            List<string> a = Words(name).ToList(), b = Words(property).ToList();
+            return a.Count > 1 && a.Count == b.Count && a.Zip(b, (x, y) => y.StartsWith(x, StringComparison.OrdinalIgnoreCase)).All(ok => ok);
         }
 
         private static string Strip(string name)
@@ -591,7 +604,9 @@ namespace ObreTo.Server
                 var names = new List<string> { "Id" };
                 for (Type x = t; x != null && x != typeof(object); x = x.BaseType) names.AddRange(new[] { "Id" + x.Name, x.Name + "Id" });
                 key = names.Select(n => ints.FirstOrDefault(q => Eq(q.Name, n))).FirstOrDefault(q => q != null)
-                    ?? ints.FirstOrDefault(q => q.Name.StartsWith("Id") || q.Name.StartsWith("ID") || q.Name.EndsWith("Id") || q.Name.EndsWith("ID"));
+                    ?? ints.FirstOrDefault(q => (q.Name.StartsWith("Id") || q.Name.StartsWith("ID") || q.Name.EndsWith("Id") || q.Name.EndsWith("ID"))
+                        // an int named after another entity type refers to it (Autorizazzione.IdRuolo): not the key
+                        && !t.Assembly.GetTypes().Any(o => IsEntity(o) && !o.IsAssignableFrom(t) && (Eq(q.Name, "Id" + o.Name) || Eq(q.Name, o.Name + "Id"))));
                 return keys[t] = key;
             }
         }

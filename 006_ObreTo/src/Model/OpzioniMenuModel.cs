@@ -15,7 +15,10 @@ namespace ObreTo.Model
                 new OptionItem("/Icons/IcoOption1.ico", LocRM.GetString("opt_s_Aruba"),"UCOpzioniAruba"),
 				new OptionItem("/Icons/IcoOption1.ico", LocRM.GetString("opt_s_FElettronica"),"UCOpzioniFElettronica"),
 				new OptionItem("/Icons/IcoOption1.ico", LocRM.GetString("opt_s_CElettronici"),"UCOpzioniCElettronici"),
-                new OptionItem("/Icons/GO.ico", LocRM.GetString("opt_s_Varie"),"UCOpzioniVarie")
+                new OptionItem("/Icons/GO.ico", LocRM.GetString("opt_s_Varie"),"UCOpzioniVarie"),
+                new OptionItem("/Icons/IcoOption3.ico", LocRM.GetString("opt_s_System"),"UCOpzioniOpzioniSistema"),
+                new OptionItem("/Icons/IcoOption3.ico", LocRM.GetString("opt_s_CU"),"UCOpzioniAggiornamentoEurocat"),
+                new OptionItem("/Icons/IcoOption3.ico", LocRM.GetString("opt_s_ExtTools"),"UCOpzioniToolsEsterni")
             };
             return items;
         }

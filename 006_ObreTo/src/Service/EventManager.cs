@@ -31,7 +31,7 @@ namespace ObreTo.Service
 			{
 				if (OnPreventivoChanged != null)
 				{
-					Application.Current.Dispatcher.BeginInvoke(OnPreventivoChanged, DispatcherPriority.Send, sender, e);
+					Dispatch(OnPreventivoChanged, sender, e);
 				}
 			}
 			catch (Exception ex)
@@ -46,7 +46,7 @@ namespace ObreTo.Service
             {
                 if (OnOperazioneMagazzinoChanged != null)
                 {
-					Application.Current.Dispatcher.BeginInvoke(OnOperazioneMagazzinoChanged, DispatcherPriority.Send, sender, e);
+					Dispatch(OnOperazioneMagazzinoChanged, sender, e);
                 }
             }
             catch (Exception ex)
@@ -61,13 +61,21 @@ namespace ObreTo.Service
             {
                 if (OnDocumentoEmessoChanged != null)
                 {
-                    Application.Current.Dispatcher.BeginInvoke(OnDocumentoEmessoChanged, DispatcherPriority.Send, sender, e);
+                    Dispatch(OnDocumentoEmessoChanged, sender, e);
                 }
             }
             catch (Exception ex)
             {
                 Session.Instance.GoLog.Trace("EventManager.RaiseOnDocumentoEmessoChanged", ex);
             }
+        }
+
+        /// <summary>
+        /// Solleva l'evento nel thread della UI
+        /// </summary>
+        private static void Dispatch(EventHandler handler, object sender, EventArgs e)
+        {
+            Application.Current.Dispatcher.BeginInvoke(handler, DispatcherPriority.Send, sender, e);
         }
 		#endregion
 	}

@@ -89,6 +89,17 @@ namespace ObreTo.View {
             ((ComboBox)sender).IsDropDownOpen = true;
         }
 
+        //la scelta della marca e del modello carica i modelli e le versioni
+        private void CmbMarca_SelectionChanged (object sender, SelectionChangedEventArgs e) {
+            System.Windows.Input.ICommand command = mcvm.ChangedMarcaCommand;
+            if (e.AddedItems.Count > 0 && command.CanExecute(null)) command.Execute(e.AddedItems[0]);
+        }
+
+        private void CmbModello_SelectionChanged (object sender, SelectionChangedEventArgs e) {
+            System.Windows.Input.ICommand command = mcvm.ChangedModelloCommand;
+            if (e.AddedItems.Count > 0 && command.CanExecute(null)) command.Execute(e.AddedItems[0]);
+        }
+
         private void TxtVersione_GotFocus (object sender, RoutedEventArgs e) {
             ((AutoCompleteBox)sender).IsDropDownOpen = true;
         }

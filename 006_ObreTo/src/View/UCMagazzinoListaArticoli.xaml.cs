@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ObreTo.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace ObreTo.View
 {
@@ -20,6 +21,20 @@ namespace ObreTo.View
             this.ucboViewModel = new UCMagazzinoListaArticoliViewModel();
             this.DataContext = this.ucboViewModel;
 
+        }
+        #endregion
+
+        #region Events
+        private void articoliVisibili_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ICommand command = ucboViewModel.SelectionRowCommand;
+            if (command.CanExecute(articoliVisibili)) command.Execute(articoliVisibili);
+        }
+
+        private void articoliVisibili_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ICommand command = ucboViewModel.DoubleClickCommand;
+            if (command.CanExecute(articoliVisibili.SelectedItem)) command.Execute(articoliVisibili.SelectedItem);
         }
         #endregion
 

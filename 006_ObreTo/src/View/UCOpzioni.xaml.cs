@@ -18,6 +18,7 @@ namespace ObreTo.View
             ucboViewModel = new UCOpzioniViewModel();
             ucboViewModel.ShowUserControl += ShowUserControl;
             DataContext = ucboViewModel;
+            TreeView1.SelectedItemChanged += (s, e) => ucboViewModel.SelectedItemCommand.Execute(e.NewValue);
         }
 
         private void ShowUserControl(object sender, UserControlEventArgs uce)

@@ -1,3 +1,4 @@
+using Mivora.Common.CommonObject;
 using ObreTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -22,7 +23,15 @@ namespace ObreTo.View
         {
             if (input.ContainsKey("UCOpzioniViewModel"))
             {
-                this.DataContext = ((UCOpzioniViewModel)input["UCOpzioniViewModel"]);
+                var vm = (UCOpzioniViewModel)input["UCOpzioniViewModel"];
+                this.DataContext = vm;
+                // il registratore telematico scelto: un radio button per tipo
+                var tipi = new Dictionary<System.Windows.Controls.RadioButton, TipoRegistratoreTelematico> { { rbRTNessuno, TipoRegistratoreTelematico.Nessuno }, { rbRTDitron, TipoRegistratoreTelematico.DITRON }, { rbRTRtsWPos1, TipoRegistratoreTelematico.RtsWPos1 } };
+                foreach (var t in tipi)
+                {
+                    t.Key.IsChecked = vm.bdTipoRegistratoreTelematico == t.Value;
+                    t.Key.Checked += (s, e) => vm.bdTipoRegistratoreTelematico = tipi[(System.Windows.Controls.RadioButton)s];
+                }
             }
         }
 

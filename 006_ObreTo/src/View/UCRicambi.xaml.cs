@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using ObreTo.Service;
 using ObreTo.Utilities;
 using ObreTo.ViewModel;
@@ -36,6 +37,18 @@ namespace ObreTo.View
         {
             articoliVisibili.CommitEdit(DataGridEditingUnit.Cell, true);
             articoliVisibili.CancelEdit();
+        }
+
+        private void CategoryTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            ICommand command = ucricambiViewModel.SelectedTreeNodeCommand;
+            if (command.CanExecute(e.NewValue)) command.Execute(e.NewValue);
+        }
+
+        private void articoliVisibili_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ICommand command = ucricambiViewModel.DoubleClickRowCommand;
+            if (command.CanExecute(articoliVisibili.SelectedItem)) command.Execute(articoliVisibili.SelectedItem);
         }
 
         private void ucbViewModel_UnlockApplication(object sender, EventArgs e)

@@ -16,6 +16,7 @@ namespace ObreTo.View
             InitializeComponent();
             ucrvm = new UCRuoliViewModel();
             DataContext = ucrvm;
+            CmbRuoli.SelectionChanged += (s, e) => ((System.Windows.Input.ICommand)ucrvm.SelectedRuoloCommand).Execute(CmbRuoli.SelectedItem);
         }
     }
 }

@@ -8,6 +8,7 @@ using ObreTo.Command;
 using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;
+using ObreTo.View;
 
 namespace ObreTo.ViewModel
 {
@@ -32,6 +33,8 @@ namespace ObreTo.ViewModel
         private List<Anagrafica> pbListaClientiGrid;
         private bool existAnagWithPartitaIva;
         private bool existAnagWithCodFisc;
+        private List<AnagraficaFattura> pbIndirizziFatture;
+        private AnagraficaFattura pbIndirizzoFatturaSel;
         #endregion
 
         public UCAnagraficaViewModel()
@@ -39,13 +42,19 @@ namespace ObreTo.ViewModel
             InitModels();
             OkCommand = new DelegateCommand(o => SaveOperation(), o => CanSave);
             DeleteCommand = new DelegateCommand(o => DeleteOperation(), o => CanDelete);
+            NuovoIndirizzoFatturaCommand = new DelegateCommand(o => OpenIndirizzoFattura(0, ViewModelState.New), o => anagrafica.Id > 0);
+            ModificaIndirizzoFatturaCommand = new DelegateCommand(o => OpenIndirizzoFattura(pbIndirizzoFatturaSel.Id, ViewModelState.Selected), o => pbIndirizzoFatturaSel != null);
         }
+
+        public DelegateCommand NuovoIndirizzoFatturaCommand { get; set; }
+        public DelegateCommand ModificaIndirizzoFatturaCommand { get; set; }
 
         #region Base Implementation
         public override void InitModels()
         {
             _anagraficaModel = new AnagraficaModel();
             _anagraficaModel.OnGetAnagraficaCompleted += _anagraficaModel_OnGetAnagraficaCompleted;
+            _anagraficaModel.OnGetElencoAnagraficheFattureCompleted += _anagraficaModel_OnGetElencoAnagraficheFattureCompleted;
             AddBaseModel(_anagraficaModel);
             base.InitModels();
         }
@@ -53,11 +62,17 @@ namespace ObreTo.ViewModel
         public override void DestroyModels()
         {
             _anagraficaModel.OnGetAnagraficaCompleted -= _anagraficaModel_OnGetAnagraficaCompleted;
+            _anagraficaModel.OnGetElencoAnagraficheFattureCompleted -= _anagraficaModel_OnGetElencoAnagraficheFattureCompleted;
             base.DestroyModels();
         }
 
         protected override void LoadDataFromInput()
         {
+            if (InputArguments.ContainsKey(UCAnagraficaIndirizziFattureViewModel.REF_FATT_SELECTED))
+            {
+                _anagraficaModel.GetAnagraficheFatturaAsync(anagrafica.Id);
+                return;
+            }
             if (InputArguments.ContainsKey(REF_ANAGRAFICA_TYPE) && (UCAnagraficheModalitaExclusive)InputArguments[REF_ANAGRAFICA_TYPE] == UCAnagraficheModalitaExclusive.tabFornitori)
             {
                 anagrafica.IsCliente = false;
@@ -88,12 +103,18 @@ namespace ObreTo.ViewModel
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (ae.Data != null) anagrafica = ae.Data;
+                _anagraficaModel.GetAnagraficheFatturaAsync(anagrafica.Id);
                 State = ViewModelState.Selected;
                 RefreshBinding("bd");
                 SetLabelNavBar();
                 IsChanged = false;
                 IsBusy = false;
             }), DispatcherPriority.Send);
+        }
+
+        private void _anagraficaModel_OnGetElencoAnagraficheFattureCompleted(object sender, AnagraficheFattureEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => PbIndirizziFatture = ae.Elenco), DispatcherPriority.Send);
         }
 
         public override string GetLabel()
@@ -113,6 +134,8 @@ namespace ObreTo.ViewModel
 
         protected override void RefreshViewModelCommandsConditioned()
         {
+            RaiseCanExecuteForCommand(NuovoIndirizzoFatturaCommand);
+            RaiseCanExecuteForCommand(ModificaIndirizzoFatturaCommand);
         }
 
         protected override void RefreshViewModelCommandsUnConditioned()
@@ -186,6 +209,21 @@ namespace ObreTo.ViewModel
                 pbListaClientiGrid = value;
                 OnPropertyChanged("PbListaClientiGrid");
             }
+        }
+
+        /// <summary>
+        /// Indirizzi di fatturazione dell'anagrafica
+        /// </summary>
+        public List<AnagraficaFattura> PbIndirizziFatture
+        {
+            get { return pbIndirizziFatture; }
+            set { pbIndirizziFatture = value; OnPropertyChanged("PbIndirizziFatture"); }
+        }
+
+        public AnagraficaFattura PbIndirizzoFatturaSel
+        {
+            get { return pbIndirizzoFatturaSel; }
+            set { pbIndirizzoFatturaSel = value; OnPropertyChanged("PbIndirizzoFatturaSel"); RefreshDelegateCommand(); }
         }
 
         public bool ExistAnagWithPartitaIva
@@ -287,6 +325,16 @@ namespace ObreTo.ViewModel
             IsChanged = false;
             SetLabelNavBar();
             CloseUserControl(new Dictionary<string, object> { { REF_ID, anagrafica.Id } });
+        }
+
+        private void OpenIndirizzoFattura(int idFattura, ViewModelState stato)
+        {
+            InstanceIUserControlByClassNameWithParam(typeof(UCAnagraficaIndirizziFatture).FullName, new Dictionary<string, object>
+            {
+                { UCAnagraficaIndirizziFattureViewModel.REF_FATT_ID, idFattura },
+                { UCAnagraficaIndirizziFattureViewModel.REF_ANA_ID, anagrafica.Id },
+                { UCAnagraficaIndirizziFattureViewModel.REF_ANA_CLIENTE_DESCR, anagrafica.Codice + " - " + anagrafica.RagioneSociale }
+            }, ViewModelState.Wait, stato);
         }
 
         private void DeleteOperation()

@@ -371,6 +371,7 @@ namespace ObreTo.ViewModel
                             switch (t)
                             {
                                 case TipoDocumentoEmesso.DocumentoDiTrasporto:
+                                case TipoDocumentoEmesso.DocumentoTrasporto:
                                     codiceToDelete = DocumentoDiTrasporto.DDTNum;
                                     dataToDelete = DocumentoDiTrasporto.DDTData;
                                     break;
@@ -407,6 +408,7 @@ namespace ObreTo.ViewModel
                 var t = this.requestDeleteTypeDocPending;
                 switch(t){
                     case TipoDocumentoEmesso.DocumentoDiTrasporto:
+                    case TipoDocumentoEmesso.DocumentoTrasporto:
                         DocumentoDiTrasporto.DDTNum = null;
                         DocumentoDiTrasporto.DDTData = DateTime.MinValue;
                         break;
@@ -537,7 +539,7 @@ namespace ObreTo.ViewModel
 
             var vTipoDDT = DocumentoDiTrasporto.TipoDDT;
             isDdt = DocumentoDiTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.DDT);
-            isBollaReso = DocumentoDiTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BollaReso);
+            isBollaReso = DocumentoDiTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BolleReso);
             if (DocumentoDiTrasporto.Destinatario != null && DocumentoDiTrasporto.Destinatario.Id > 0)
             {
                 bdDestinatarioSelected = DocumentoDiTrasporto.Destinatario;
@@ -690,7 +692,7 @@ namespace ObreTo.ViewModel
                 DocumentoDiTrasporto.TipoDDT = (byte)TipoDocumentoTrasporto.DDT;
             else
             {
-                DocumentoDiTrasporto.TipoDDT = (byte)TipoDocumentoTrasporto.BollaReso;
+                DocumentoDiTrasporto.TipoDDT = (byte)TipoDocumentoTrasporto.BolleReso;
                 if (this.bdPagamentiSel != null)
                 {
                     DocumentoDiTrasporto.PagamentoBollaReso = new Pagamento() { ModalitaPagamento = this.bdPagamentiSel };
@@ -782,7 +784,7 @@ namespace ObreTo.ViewModel
         #region Command Delegates
         protected void PreviewBollaResoOperation(object param)
         {
-            CallPreviewReportPrint(TipoDocumentoTrasporto.BollaReso, TransformTo(UCDDTState.BollaReso));
+            CallPreviewReportPrint(TipoDocumentoTrasporto.BolleReso, TransformTo(UCDDTState.BollaReso));
         }
         protected void PreviewDDTOperation(object param)
         {
@@ -808,7 +810,7 @@ namespace ObreTo.ViewModel
                 var repType = ReportEnum.Documento;
                 switch (statoDocTrasp)
                 {
-                    case TipoDocumentoTrasporto.BollaReso:repType = ReportEnum.BollaReso;break;
+                    case TipoDocumentoTrasporto.BolleReso:repType = ReportEnum.BollaReso;break;
                     case TipoDocumentoTrasporto.DDT:repType = ReportEnum.DDT; break;
                 }
                 var a = new IUserControlParamEventArgs(typeof(UCPrintReport).FullName, dicInstance, ViewModelState.Filtered, ViewModelState.Filtered,repType);
@@ -1113,7 +1115,7 @@ namespace ObreTo.ViewModel
 
         protected override bool CanPrint
         {
-            get { return base.CanPrint && DocumentoDiTrasporto != null && DocumentoDiTrasporto.StatoDdt != Convert.ToByte(TipoDocumentoTrasporto.BollaReso) && DocumentoDiTrasporto.StatoDdt != Convert.ToByte(TipoDocumentoTrasporto.DDT); }
+            get { return base.CanPrint && DocumentoDiTrasporto != null && DocumentoDiTrasporto.StatoDdt != Convert.ToByte(StatoAbstractDocumento.Chiuso); }
         }
         #endregion CanExecute
 

@@ -320,6 +320,7 @@ namespace ObreTo.ViewModel
                             switch (t)
                             {
                                 case TipoDocumentoEmesso.Preventivo:
+                                case TipoDocumentoEmesso.LavorazioneEseguita:
                                     docNum = foglioDiLavoro.DocLavEsegNum;
                                     docData = foglioDiLavoro.DocLavEsegData;
                                     break;
@@ -348,6 +349,7 @@ namespace ObreTo.ViewModel
                                     docData = foglioDiLavoro.DocRicFiscData;
                                     break;
                                 case TipoDocumentoEmesso.NotaDiCredito:
+                                case TipoDocumentoEmesso.NotaCredito:
                                     docNum = foglioDiLavoro.DocNotaCredNum;
                                     docData = foglioDiLavoro.DocNotaCredData;
                                     if (foglioDiLavoro.IsDocElettronico)
@@ -368,6 +370,7 @@ namespace ObreTo.ViewModel
                                     if (foglioDiLavoro.IsVendita) tipoDoc = TipoDocumentoEmesso.NotaDiCreditoVendita.ToString();
                                     break;
                                 case TipoDocumentoEmesso.RFNonPagata:
+                                case TipoDocumentoEmesso.RicevutaFiscaleNonPagata:
                                     docNum = foglioDiLavoro.DocRFNoPagNum;
                                     docData = foglioDiLavoro.DocRFNoPagData;
                                     break;

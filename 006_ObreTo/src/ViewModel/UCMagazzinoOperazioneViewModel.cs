@@ -39,6 +39,7 @@ namespace ObreTo.ViewModel
         private ObservableCollection<DettaglioOperazioneMagazzino> dettagli = new ObservableCollection<DettaglioOperazioneMagazzino>();
         private DettaglioOperazioneMagazzino dettaglioSelezionato;
         private List<Anagrafica> fornitoriList;
+        private string codiceArticolo;
         private readonly List<int> idDettagliDaEliminare = new List<int>();
         #endregion
 
@@ -49,6 +50,7 @@ namespace ObreTo.ViewModel
             DeleteDettaglioCommand = new DelegateCommand(o => DeleteDettaglioOperation(), o => CanEdit && dettaglioSelezionato != null);
             OkCommand = new DelegateCommand(o => SaveOperation(), o => CanSave);
             DeleteCommand = new DelegateCommand(o => DeleteOperation(), o => CanDelete);
+            SearchCommand = new DelegateCommand(o => SearchArticoloOperation(), o => CanEdit && !string.IsNullOrWhiteSpace(codiceArticolo));
         }
 
         public DelegateCommand AddDettaglioCommand { get; set; }
@@ -60,6 +62,7 @@ namespace ObreTo.ViewModel
             _magazzinoModel = new MagazzinoModel();
             _magazzinoModel.OnGetOperazioneMagazzinoCompleted += _magazzinoModel_OnGetOperazioneMagazzinoCompleted;
             _magazzinoModel.OnGetDettagliOperazioneMagazzinoCompleted += _magazzinoModel_OnGetDettagliOperazioneMagazzinoCompleted;
+            _magazzinoModel.OnGetArticoliFromCodCompleted += _magazzinoModel_OnGetArticoliFromCodCompleted;
             _anagraficaModel = new AnagraficaModel();
             AddBaseModel(_magazzinoModel);
             AddBaseModel(_anagraficaModel);
@@ -70,11 +73,20 @@ namespace ObreTo.ViewModel
         {
             _magazzinoModel.OnGetOperazioneMagazzinoCompleted -= _magazzinoModel_OnGetOperazioneMagazzinoCompleted;
             _magazzinoModel.OnGetDettagliOperazioneMagazzinoCompleted -= _magazzinoModel_OnGetDettagliOperazioneMagazzinoCompleted;
+            _magazzinoModel.OnGetArticoliFromCodCompleted -= _magazzinoModel_OnGetArticoliFromCodCompleted;
             base.DestroyModels();
         }
 
         protected override void LoadDataFromInput()
         {
+            // ritorno dall'elenco articoli o dall'articolo nuovo aperti per la riga
+            object scelto;
+            if (InputArguments.TryGetValue(UCMagazzinoListaArticoliViewModel.REF_ARTICOLO_SELECTED_IN_LIST, out scelto)
+                || InputArguments.TryGetValue(UCMagazzinoArticoloViewModel.REF_ARTICOLO_SELECTED, out scelto))
+            {
+                if (scelto is Articolo) SetArticolo((Articolo)scelto);
+                return;
+            }
             if (InputArguments.ContainsKey(REF_ID_OPERAZIONE)) operazione.Id = (int)InputArguments[REF_ID_OPERAZIONE];
             Init();
         }
@@ -186,6 +198,20 @@ namespace ObreTo.ViewModel
             }
         }
 
+        /// <summary>
+        /// Codice dell'articolo da cercare per la riga
+        /// </summary>
+        public string bdCodiceArticolo
+        {
+            get { return codiceArticolo; }
+            set
+            {
+                codiceArticolo = value;
+                OnPropertyChanged("bdCodiceArticolo");
+                RefreshDelegateCommand();
+            }
+        }
+
         public ObservableCollection<DettaglioOperazioneMagazzino> bdDettagli
         {
             get { return dettagli; }
@@ -244,6 +270,43 @@ namespace ObreTo.ViewModel
             bdDettaglioSelezionato = d;
             IsChanged = true;
             if (FocusOnFirstCellEvent != null) FocusOnFirstCellEvent(d, EventArgs.Empty);
+        }
+
+        private void SearchArticoloOperation()
+        {
+            IsBusy = true;
+            _magazzinoModel.GetArticoloFromCodiceAsync(codiceArticolo, false, false);
+        }
+
+        /// <summary>
+        /// Un articolo va nella riga; piu' articoli: si sceglie dall'elenco; nessuno: si crea l'articolo con il codice
+        /// </summary>
+        private void _magazzinoModel_OnGetArticoliFromCodCompleted(object sender, ArticoliEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                IsBusy = false;
+                List<Articolo> trovati = ae.Elenco ?? new List<Articolo>();
+                if (trovati.Count == 1)
+                    SetArticolo(trovati[0]);
+                else if (trovati.Count > 1)
+                    InstanceIUserControlByClassNameWithParam(typeof(ObreTo.View.UCMagazzinoListaArticoli).FullName,
+                        new Dictionary<string, object> { { UCMagazzinoListaArticoliViewModel.REF_LISTA_ARTICOLI, trovati }, { UCMagazzinoListaArticoliViewModel.REF_FILTRO, codiceArticolo } },
+                        ViewModelState.Wait, ViewModelState.Filtered);
+                else
+                    InstanceIUserControlByClassNameWithParam(typeof(ObreTo.View.UCMagazzinoArticolo).FullName,
+                        new Dictionary<string, object> { { UCMagazzinoArticoloViewModel.REF_CODICE, codiceArticolo } }, ViewModelState.Wait, ViewModelState.New);
+            }), DispatcherPriority.Send);
+        }
+
+        /// <summary>
+        /// L'articolo va nella riga selezionata se ancora senza articolo, altrimenti in una riga nuova
+        /// </summary>
+        private void SetArticolo(Articolo articolo)
+        {
+            if (dettaglioSelezionato == null || dettaglioSelezionato.Articolo != null) AddDettaglioOperation();
+            dettaglioSelezionato.Articolo = new Articolo(articolo);
+            bdCodiceArticolo = null;
         }
 
         private void DeleteDettaglioOperation()

@@ -361,10 +361,10 @@ namespace ObreTo.ViewModel
                 }
                 switch(selectedTabIndex){
                     case 0:
-                        model.GetTestateDocTrasportoAsync(tmpDtStart, tmpDtEnd,TipoDocumentoTrasporto.DDT);
+                        model.GetTestateDocTrasportoAsync(tmpDtStart, tmpDtEnd, TipoDocumentoTrasporto.BolleReso);
                         break;
                     case 1:
-                        model.GetTestateDocTrasportoAsync(tmpDtStart, tmpDtEnd, TipoDocumentoTrasporto.ResoMerce);
+                        model.GetTestateDocTrasportoAsync(tmpDtStart, tmpDtEnd, TipoDocumentoTrasporto.DDT);
                         break;
                 }
             }

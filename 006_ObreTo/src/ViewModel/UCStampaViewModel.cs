@@ -1923,7 +1923,7 @@ namespace ObreTo.ViewModel
 
         public bool IsBollaReso
         {
-            get { return IsDocumentoTrasporto && documentoTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BollaReso); }
+            get { return IsDocumentoTrasporto && documentoTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BolleReso); }
         }
 
         public bool SplitPaymentVisibility
@@ -3018,7 +3018,7 @@ namespace ObreTo.ViewModel
                     LabelNavBar = LocRM.GetString("tbPrint") + " " + LocRM.GetString("tipoDocRF_NP");
                     break;
                 case StatoAbstractDocumento.DocumentoDiTrasporto:
-                    if (documentoTrasporto != null && documentoTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.DocumentoTrasporto))
+                    if (documentoTrasporto != null && documentoTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.DDT))
                         LabelNavBar = LocRM.GetString("tbPrint") + " " + LocRM.GetString("tipoDDT");
                     else
                         LabelNavBar = LocRM.GetString("tbPrint") + " " + LocRM.GetString("tipoBollaReso");

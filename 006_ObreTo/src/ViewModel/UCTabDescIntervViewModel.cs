@@ -148,7 +148,7 @@ namespace ObreTo.ViewModel
         {
             if (pbRecScelto == null) return;
             recordInCorso = pbRecScelto;
-            recToEdit = new DescInterv { IdMess = recordInCorso.IdMess, MessLang = recordInCorso.MessLang, MessDesc = recordInCorso.MessDesc };
+            recToEdit = new DescInterv { IdDescr = recordInCorso.IdDescr, IdMess = recordInCorso.IdMess, MessLang = recordInCorso.MessLang, MessDesc = recordInCorso.MessDesc };
             seEditRecord = true;
             OnPropertyChanged("EditDesc");
             OnPropertyChanged("OkEditCampi");

@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Mivora.Common.CommonObject;
+using ObreTo.Model;
+using ObreTo.Server;
+using ObreTo.Utilities;
+using Xunit;
+
+namespace ObreTo.Tests
+{
+    /// <summary>
+    /// Estimates, work sheets, documents, delivery notes, deadlines, turnover and bookings: the Models their screens call,
+    /// as the ViewModels call them. Each test dates its data in a year of its own (the server's data is shared).
+    /// </summary>
+    [Collection("Server")]
+    public class DocumentiJobsTests
+    {
+        private static readonly Iva Iva22 = new Iva(1, "22%", 22), Iva10 = new Iva(2, "10%", 10);
+        private static readonly List<Iva> IvaList = new List<Iva> { Iva22, Iva10 };
+
+        /// <summary>The Models describe states through LocRM, whose constructor lists WPF control types: its strings without them</summary>
+        public DocumentiJobsTests()
+        {
+            object loc = FormatterServices.GetUninitializedObject(typeof(LocRM));
+            typeof(LocRM).GetField("_locRM", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(loc, new System.Resources.ResourceManager("ObreTo.Resource.Language", typeof(LocRM).Assembly));
+            typeof(LocRM).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, loc);
+        }
+
+        private static VeicoloCliente Veicolo(string targa, string cliente)
+        {
+            var anagrafica = new Anagrafica { RagioneSociale = cliente, IsCliente = true, IsAttivo = true };
+            StandIn.Data.Insert(anagrafica);
+            return new VeicoloCliente { Cliente = anagrafica, Veicolo = new Veicolo { Targa = targa } };
+        }
+
+        private static DettaglioDocumento Riga(string desc, decimal qta, decimal prezzo, Iva iva)
+        {
+            return new DettaglioDocumentoDataGrid { DescArt = desc, QtaArt = qta, PrezArt = prezzo, ClsIvaArt = iva, IvaList = IvaList };
+        }
+
+        private static List<T> Elenco<T>(Action<Action<List<T>>> start)
+        {
+            return Wait.For(start);
+        }
+
+        /// <summary>The work sheet issued as UCStampa returns it to UCFoglioLavoroViewModel.StampaEseguita (date chosen, no number)</summary>
+        private static DocumentoEmesso Emetti(DocumentiModel model, DocumentoEmesso fl, StatoAbstractDocumento s, DateTime data)
+        {
+            fl.SetCodiceDataForTipoDoc((TipoDocumentoEmesso)(int)s, null, data);
+            return model.UpgradeStatus2DocumentoEmesso(fl, s, null, "IT00X0000000000000000000000", IvaList);
+        }
+
+        [Fact]
+        public void UCPreventivo_PreventiviNumeratiSiCercanoPerDataSiChiudonoSiEliminano()
+        {
+            using (var model = new PreventiviModel())
+            {
+                Preventivo a = model.InsertPreventivo(new Preventivo { DataCodice = new DateTime(2031, 3, 1), Veicolo = Veicolo("AA111AA", "Rossi"),
+                    Dettagli = new List<DettaglioDocumento> { Riga("Filtro", 2, 10m, Iva22), Riga("Olio", 4, 8m, Iva22) } }, IvaList);
+                Preventivo b = model.InsertPreventivo(new Preventivo { DataCodice = new DateTime(2031, 5, 2), Veicolo = Veicolo("BB222BB", "Bianchi"),
+                    Dettagli = new List<DettaglioDocumento> { Riga("Pastiglie", 1, 60m, Iva22) } }, IvaList);
+                Assert.Equal(new[] { "1", "2" }, new[] { a.Codice, b.Codice });
+                Assert.IsType<DettaglioDocumentoDataGrid>(a.Dettagli[0]);
+
+                Func<DateTime, DateTime, List<Preventivo>> cerca = (dal, al) => Elenco<Preventivo>(done =>
+                {
+                    model.OnGetElencoCompleted += (s, e) => done(e.Elenco);
+                    model.GetElencoAsync(dal, al);
+                });
+                Assert.Equal(new[] { "2", "1" }, cerca(new DateTime(2031, 1, 1), new DateTime(2031, 12, 31)).Select(p => p.Codice));
+                Assert.Equal("AA111AA", cerca(new DateTime(2031, 3, 1), new DateTime(2031, 3, 1)).Single().Targa);
+
+                a.Stato = (byte)StatoAbstractDocumento.Chiuso;
+                model.UpdatePreventivoOnClose(a);
+                Preventivo letto = Wait.For<Preventivo>(done =>
+                {
+                    model.OnGetPreventivoCompleted += (s, e) => done(e.Data);
+                    model.GetPreventivoAsync(a.IdTestata);
+                });
+                Assert.Equal(StatoAbstractDocumento.Chiuso, letto.StatoEnum);
+                Assert.Equal(2, letto.Dettagli.Count);
+
+                Assert.Equal(1, model.DeletePreventivo(b.IdTestata));
+                Assert.Equal("1", cerca(new DateTime(2031, 1, 1), new DateTime(2031, 12, 31)).Single().Codice);
+            }
+        }
+
+        [Fact]
+        public void UCFoglioLavoro_DalPreventivoAlFoglioAllaFatturaEAllaRicevuta()
+        {
+            using (var preventivi = new PreventiviModel())
+            using (var model = new DocumentiModel())
+            {
+                Preventivo prev = preventivi.InsertPreventivo(new Preventivo { DataCodice = new DateTime(2032, 2, 1), Veicolo = Veicolo("CC333CC", "Verdi"),
+                    Km = 1000, Totale = 24.4m, Dettagli = new List<DettaglioDocumento> { Riga("Filtro", 2, 10m, Iva22) } }, IvaList);
+
+                // UCPreventivoViewModel.ChangeInFdl -> TransformTo(FoglioDiLavoro): the work sheet opened in a new tab, then saved
+                var fl = new DocumentoEmesso(prev) { DocPrevId = prev.IdTestata, DocPrevNum = prev.Codice, TotaleImportoPreventivo = prev.Totale, DataCodice = new DateTime(2032, 2, 3) };
+                fl = model.InsertFoglioDiLavoro(fl, IvaList);
+                DocumentoEmesso altro = model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2032, 2, 4), Veicolo = Veicolo("DD444DD", "Neri"),
+                    Km = 5, Dettagli = new List<DettaglioDocumento> { Riga("Gomme", 4, 80m, Iva22) } }, IvaList);
+                Assert.Equal(new[] { "1", "2" }, new[] { fl.Codice, altro.Codice });
+
+                List<DocumentoEmesso> fogli = Elenco<DocumentoEmesso>(done =>
+                {
+                    model.OnGetElencoCompleted += (s, e) => done(e.Elenco);
+                    model.GetTestateFogliLavoroAsync(new DateTime(2032, 1, 1), new DateTime(2032, 12, 31));
+                });
+                Assert.Equal(new[] { "2", "1" }, fogli.Select(f => f.Codice));
+                DocumentoEmesso letto = Wait.For<DocumentoEmesso>(done =>
+                {
+                    model.OnGetFoglioDiLavoroCompleted += (s, e) => done(e.Data);
+                    model.GetFoglioDiLavoroAsync(fl.IdTestata);
+                });
+                Assert.Equal(prev.Codice, letto.DocPrevNum);
+                Assert.Equal("Filtro", letto.Dettagli.Single().DescArt);
+
+                DocumentoEmesso fattura = Emetti(model, letto, StatoAbstractDocumento.Fattura, new DateTime(2032, 2, 10));
+                DocumentoEmesso ricevuta = Emetti(model, altro, StatoAbstractDocumento.RicevutaFiscale, new DateTime(2032, 2, 11));
+                Assert.True(fattura.IsFattura && fattura.DocFattNum == "1" && fattura.IbanDocumentoEmesso.StartsWith("IT"));
+                Assert.True(ricevuta.IsRicevutaFiscale && ricevuta.DocRicFiscNum == "1");
+                Assert.Equal(StatoAbstractDocumento.Fattura, Wait.For<DocumentoEmesso>(done =>
+                {
+                    model.OnGetDocumentoEmessoCompleted += (s, e) => done(e.Data);
+                    model.GetDocumentoEmessoAsync(fl.IdTestata);
+                }).StatoEnum);
+                Assert.Equal(1, model.DeleteFoglioDiLavoro(altro.IdTestata));
+            }
+        }
+
+        [Fact]
+        public void UCFatturaDiretta_DocumentoDelClienteSenzaVeicoloDiventaFattura()
+        {
+            Veicolo("EE555EE", "Gialli Srl");
+            using (var anagrafiche = new AnagraficaModel())
+            using (var model = new DocumentiModel())
+            {
+                // UCFatturaDirettaViewModel.Init: the active customers; bdClienteSel: the document's customer without a vehicle
+                Anagrafica cliente = anagrafiche.GetListAnagAttive(AnagraficaModel.ANAGRAFICHE_CLIENTI).First(a => a.RagioneSociale == "Gialli Srl");
+                var doc = new DocumentoEmesso { DataCodice = new DateTime(2033, 4, 1), RagioneSociale = cliente.RagioneSociale,
+                    Veicolo = new VeicoloCliente { Cliente = cliente, Veicolo = new Veicolo() }, Dettagli = new List<DettaglioDocumento> { Riga("Consulenza", 1, 100m, Iva22) } };
+                doc = model.InsertFoglioDiLavoro(doc, IvaList);
+                DocumentoEmesso fattura = Emetti(model, doc, StatoAbstractDocumento.Fattura, new DateTime(2033, 4, 2));
+                Assert.True(fattura.IsDocDiretto);
+                Assert.Equal("1", fattura.DocFattNum);
+                Assert.Equal("Gialli Srl", fattura.RagioneSociale);
+            }
+        }
+
+        [Fact]
+        public void UCDocumentoTrasporto_DdtEBollaResoSiCercanoPerTipoSiNumeranoSiEliminano()
+        {
+            var dest = new Anagrafica { RagioneSociale = "Ricambi Sud", IsFornitore = true };
+            StandIn.Data.Insert(dest);
+            using (var model = new DocumentiModel())
+            {
+                Func<TipoDocumentoTrasporto, DocumentoTrasporto> nuovo = tipo => model.InsertDocumentoTrasporto(new DocumentoTrasporto
+                {
+                    TipoDDT = (byte)tipo, Destinatario = dest, IdDestinatario = dest.Id, DataInsertDoc = new DateTime(2034, 6, 1),
+                    Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { DescArt = "Frizione", QtaArt = 1 } }
+                });
+                DocumentoTrasporto ddt = nuovo(TipoDocumentoTrasporto.DDT), reso = nuovo(TipoDocumentoTrasporto.BolleReso);
+                // UCRicercaDDTViewModel.LoadData: tab 0 return notes, tab 1 delivery notes
+                Func<TipoDocumentoTrasporto, List<DocumentoTrasporto>> cerca = tipo => Elenco<DocumentoTrasporto>(done =>
+                {
+                    model.OnGetElencoDDTCompleted += (s, e) => done(e.Elenco);
+                    model.GetTestateDocTrasportoAsync(new DateTime(2034, 1, 1), new DateTime(2034, 12, 31), tipo);
+                });
+                Assert.Equal(ddt.IdTestata, cerca(TipoDocumentoTrasporto.DDT).Single().IdTestata);
+                Assert.Equal(reso.IdTestata, cerca(TipoDocumentoTrasporto.BolleReso).Single().IdTestata);
+
+                ddt = model.UpgradeStatus2DocumentoTrasporto(ddt, StatoAbstractDocumento.DocumentoDiTrasporto, dest);
+                Assert.Equal("1", ddt.DDTNum);
+                Assert.Equal((byte)StatoAbstractDocumento.Chiuso, ddt.StatoDdt);
+                Assert.NotNull(cerca(TipoDocumentoTrasporto.DDT).Single().DDTNum);
+                Assert.Equal(1, model.DeleteDocumentoTrasporto(reso.IdTestata));
+                Assert.Empty(cerca(TipoDocumentoTrasporto.BolleReso));
+            }
+        }
+
+        [Fact]
+        public void UCRicercaDocEmessi_SoloITipiScelti()
+        {
+            using (var model = new DocumentiModel())
+            {
+                Func<DocumentoEmesso> foglio = () => model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2035, 1, 2), Veicolo = Veicolo("FF666FF", "Blu"),
+                    Dettagli = new List<DettaglioDocumento> { Riga("Tagliando", 1, 150m, Iva22) } }, IvaList);
+                DocumentoEmesso fattura = Emetti(model, foglio(), StatoAbstractDocumento.Fattura, new DateTime(2035, 1, 5));
+                DocumentoEmesso vendita = foglio();
+                vendita.TipoFattura = (byte)TipoNumFattura.NumVendita;
+                vendita = Emetti(model, vendita, StatoAbstractDocumento.Fattura, new DateTime(2035, 1, 6));
+                DocumentoEmesso ricevuta = Emetti(model, foglio(), StatoAbstractDocumento.RicevutaFiscale, new DateTime(2035, 1, 7));
+                foglio();
+
+                Func<bool[], IEnumerable<int>> cerca = f => Elenco<DocumentoEmesso>(done =>
+                {
+                    model.OnGetTestateDocsCompleted += (s, e) => done(e.Elenco);
+                    model.GetTestateDocsAsync(new DateTime(2035, 1, 1), new DateTime(2035, 12, 31), f[0], false, f[1], false, false, f[2], f[3], false, false, false);
+                }).Select(d => d.IdTestata).OrderBy(i => i);
+                Assert.Equal(new[] { fattura.IdTestata, vendita.IdTestata, ricevuta.IdTestata }, cerca(new[] { false, false, false, false }));
+                Assert.Equal(new[] { fattura.IdTestata, vendita.IdTestata }, cerca(new[] { true, false, true, true }));
+                Assert.Equal(new[] { vendita.IdTestata }, cerca(new[] { true, false, false, true }));
+                Assert.Equal(new[] { ricevuta.IdTestata }, cerca(new[] { false, true, false, false }));
+            }
+        }
+
+        [Fact]
+        public void UCScadenze_ScadenzeDiClientiEFornitoriEPagamenti()
+        {
+            Func<string, bool, decimal, Scadenziario> scadenza = (nome, cliente, importo) =>
+            {
+                var s = new Scadenziario { Anag = new Anagrafica { RagioneSociale = nome, IsCliente = cliente, IsFornitore = !cliente },
+                    ScaNrDoc = nome, ScaDtDoc = new DateTime(2036, 1, 10), ScaDtScadenza = new DateTime(2036, 2, 28), ScaImpTotale = importo };
+                StandIn.Data.Insert(s);
+                return s;
+            };
+            Scadenziario rossi = scadenza("Rossi", true, 300m);
+            scadenza("Verdi", true, 100m);
+            scadenza("Ricambi Est", false, 50m);
+            using (var model = new ScadenziarioModel())
+            {
+                DateTime dal = new DateTime(2036, 1, 1), al = new DateTime(2036, 12, 31);
+                // UCScadenzeElencoViewModel: tab 0 customers, tab 1 suppliers
+                Assert.Equal(new[] { "Rossi", "Verdi" }, Wait.For<IEnumerable<Scadenziario>>(done =>
+                {
+                    model.OnGetElencoClientiCompleted += (s, e) => done(e.Elenco);
+                    model.GetAnagraficheClientiAsync(dal, al, dal, new DateTime(2036, 2, 28));
+                }).Select(s => s.ScaNrDoc).OrderBy(n => n));
+                Assert.Equal("Ricambi Est", Wait.For<IEnumerable<Scadenziario>>(done =>
+                {
+                    model.OnGetElencoFornitoriCompleted += (s, e) => done(e.Elenco);
+                    model.GetAnagraficheFornitoriAsync(dal, al, dal, al);
+                }).Single().ScaNrDoc);
+
+                // UCScadenzeViewModel.SaveRecord: a payment, then the paid amount
+                Assert.True(model.InsertScadenziarioPag(new ScadenziarioPag { ScpIDTestata = rossi.ScaId, ScpDtPag = new DateTime(2036, 2, 1), ScpImporto = 100m }) > 0);
+                int secondo = model.InsertScadenziarioPag(new ScadenziarioPag { ScpIDTestata = rossi.ScaId, ScpDtPag = new DateTime(2036, 2, 2), ScpImporto = 200m });
+                Assert.Equal(1, model.UpdateImpPagato(rossi.ScaId, 300m, true));
+                Scadenziario letta = Wait.For<Scadenziario>(done =>
+                {
+                    model.OnGetScadenziarioCompleted += (s, e) => done(e.Scad);
+                    model.GetScadenziarioAsync(rossi.ScaId);
+                });
+                Assert.True(letta.ScaSaldato && letta.ScaImpResiduo == 0);
+                Assert.Equal(1, model.DeleteScadenziarioPag(secondo));
+                Assert.Equal(new[] { 100m }, Wait.For<IEnumerable<ScadenziarioPag>>(done =>
+                {
+                    model.OnGetElencoScadenzePagCompleted += (s, e) => done(e.Elenco);
+                    model.GetScadenziarioPagAsync(rossi.ScaId);
+                }).Select(p => p.ScpImporto));
+            }
+        }
+
+        [Fact]
+        public void UCFatturato_FatturatoDelClienteERiepilogoConEsenzaNoteDiCredito()
+        {
+            using (var model = new DocumentiModel())
+            using (var statistiche = new StatisticaModel())
+            {
+                VeicoloCliente rossi = Veicolo("GG777GG", "Rossi"), bianchi = Veicolo("HH888HH", "Bianchi");
+                Func<VeicoloCliente, decimal, StatoAbstractDocumento, DocumentoEmesso> emesso = (v, imponibile, s) => Emetti(model, model.InsertFoglioDiLavoro(new DocumentoEmesso
+                {
+                    DataCodice = new DateTime(2037, 3, 1), Veicolo = v, TotImponibile = imponibile, TotIva = imponibile * 0.22m, Totale = imponibile * 1.22m,
+                    Dettagli = new List<DettaglioDocumento> { Riga("Lavoro", 1, imponibile, Iva22) }
+                }, IvaList), s, new DateTime(2037, 3, 2));
+                emesso(rossi, 100m, StatoAbstractDocumento.Fattura);
+                emesso(rossi, 50m, StatoAbstractDocumento.RicevutaFiscale);
+                emesso(bianchi, 200m, StatoAbstractDocumento.Fattura);
+                emesso(bianchi, 20m, StatoAbstractDocumento.NotaCredito);
+
+                // UCFatturatoCliViewModel.FiltraRecord: the customer chosen (0: all)
+                List<DocumentoEmesso> diRossi = Elenco<DocumentoEmesso>(done =>
+                {
+                    model.OnGetFatturatoClienteCompleted += (s, e) => done(e.Elenco);
+                    model.GetFatturatoClienteAsync(new DateTime(2037, 1, 1), new DateTime(2037, 12, 31), rossi.Cliente.Id);
+                });
+                Assert.Equal(new[] { "Fat.", "R.F." }, diRossi.Select(d => d.StatoDocDesc).OrderBy(d => d));
+
+                // UCFatturatoRiepViewModel.CalculateOperation: with and without the credit notes
+                Func<bool, IDictionary<string, string>> riepilogo = nc => Wait.For<IDictionary<string, string>>(done =>
+                {
+                    statistiche.OnGetFatturatoRiepilogativoCompleted += (s, e) => done((IDictionary<string, string>)s);
+                    statistiche.GetFatturatoRiepilogativo(new DateTime(2037, 1, 1), new DateTime(2037, 12, 31), nc);
+                });
+                IDictionary<string, string> senzaNC = riepilogo(false), conNC = riepilogo(true);
+                Assert.Equal(350m, decimal.Parse(senzaNC["totaleImp"]));
+                Assert.Equal(330m, decimal.Parse(conNC["totaleImp"]));
+                Assert.Equal(new[] { "2", "1", "1" }, new[] { conNC["totaleFatture"], conNC["totaleRicevuteFiscali"], conNC["totaleNoteDiCredito"] });
+            }
+        }
+
+        [Fact]
+        public void UCAgenda_PrenotazioniDellaSettimanaPerRisorsaSiSpostanoSiEliminano()
+        {
+            using (var model = new AgendaModel())
+            {
+                Prenotazione a = model.InsertPrenotazione(new Prenotazione { IdRisorsa = 7, DataInizio = new DateTime(2038, 5, 3, 9, 0, 0), DataFine = new DateTime(2038, 5, 3, 10, 0, 0), Note = "Tagliando" });
+                Prenotazione b = model.InsertPrenotazione(new Prenotazione { IdRisorsa = 8, DataInizio = new DateTime(2038, 5, 4, 9, 0, 0), DataFine = new DateTime(2038, 5, 4, 11, 0, 0), Note = "Gomme" });
+                Func<int, List<Prenotazione>> settimana = risorsa => Elenco<Prenotazione>(done =>
+                {
+                    model.OnGetAppointmentsCompleted += (s, ae, pr) => done(pr.List);
+                    model.GetAppointmentsAsync(new DateTime(2038, 5, 3), new DateTime(2038, 5, 9), risorsa);
+                });
+                Assert.Equal(new[] { "Tagliando", "Gomme" }, settimana(-1).OrderBy(p => p.DataInizio).Select(p => p.Note));
+                Assert.Equal("Gomme", settimana(8).Single().Note);
+
+                // UCAgendaViewModel.CalendarAppointmentChangedOperation: moved to the next week
+                Assert.Equal(1, model.UpdateAppointmentDate(a.Id, new DateTime(2038, 5, 10, 9, 0, 0), new DateTime(2038, 5, 10, 10, 0, 0)));
+                Assert.Equal(new DateTime(2038, 5, 10, 9, 0, 0), model.GetAppointment(a.Id).DataInizio);
+                Assert.Equal(1, model.DeleteAppointment(b.Id));
+                Assert.Empty(settimana(-1));
+            }
+        }
+
+        [Fact]
+        public void CastellettoIva_AliquoteManodoperaMaterialeEArrotondamentoSoloADocumentoEmesso()
+        {
+            // the totals UCAbstractDocumentoViewModel.RecalculateOnlyTotals shows, on a work sheet read back from the server
+            using (var model = new DocumentiModel())
+            {
+                DocumentoEmesso fl = model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2039, 1, 1), Veicolo = Veicolo("II999II", "Viola"),
+                    ManodoperaTotValore = 60m, MaterialeDiConsumo = 5m, Arrotondamento = 4.30m,
+                    Dettagli = new List<DettaglioDocumento> { Riga("Dischi", 2, 50m, Iva22), Riga("Libretto", 1, 30m, Iva10), Riga(" ", 1, 99m, Iva22) } }, IvaList);
+                Func<bool, List<SubIva>> castelletto = nuovo => fl.ElaboraCastellettoIVA(fl.Dettagli, nuovo, 22m, "IVA", "Esente", "Manodopera", "Materiale", "Arrotondamento", false);
+
+                List<SubIva> aperto = castelletto(true);
+                Assert.Equal(new[] { 165m, 30m }, aperto.Select(s => s.Importo));
+                Assert.Equal(234.30m, aperto.Sum(s => s.Importo + s.IvaConScostamento));
+                Assert.Equal(2, fl.DettagliSupplementari.Count);
+
+                List<SubIva> emesso = castelletto(false);
+                Assert.Equal(230.00m, emesso.Sum(s => s.Importo + s.IvaConScostamento));
+                Assert.Equal(26.09m, emesso.Single(s => s.PercIva == 10m).Importo);
+                Assert.Equal(-4.30m, fl.DettagliSupplementari.Last().TotaleSupplementare);
+            }
+        }
+
+        [Fact]
+        public void Numerazione_OgniTipoLaSuaSerieIlNumeroGiaDatoResta()
+        {
+            using (var model = new DocumentiModel())
+            {
+                Func<DocumentoEmesso> foglio = () => model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2040, 1, 1), Veicolo = Veicolo("LL000LL", "Grigi"),
+                    Dettagli = new List<DettaglioDocumento> { Riga("Revisione", 1, 70m, Iva22) } }, IvaList);
+                DocumentoEmesso a = Emetti(model, foglio(), StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 2));
+                DocumentoEmesso b = Emetti(model, foglio(), StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 3));
+                DocumentoEmesso c = Emetti(model, foglio(), StatoAbstractDocumento.LavorazioneEseguita, new DateTime(2040, 1, 3));
+                Assert.Equal(new[] { "1", "2", "1" }, new[] { a.DocFattNum, b.DocFattNum, c.DocLavEsegNum });
+
+                // the invoice of a work sheet already done keeps that number; its credit note starts the NC series
+                c = Emetti(model, c, StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 4));
+                Assert.Equal(new[] { "1", "3" }, new[] { c.DocLavEsegNum, c.DocFattNum });
+                a = Emetti(model, a, StatoAbstractDocumento.NotaCredito, new DateTime(2040, 1, 5));
+                Assert.True(a.IsNotaCredito && a.DocNotaCredNum == "1" && a.DocFattNum == "1");
+
+                // UCStampa's delete -> UCFoglioLavoroViewModel.RequestConfirmAnProcessAsyncDelete: the credit note's number taken back
+                Func<string, int> elimina = numero => Wait.For<int>(done =>
+                {
+                    model.OnDeleteNumeroDataInDocumentoEmessoCompleted += done.Invoke;
+                    model.DeleteNumeroDataInDocumentoEmesso(numero, TipoDocumentoEmesso.NotaCredito.ToString(), new DateTime(2040, 1, 5));
+                });
+                Assert.Equal(0, elimina("9"));
+                Assert.Equal(1, elimina("1"));
+                a = model.GetDocumentoEmesso(a.IdTestata);
+                Assert.True(a.IsFattura && a.DocNotaCredNum == null && a.DocFattNum == "1");
+                Assert.Null(Wait.For<DocumentoEmesso>(done =>
+                {
+                    model.OnGetFoglioDiLavoroCompleted += (s, e) => done(e.Data);
+                    model.GetFoglioDiLavoroAsync(999999);
+                }));
+            }
+        }
+    }
+}
