@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using ObreTo.Server;
@@ -20,15 +18,6 @@ namespace ObreTo.Tests
     {
         private static readonly Iva Iva22 = new Iva(1, "22%", 22), Iva10 = new Iva(2, "10%", 10);
         private static readonly List<Iva> IvaList = new List<Iva> { Iva22, Iva10 };
-
-        /// <summary>The Models describe states through LocRM, whose constructor lists WPF control types: its strings without them</summary>
-        public DocumentiJobsTests()
-        {
-            object loc = FormatterServices.GetUninitializedObject(typeof(LocRM));
-            typeof(LocRM).GetField("_locRM", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(loc, new System.Resources.ResourceManager("ObreTo.Resource.Language", typeof(LocRM).Assembly));
-            typeof(LocRM).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, loc);
-        }
 
         private static VeicoloCliente Veicolo(string targa, string cliente)
         {

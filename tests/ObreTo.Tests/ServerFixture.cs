@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
+using ObreTo.Utilities;
 using System.ServiceModel;
 using ObreTo.Server;
 using Xunit;
@@ -22,6 +24,19 @@ namespace ObreTo.Tests
             Directory.CreateDirectory(UpdateFolder);
             server = StandIn.Start(UpdateFolder, LogFile);
             LoadReferences();
+            LocRMWithoutWpf();
+        }
+
+        /// <summary>
+        /// The Models translate through LocRM, whose constructor lists WPF control types (no WPF under Mono): an instance
+        /// made without it, with the program's resources
+        /// </summary>
+        private static void LocRMWithoutWpf()
+        {
+            object loc = FormatterServices.GetUninitializedObject(typeof(LocRM));
+            typeof(LocRM).GetField("_locRM", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(loc, new System.Resources.ResourceManager("ObreTo.Resource.Language", typeof(LocRM).Assembly));
+            typeof(LocRM).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, loc);
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using Microsoft.Reporting.WinForms;
@@ -59,15 +58,6 @@ namespace ObreTo.Tests
             string[] streams;
             Warning[] warnings;
             return Encoding.UTF8.GetString(report.Render("PDF", null, PageCountMode.Estimate, out mime, out encoding, out ext, out streams, out warnings));
-        }
-
-        /// <summary>LocRM's constructor fills a table of WPF control types (no WPF under Mono): an instance made without it</summary>
-        private static void LocRMWithoutWpf()
-        {
-            object loc = FormatterServices.GetUninitializedObject(typeof(LocRM));
-            typeof(LocRM).GetField("_locRM", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(loc, new System.Resources.ResourceManager("ObreTo.Resource.Language", typeof(LocRM).Assembly));
-            typeof(LocRM).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, loc);
         }
 
         private static T Until<T>(Func<T> read) where T : class
@@ -131,7 +121,6 @@ namespace ObreTo.Tests
         [FactWithDisplay]
         public void Documento_RenderedWithItsRowsVatSummaryAndTotal()
         {
-            LocRMWithoutWpf();
             SeedReport("Documento.rdlc", "ShowSconto", "DataSet1");
             var doc = new DocumentoEmesso
             {

@@ -71,10 +71,9 @@ namespace ObreTo.Tests
             using (var m = new TipiAnagrModel())
                 Tabella(t => new TipologiaAnagraf { TipiAnDesc = t, UseNomeCognome = true }, x => x.TipiAnDesc, x => x.TipiAnDesc += "2", x => x.IdTipoAn = m.AddNew(x),
                     m.Update, x => m.DeleteRecord(x.IdTipoAn), d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(""); });
-            // the Model's GetElencoAsync("", -2) names the type through LocRM (WPF types): its call, through ProxyClient
             using (var m = new RisorseModel())
                 Tabella(t => new RisorsaOfficina { RisDesc = t, RisTipo = 1 }, r => r.RisDesc, r => r.RisDesc += "2", r => r.IdRisorsa = m.AddNew(r),
-                    m.Update, r => m.DeleteRecord(r.IdRisorsa), d => d(DynamicProxyFactory.GoManagementProxy.GetElencoRisorse("", -2).ToList()));
+                    m.Update, r => m.DeleteRecord(r.IdRisorsa), d => { m.OnGetElencoRisorseCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync("", -2); });
         }
 
         [Fact]

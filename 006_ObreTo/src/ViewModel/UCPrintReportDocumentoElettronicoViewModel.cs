@@ -2,6 +2,9 @@ using ObreTo.Model;
 
 namespace ObreTo.ViewModel
 {
+    /// <summary>
+    /// Stampa del documento emesso con il report DocumentoElettronico (etichette dal nome della classe)
+    /// </summary>
     public class UCPrintReportDocumentoElettronicoViewModel : UCPrintReportDocumentoViewModel
     {
         public UCPrintReportDocumentoElettronicoViewModel(ReportEnum r, ReportEnum subr, ReportEnum subt)
@@ -12,16 +15,6 @@ namespace ObreTo.ViewModel
         public UCPrintReportDocumentoElettronicoViewModel(ReportEnum r, ReportEnum subt)
             : base(r, subt)
         {
-        }
-
-        public override string GetLabel()
-        {
-            return GetLabel("UCPrintReportDocumentoElettronicoViewModel");
-        }
-
-        public override void SetLabelNavBar()
-        {
-            LabelNavBar = GetLabelNavBar("UCPrintReportDocumentoElettronicoViewModel");
         }
     }
 }

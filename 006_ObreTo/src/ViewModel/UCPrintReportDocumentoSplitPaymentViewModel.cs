@@ -2,21 +2,14 @@ using ObreTo.Model;
 
 namespace ObreTo.ViewModel
 {
+    /// <summary>
+    /// Stampa del documento emesso con il report DocumentoSplitPayment (etichette dal nome della classe)
+    /// </summary>
     public class UCPrintReportDocumentoSplitPaymentViewModel : UCPrintReportDocumentoViewModel
     {
         public UCPrintReportDocumentoSplitPaymentViewModel(ReportEnum r, ReportEnum subr, ReportEnum subt)
             : base(r, subr, subt)
         {
-        }
-
-        public override string GetLabel()
-        {
-            return GetLabel("UCPrintReportDocumentoSplitPaymentViewModel");
-        }
-
-        public override void SetLabelNavBar()
-        {
-            LabelNavBar = GetLabelNavBar("UCPrintReportDocumentoSplitPaymentViewModel");
         }
     }
 }

@@ -25,12 +25,12 @@ namespace ObreTo.ViewModel
 
         public override string GetLabel()
         {
-            return GetLabel("UCPrintReportDocumentoViewModel");
+            return GetLabel(GetType().Name);
         }
 
         public override void SetLabelNavBar()
         {
-            LabelNavBar = GetLabelNavBar("UCPrintReportDocumentoViewModel");
+            LabelNavBar = GetLabelNavBar(GetType().Name);
         }
         #endregion
 

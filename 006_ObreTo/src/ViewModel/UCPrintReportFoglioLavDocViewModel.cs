@@ -1,16 +1,12 @@
-using System;
-using System.Collections.Generic;
-using Mivora.Common.CommonObject;
 using ObreTo.Model;
-using ObreTo.Service;
-using ObreTo.Utilities;
 
 namespace ObreTo.ViewModel
 {
-    public class UCPrintReportFoglioLavDocViewModel : UCPrintReportAbstractViewModel
+    /// <summary>
+    /// Stampa del documento emesso con il report FoglioLavDoc (etichette dal nome della classe)
+    /// </summary>
+    public class UCPrintReportFoglioLavDocViewModel : UCPrintReportDocumentoViewModel
     {
-        public const string MODULE_CODE = "";
-
         public UCPrintReportFoglioLavDocViewModel(ReportEnum r, ReportEnum subr, ReportEnum subt)
             : base(r, subr, subt)
         {
@@ -20,44 +16,5 @@ namespace ObreTo.ViewModel
             : base(r, subt)
         {
         }
-
-        #region Label
-
-        public override string GetLabel()
-        {
-            return GetLabel("UCPrintReportFoglioLavDocViewModel");
-        }
-
-        public override void SetLabelNavBar()
-        {
-            LabelNavBar = GetLabelNavBar("UCPrintReportFoglioLavDocViewModel");
-        }
-        #endregion
-
-        public override string GetModuleCode()
-        {
-            return MODULE_CODE;
-        }
-
-        #region Eventi Finestra
-
-        protected override void _printerModel_OnGetReportCompleted(object sender, StreamEventArgs s)
-        {
-            try
-            {
-                DocumentoEmesso d = SorgenteDati[0] as DocumentoEmesso;
-                if (d == null)
-                    d = new DocumentoEmesso { Dettagli = new List<DettaglioDocumento>() };
-
-                CompilaDocumento(d, d.IsPrintIntestazione);
-
-                base._printerModel_OnGetReportCompleted(sender, s);
-            }
-            catch (Exception e)
-            {
-                Session.Instance.GoLog.Trace(this, e);
-            }
-        }
-        #endregion
     }
 }

@@ -2,6 +2,9 @@ using ObreTo.Model;
 
 namespace ObreTo.ViewModel
 {
+    /// <summary>
+    /// Stampa del documento emesso con il report NotaCreditoElettronica (etichette dal nome della classe)
+    /// </summary>
     public class UCPrintReportNotaCreditoElettronicaViewModel : UCPrintReportNotaCreditoViewModel
     {
         public UCPrintReportNotaCreditoElettronicaViewModel(ReportEnum r, ReportEnum subr, ReportEnum subt)
@@ -12,16 +15,6 @@ namespace ObreTo.ViewModel
         public UCPrintReportNotaCreditoElettronicaViewModel(ReportEnum r, ReportEnum subt)
             : base(r, subt)
         {
-        }
-
-        public override string GetLabel()
-        {
-            return GetLabel("UCPrintReportNotaCreditoElettronicaViewModel");
-        }
-
-        public override void SetLabelNavBar()
-        {
-            LabelNavBar = GetLabelNavBar("UCPrintReportNotaCreditoElettronicaViewModel");
         }
     }
 }

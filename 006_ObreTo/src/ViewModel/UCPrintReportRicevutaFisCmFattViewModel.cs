@@ -1,58 +1,15 @@
-using System;
-using System.Collections.Generic;
-using Mivora.Common.CommonObject;
 using ObreTo.Model;
-using ObreTo.Service;
-using ObreTo.Utilities;
 
 namespace ObreTo.ViewModel
 {
-    public class UCPrintReportRicevutaFisCmFattViewModel : UCPrintReportAbstractViewModel
+    /// <summary>
+    /// Stampa del documento emesso con il report RicevutaFisCmFatt (etichette dal nome della classe)
+    /// </summary>
+    public class UCPrintReportRicevutaFisCmFattViewModel : UCPrintReportDocumentoViewModel
     {
-        public const string MODULE_CODE = "";
-
         public UCPrintReportRicevutaFisCmFattViewModel(ReportEnum r, ReportEnum subr, ReportEnum subt)
             : base(r, subr, subt)
         {
         }
-
-        #region Label
-
-        public override string GetLabel()
-        {
-            return GetLabel("UCPrintReportRicevutaFisCmFattViewModel");
-        }
-
-        public override void SetLabelNavBar()
-        {
-            LabelNavBar = GetLabelNavBar("UCPrintReportRicevutaFisCmFattViewModel");
-        }
-        #endregion
-
-        public override string GetModuleCode()
-        {
-            return MODULE_CODE;
-        }
-
-        #region Eventi Finestra
-
-        protected override void _printerModel_OnGetReportCompleted(object sender, StreamEventArgs s)
-        {
-            try
-            {
-                DocumentoEmesso d = SorgenteDati[0] as DocumentoEmesso;
-                if (d == null)
-                    d = new DocumentoEmesso { Dettagli = new List<DettaglioDocumento>() };
-
-                CompilaDocumento(d, d.IsPrintIntestazione);
-
-                base._printerModel_OnGetReportCompleted(sender, s);
-            }
-            catch (Exception e)
-            {
-                Session.Instance.GoLog.Trace(this, e);
-            }
-        }
-        #endregion
     }
 }
