@@ -1,5 +1,5 @@
 // Stand-in for the DevComponents DotNetBar WPF scheduler (DevComponents.WpfSchedule): a calendar that gives the
-// day, week and month around its selected date, and the selected appointments.
+// day, week and month around its selected date, the model of its appointments and the selected appointments.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -30,6 +30,16 @@ namespace DevComponents.WpfSchedule
         }
 
         public eCalendarView SelectedView { get; set; }
+
+        public static readonly System.Windows.DependencyProperty CalendarModelProperty =
+            System.Windows.DependencyProperty.Register("CalendarModel", typeof(Model.CalendarModel), typeof(CalendarView));
+
+        /// <summary>The appointments and work days shown</summary>
+        public Model.CalendarModel CalendarModel
+        {
+            get { return (Model.CalendarModel)GetValue(CalendarModelProperty); }
+            set { SetValue(CalendarModelProperty, value); }
+        }
 
         public List<AppointmentView> SelectedAppointments
         {

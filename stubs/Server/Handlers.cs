@@ -19,7 +19,11 @@
 //    GetArticoliFromCodice (any of its codes equal), GetArticoliInMagazzino/InData and GetRicambiInMagazzino (articles in
 //    the warehouse, with the last purchase price), GetArticoloWithStoricoPrezziAcq (the prices of its movement rows),
 //    GetArticoliDaMarcaModelloVersione/Profilo (the catalogue's articles of the version: Articolo.IdVersione),
-//    SendOrdine (the order's number), CompletedOrderQuantityForArticles (quantities already ordered for the estimate).
+//    SendOrdine (the order's number), CompletedOrderQuantityForArticles (quantities already ordered for the estimate),
+//    GetOperazioneMagazzinoWithScadenziario (the movement with the deadlines of its supplier and reference document number);
+//    AutoData maintenance: AuthenticationTagliando (a token and the page's address for the request), GetArticoliAutodata-
+//    FromTokenAndProfilo / GetOperationsAutodataFromToken (the catalogue's articles of the token's version: the parts, or
+//    the maintenance operations - CategoriaDescrizione "maintenanceActivity").
 //  - tables, options and user data: UpdateOpzioni (by Name: the stored option's value replaced, a new one stored),
 //    DeleteDescInterv (the IdMess given), DeleteTipoAnagr (the noun names no type), ExistDettaglioConIva (a document
 //    row with that VAT rate), GetNumerazioniDoc (the numberings' heads: NumerazioneDoc without a validity
@@ -192,6 +196,8 @@ namespace ObreTo.Server
         #endregion
 
         #region Magazzino e ricambi
+        private readonly Dictionary<string, RequestTagliando> tagliandi = new Dictionary<string, RequestTagliando>();
+
         /// <summary>The warehouse, spare parts and parts-dealer operations that the conventions answer wrongly; false for the others</summary>
         private bool MagazzinoRicambi(Call call, out object answer)
         {
@@ -253,6 +259,25 @@ namespace ObreTo.Server
                         foreach (MivoraArticolo a in (MivoraArticolo[])arg(0))
                             a.QuantitaOrdinataPrec = ordinati.Where(o => o.Codice == a.Codice).Sum(o => o.QuantitaOrdinata);
                         answer = arg(0);
+                        return true;
+                    case "GetOperazioneMagazzinoWithScadenziario":
+                        var conScadenze = (OperazioneMagazzinoWithScadenziario)store.Execute(call);
+                        if (conScadenze != null && conScadenze.Fornitore != null)
+                            conScadenze.Scadenze = All<Scadenziario>().Where(s => s.Anag != null && s.Anag.Id == conScadenze.Fornitore.Id
+                                && s.ScaNrDoc == conScadenze.NumeroDocRiferimento).ToList();
+                        answer = conScadenze;
+                        return true;
+                    case "AuthenticationTagliando":
+                        string token = Guid.NewGuid().ToString("N");
+                        tagliandi[token] = (RequestTagliando)arg(0);
+                        answer = new AuthTagliando { Token = token, Url = StandIn.BaseAddress + "AutoData/Tagliando?token=" + token };
+                        return true;
+                    case "GetArticoliAutodataFromTokenAndProfilo":
+                    case "GetOperationsAutodataFromToken":
+                        RequestTagliando richiesta;
+                        tagliandi.TryGetValue((string)arg(0), out richiesta);
+                        answer = All<Articolo>().Where(a => richiesta != null && a.IdVersione == richiesta.Versione
+                            && ("maintenanceActivity" == a.CategoriaDescrizione) == (call.Name == "GetOperationsAutodataFromToken")).ToArray();
                         return true;
                 }
             return false;

@@ -50,7 +50,8 @@ namespace ObreTo.Tests
         {
             File.WriteAllText(Path.Combine(server.UpdateFolder, "AutoUpdater.remote"), "<RemoteSettings/>");
 
-            Assert.True(DynamicProxyFactory.UpdateProxy.CheckUpdate());
+            using (var starter = new ObreTo.Model.StarterServiceModel())
+                Assert.True(starter.CheckUpdate());
             using (var reader = new StreamReader(DynamicProxyFactory.UpdateProxy.GetRemoteXmlFile("AutoUpdater.remote")))
                 Assert.Equal("<RemoteSettings/>", reader.ReadToEnd());
             Assert.Throws<FaultException>(() => DynamicProxyFactory.UpdateProxy.GetFile("../server.log"));

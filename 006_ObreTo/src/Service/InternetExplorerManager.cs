@@ -71,6 +71,7 @@ namespace ObreTo.Service
                 if (instance.iesList == null || instance.iesList.Count == 0)
                 {
                     instance.iesList = new List<SHDocVw.InternetExplorer>();
+                    if (OnCloseAll != null) OnCloseAll(this, System.EventArgs.Empty);
                     return;
                 }
 

@@ -39,6 +39,7 @@ namespace ObreTo.ViewModel
         private ObservableCollection<DettaglioOperazioneMagazzino> dettagli = new ObservableCollection<DettaglioOperazioneMagazzino>();
         private DettaglioOperazioneMagazzino dettaglioSelezionato;
         private List<Anagrafica> fornitoriList;
+        private List<Scadenziario> scadenze;
         private string codiceArticolo;
         private readonly List<int> idDettagliDaEliminare = new List<int>();
         #endregion
@@ -62,6 +63,7 @@ namespace ObreTo.ViewModel
             _magazzinoModel = new MagazzinoModel();
             _magazzinoModel.OnGetOperazioneMagazzinoCompleted += _magazzinoModel_OnGetOperazioneMagazzinoCompleted;
             _magazzinoModel.OnGetDettagliOperazioneMagazzinoCompleted += _magazzinoModel_OnGetDettagliOperazioneMagazzinoCompleted;
+            _magazzinoModel.OnGetOperazioneMagazzinoWithScadenziarioCompleted += _magazzinoModel_OnGetOperazioneMagazzinoWithScadenziarioCompleted;
             _magazzinoModel.OnGetArticoliFromCodCompleted += _magazzinoModel_OnGetArticoliFromCodCompleted;
             _anagraficaModel = new AnagraficaModel();
             AddBaseModel(_magazzinoModel);
@@ -73,6 +75,7 @@ namespace ObreTo.ViewModel
         {
             _magazzinoModel.OnGetOperazioneMagazzinoCompleted -= _magazzinoModel_OnGetOperazioneMagazzinoCompleted;
             _magazzinoModel.OnGetDettagliOperazioneMagazzinoCompleted -= _magazzinoModel_OnGetDettagliOperazioneMagazzinoCompleted;
+            _magazzinoModel.OnGetOperazioneMagazzinoWithScadenziarioCompleted -= _magazzinoModel_OnGetOperazioneMagazzinoWithScadenziarioCompleted;
             _magazzinoModel.OnGetArticoliFromCodCompleted -= _magazzinoModel_OnGetArticoliFromCodCompleted;
             base.DestroyModels();
         }
@@ -100,10 +103,11 @@ namespace ObreTo.ViewModel
                 return;
             }
             IsBusy = true;
-            semaforo = 2;
+            semaforo = 3;
             timestampTimer = DateTime.Now;
             _magazzinoModel.GetOperazioneMagazzinoAsync(operazione.Id);
             _magazzinoModel.GetDettagliOperazioneMagazzinoAsync(operazione.Id);
+            _magazzinoModel.GetOperazioneMagazzinoWithScadenziarioAsync(operazione.Id);
         }
 
         private void _magazzinoModel_OnGetOperazioneMagazzinoCompleted(object sender, OperazioneMagazzinoEventArgs pe)
@@ -115,6 +119,12 @@ namespace ObreTo.ViewModel
         private void _magazzinoModel_OnGetDettagliOperazioneMagazzinoCompleted(object sender, DettaglioOperazioneMagazzinoEventArgs pe)
         {
             if (pe.Elenco != null) operazione.Dettagli = pe.Elenco;
+            CheckInitCompleted();
+        }
+
+        private void _magazzinoModel_OnGetOperazioneMagazzinoWithScadenziarioCompleted(object sender, OperazioneMagazzinoWithScadenziarioEventArgs pe)
+        {
+            scadenze = pe.Data != null ? pe.Data.Scadenze : null;
             CheckInitCompleted();
         }
 
@@ -176,6 +186,14 @@ namespace ObreTo.ViewModel
                 operazione.Fornitore = value;
                 Modificato("bdFornitoreSel");
             }
+        }
+
+        /// <summary>
+        /// Scadenze di pagamento del documento di riferimento
+        /// </summary>
+        public List<Scadenziario> bdScadenze
+        {
+            get { return scadenze; }
         }
 
         public string bdNumeroDocRiferimento

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
@@ -40,6 +41,9 @@ namespace ObreTo.ViewModel
         private IvaModel _ivaModel;
         private ManodoperaModel _manodoperaModel;
         private ArubaModel _smsModel;
+        private AutoDataModel _autoDataModel;
+        private AuthTagliando tagliando;
+        private Articolo[] articoliTagliando;
         private VeicoloClienteComponentEasyViewModel veicoloClienteViewModel;
         private StatoAbstractDocumento? printAfterClone;
 
@@ -51,6 +55,10 @@ namespace ObreTo.ViewModel
         public DelegateCommand DdtCommand { get; set; }
         public DelegateCommand ReOpenPreventivoCommand { get; set; }
         public DelegateCommand ClosePreventivoCommand { get; set; }
+        public DelegateCommand TagliandoCommand { get; set; }
+        public DelegateCommand VividCommand { get; set; }
+        public DelegateCommand OrdineRicambistaCommand { get; set; }
+        public DelegateCommand CercaVeicoloClienteCommand { get; set; }
         #endregion
 
         #region Constructor
@@ -60,6 +68,10 @@ namespace ObreTo.ViewModel
             DdtCommand = new DelegateCommand(DdtOperation, o => IsPreventivo && CanFatturaPrevOrdLavoro);
             ReOpenPreventivoCommand = new DelegateCommand(ReOpenPreventivoOperation, o => !IsBusy && IsPreventivo && PartiDiDocumentoInComune.IdTestata > 0 && !PartiDiDocumentoInComune.IsNuovoAperto);
             ClosePreventivoCommand = new DelegateCommand(ClosePreventivoOperation, o => !IsBusy && IsPreventivo && PartiDiDocumentoInComune.IdTestata > 0 && PartiDiDocumentoInComune.IsNuovoAperto);
+            TagliandoCommand = new DelegateCommand(o => TagliandoOperation(), o => CanAddNewDettaglioLibero && IsVeicoloScelto);
+            VividCommand = new DelegateCommand(o => OpenUcVividOperation(), o => CanAddNewDettaglioLibero && IsVeicoloScelto);
+            OrdineRicambistaCommand = new DelegateCommand(o => OpenUcOrdineRicambistaOperation(), o => !IsBusy && PartiDiDocumentoInComune is DocumentoEmesso);
+            CercaVeicoloClienteCommand = new DelegateCommand(o => CercaVeicoloClienteOperation(), o => !IsBusy && VeicoloClienteViewModel != null && VeicoloClienteViewModel.cbdVeicoliClientiList != null);
         }
         #endregion
 
@@ -91,10 +103,15 @@ namespace ObreTo.ViewModel
             _manodoperaModel.OnGetElencoCompleted += _manodoperaModel_OnGetElencoCompleted;
             _smsModel = new ArubaModel();
             _smsModel.OnEndSendSMSCompleted += _smsModel_OnEndSendSMSCompleted;
+            _autoDataModel = new AutoDataModel();
+            _autoDataModel.OnEndGetTokenTagliandoCompleted += _autoDataModel_OnEndGetTokenTagliandoCompleted;
+            _autoDataModel.OnEndGetArticlesCompleted += _autoDataModel_OnEndGetArticlesCompleted;
+            _autoDataModel.OnEndGetOperationsCompleted += _autoDataModel_OnEndGetOperationsCompleted;
 
             AddBaseModel(_ivaModel);
             AddBaseModel(_manodoperaModel);
             AddBaseModel(_smsModel);
+            AddBaseModel(_autoDataModel);
             base.InitModels();
         }
 
@@ -103,6 +120,9 @@ namespace ObreTo.ViewModel
             _ivaModel.OnGetElencoCompleted -= _ivaModel_OnGetElencoCompleted;
             _manodoperaModel.OnGetElencoCompleted -= _manodoperaModel_OnGetElencoCompleted;
             _smsModel.OnEndSendSMSCompleted -= _smsModel_OnEndSendSMSCompleted;
+            _autoDataModel.OnEndGetTokenTagliandoCompleted -= _autoDataModel_OnEndGetTokenTagliandoCompleted;
+            _autoDataModel.OnEndGetArticlesCompleted -= _autoDataModel_OnEndGetArticlesCompleted;
+            _autoDataModel.OnEndGetOperationsCompleted -= _autoDataModel_OnEndGetOperationsCompleted;
             base.DestroyModels();
         }
 
@@ -207,6 +227,18 @@ namespace ObreTo.ViewModel
             {
                 foreach (Articolo art in (List<Articolo>)InputArguments[UCRicambiInMagazzinoViewModel.REF_ARTICOLI_SELECTED])
                     AddNewDettaglio2List(new DettaglioDocumentoDataGrid { DescArt = art.Descrizione, ArticoloAssociato = art, PrezArt = Utils.Double2DecimalConverter(art.Prezzo, 2), QtaArt = 1, ScontoArt = GetScontoCliente(), TipoRiga = (byte)TipoRigaDocEnum.Articolo, IvaList = IvaList, ClsIvaArt = defaultIvaValue });
+            }
+            else if (InputArguments.ContainsKey(UCAutodataViewModel.REF_DETTAGLI_SELECTED))
+            {
+                BindGrid((List<DettaglioDocumentoDataGrid>)InputArguments[UCAutodataViewModel.REF_DETTAGLI_SELECTED]);
+            }
+            else if (InputArguments.ContainsKey(UCVividViewModel.REF_ARTICOLI_OPERAZIONI_SELECTED))
+            {
+                BindGrid((List<DettaglioDocumentoDataGrid>)InputArguments[UCVividViewModel.REF_ARTICOLI_OPERAZIONI_SELECTED]);
+            }
+            else if (InputArguments.ContainsKey(UCVeicoliElencoFilteredViewModel.REF_VEICOLO_CLIENTE))
+            {
+                VeicoloClienteViewModel.cbdVeicoloClienteSel = (VeicoloCliente)InputArguments[UCVeicoliElencoFilteredViewModel.REF_VEICOLO_CLIENTE];
             }
             else if (InputArguments.ContainsKey(UCCertificatoWizardViewModel.REF_ID_CERTIFICATO))
             {
@@ -381,6 +413,112 @@ namespace ObreTo.ViewModel
             RaiseCanExecuteForCommand(DdtCommand);
             RaiseCanExecuteForCommand(ReOpenPreventivoCommand);
             RaiseCanExecuteForCommand(ClosePreventivoCommand);
+            RaiseCanExecuteForCommand(TagliandoCommand);
+            RaiseCanExecuteForCommand(VividCommand);
+            RaiseCanExecuteForCommand(OrdineRicambistaCommand);
+            RaiseCanExecuteForCommand(CercaVeicoloClienteCommand);
+        }
+        #endregion
+
+        #region Tagliando, Vivid, ordine al ricambista e scelta del veicolo
+        private bool IsVeicoloScelto
+        {
+            get { return VeicoloClienteViewModel != null && VeicoloClienteViewModel.cbdVeicoloClienteSel != null; }
+        }
+
+        /// <summary>
+        /// Chiede ad AutoData la pagina del tagliando del veicolo scelto con i suoi km
+        /// </summary>
+        private void TagliandoOperation()
+        {
+            IsBusy = true;
+            _autoDataModel.GetTokenTagliando(VeicoloClienteViewModel.cbdVeicoloClienteSel, VeicoloClienteViewModel.cbdKm.ToString());
+        }
+
+        /// <summary>
+        /// Pagina del tagliando pronta: la apre nel browser e blocca l'applicazione finche' non si chiude il tagliando
+        /// </summary>
+        private void _autoDataModel_OnEndGetTokenTagliandoCompleted(object sender, EventArgs e)
+        {
+            tagliando = sender as AuthTagliando;
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                IsBusy = false;
+                if (tagliando == null || string.IsNullOrEmpty(tagliando.Token)) return;
+                InternetExplorerManager.Instance.OnCloseAll += TagliandoChiuso;
+                if (LockApplication != null) LockApplication(this, new TagliandiEventArgs(null));
+                try
+                {
+                    Process.Start(tagliando.Url);
+                }
+                catch (Exception ex)
+                {
+                    Session.Instance.GoLog.Trace(this, ex);
+                }
+            }), DispatcherPriority.Send);
+        }
+
+        /// <summary>
+        /// Tagliando chiuso dallo sblocco dell'applicazione: chiede gli articoli e le operazioni del tagliando
+        /// </summary>
+        private void TagliandoChiuso(object sender, EventArgs e)
+        {
+            InternetExplorerManager.Instance.OnCloseAll -= TagliandoChiuso;
+            if (UnlockApplication != null) UnlockApplication(this, EventArgs.Empty);
+            IsBusy = true;
+            _autoDataModel.GetArticles(tagliando.Token);
+        }
+
+        private void _autoDataModel_OnEndGetArticlesCompleted(object sender, EventArgs e)
+        {
+            articoliTagliando = (Articolo[])sender;
+            _autoDataModel.GetOperations(tagliando.Token);
+        }
+
+        /// <summary>
+        /// Articoli e operazioni del tagliando: si scelgono in UCAutodata le righe del documento
+        /// </summary>
+        private void _autoDataModel_OnEndGetOperationsCompleted(object sender, EventArgs e)
+        {
+            Articolo[] operazioni = (Articolo[])sender;
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                IsBusy = false;
+                InstanceIUserControlByClassNameWithParam(typeof(UCAutodata).FullName, new Dictionary<string, object>
+                {
+                    { UCAutodataViewModel.REF_DATA, articoliTagliando.Concat(operazioni).ToArray() },
+                    { UCAutodataViewModel.REF_VERSIONE, VeicoloClienteViewModel.cbdVeicoloClienteSel.Veicolo.Versione },
+                    { UCAutodataViewModel.REF_ISTRUCK, IsTruckProfile }
+                }, ViewModelState.Wait, ViewModelState.New);
+            }), DispatcherPriority.Send);
+        }
+
+        /// <summary>
+        /// Manutenzione Vivid della versione del veicolo scelto: articoli e operazioni tornano come righe del documento
+        /// </summary>
+        private void OpenUcVividOperation()
+        {
+            InstanceIUserControlByClassNameWithParam(typeof(UCVivid).FullName, new Dictionary<string, object>
+                { { UCVividViewModel.REF_VERSIONE_SELECTED, VeicoloClienteViewModel.cbdVeicoloClienteSel.Veicolo.Versione } }, ViewModelState.Wait, ViewModelState.Filtered);
+        }
+
+        /// <summary>
+        /// Ordine al ricambista degli articoli del foglio di lavoro
+        /// </summary>
+        private void OpenUcOrdineRicambistaOperation()
+        {
+            CompleteAbstractDocumento();
+            InstanceIUserControlByClassNameWithParam(typeof(UCOrdineRicambista).FullName, new Dictionary<string, object>
+                { { UCOrdineRicambistaViewModel.REF_DOC_ORDINE, PartiDiDocumentoInComune } }, ViewModelState.Wait, ViewModelState.New);
+        }
+
+        /// <summary>
+        /// Scelta del veicolo del cliente dall'elenco dei veicoli, filtrabile per ragione sociale e targa
+        /// </summary>
+        private void CercaVeicoloClienteOperation()
+        {
+            InstanceIUserControlByClassNameWithParam(typeof(UCVeicoliElencoFiltered).FullName, new Dictionary<string, object>
+                { { UCVeicoliElencoFilteredViewModel.REF_LIST_FILTEED, VeicoloClienteViewModel.cbdVeicoliClientiList.ToList() } }, ViewModelState.Wait, ViewModelState.Filtered);
         }
         #endregion
 
