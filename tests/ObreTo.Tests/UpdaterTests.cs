@@ -75,5 +75,26 @@ namespace ObreTo.Tests
             Assert.Equal("old", File.ReadAllText(Path.Combine(Client, "ObreTo.exe")));
             Assert.Equal("1.0.0.0", LocalVersion());
         }
+
+        [Fact]
+        public void ClientUpdate_ObreTosDownloaderUpdatesTheUpdaterSector()
+        {
+            // StarterServiceModel.StartUpdate: AutoUpdater over ObreTo's Downloader (Update service) for the updater's sector
+            Directory.CreateDirectory(Path.Combine(server.UpdateFolder, "Cliente"));
+            File.WriteAllText(Path.Combine(server.UpdateFolder, "Cliente", "UpdaterObreTo.exe"), "nuovo");
+            File.WriteAllText(Path.Combine(server.UpdateFolder, "Cliente", "AutoUpdater.remote"), "<RemoteSettings><RemoteFiles>" +
+                "<Sector name=\"UPDATER\"><RemoteFile path=\"UpdaterObreTo.exe\" version=\"2.0.0.0\" size=\"5\"/></Sector></RemoteFiles></RemoteSettings>");
+            File.WriteAllText(Path.Combine(Client, "UpdaterObreTo.exe"), "vecchio");
+            File.WriteAllText(Path.Combine(Client, "updater.xml"), "<LocalSettings remoteUrl=\"Cliente\"><LocalFiles>" +
+                "<LocalFile path=\"UpdaterObreTo.exe\" version=\"1.0.0.0\" sector=\"UPDATER\"/></LocalFiles></LocalSettings>");
+            var downloader = (IDownloader)Activator.CreateInstance(typeof(ObreTo.Model.StarterServiceModel).Assembly.GetType("ObreTo.Utilities.Downloader"), true);
+
+            var update = new AutoUpdater(null, downloader);
+            Assert.True(update.init("updater.xml", Client, "UPDATER", Xml, "AutoUpdater.remote"));
+            Assert.True(update.check("UPDATER"));
+            Assert.True(update.update("UPDATER", string.Empty));
+
+            Assert.Equal("nuovo", File.ReadAllText(Path.Combine(Client, "UpdaterObreTo.exe")));
+        }
     }
 }
