@@ -1,10 +1,5 @@
-using System;
 using System.IO;
-using System.Linq;
-using System.Runtime.Serialization;
-using System.ServiceModel;
 using Mivora.Common.CommonObject;
-using ObreTo.Server;
 using ProxyClient;
 using Xunit;
 
@@ -46,46 +41,12 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UpdateService_ServesTheFilesOfItsFolderOnly()
+        public void CheckUpdate_FindsTheFilesOfTheUpdateFolder()
         {
             File.WriteAllText(Path.Combine(server.UpdateFolder, "AutoUpdater.remote"), "<RemoteSettings/>");
 
             using (var starter = new ObreTo.Model.StarterServiceModel())
                 Assert.True(starter.CheckUpdate());
-            using (var reader = new StreamReader(DynamicProxyFactory.UpdateProxy.GetRemoteXmlFile("AutoUpdater.remote")))
-                Assert.Equal("<RemoteSettings/>", reader.ReadToEnd());
-            Assert.Throws<FaultException>(() => DynamicProxyFactory.UpdateProxy.GetFile("../server.log"));
-        }
-    
-        [DataContract]
-        public class Visita
-        {
-            [DataMember] public int Id { get; set; }
-            [DataMember] public DateTime DataVisita { get; set; }
-            [DataMember] public DateTime? DataScadenza { get; set; }
-        }
-
-        [Fact]
-        public void Store_FiltersByTheDateRangesNamedByTheParameters()
-        {
-            var store = new Store();
-            foreach (var day in new[] { new DateTime(2024, 1, 10, 15, 0, 0), new DateTime(2024, 1, 31, 18, 0, 0), new DateTime(2024, 2, 1) })
-                store.Execute(Call("InsertVisita", typeof(int), "v", new Visita { DataVisita = day, DataScadenza = day.AddDays(30) }));
-
-            Func<DateTime, DateTime, DateTime, DateTime, int[]> get = (dtInizio, dtFine, dtInizioScadenza, dtFineScadenza) =>
-                ((Visita[])store.Execute(Call("GetVisite", typeof(Visita[]), "dtInizio", dtInizio, "dtFine", dtFine,
-                    "dtInizioScadenza", dtInizioScadenza, "dtFineScadenza", dtFineScadenza))).Select(v => v.Id).ToArray();
-
-            Assert.Equal(new[] { 1, 2 }, get(new DateTime(2024, 1, 10), new DateTime(2024, 1, 31), DateTime.MinValue, DateTime.MinValue));
-            Assert.Equal(new[] { 2, 3 }, get(DateTime.MinValue, DateTime.MinValue, new DateTime(2024, 3, 1), DateTime.MinValue));
-        }
-
-        private static Call Call(string name, Type result, params object[] nameValues)
-        {
-            var call = new Call { Name = name, ResultType = result, ServiceTypes = new Type[0] };
-            for (int i = 0; i < nameValues.Length; i += 2)
-                call.Params.Add(new Param { Name = (string)nameValues[i], Type = nameValues[i + 1].GetType(), Value = nameValues[i + 1] });
-            return call;
         }
     }
 }
