@@ -1,0 +1,37 @@
+// Stand-in for the maker's WCF server: the named handlers of the bookings (the others: Handlers.cs).
+//  - UpdatePrenotazioneDate (its start and end).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using Mivora.Common.CommonObject;
+
+namespace ObreTo.Server
+{
+    public partial class Handlers
+    {
+        #region Agenda
+        /// <summary>The bookings' operations that the conventions answer wrongly; false for the others</summary>
+        private bool Agenda(Call call, out object answer)
+        {
+            Func<int, object> arg = i => call.Params[i].Value;
+            answer = null;
+            lock (store)
+                switch (call.Name)
+                {
+                    case "UpdatePrenotazioneDate":
+                        var prenotazioni = All<Prenotazione>().Where(p => p.Id == (int)arg(0)).ToList();
+                        foreach (Prenotazione p in prenotazioni)
+                        {
+                            p.DataInizio = (DateTime)arg(1);
+                            p.DataFine = (DateTime)arg(2);
+                        }
+                        answer = prenotazioni.Count;
+                        return true;
+                }
+            return false;
+        }
+        #endregion
+    }
+}
