@@ -62,5 +62,7 @@ namespace DevComponents.WpfSchedule.Model
         public int Id { get; set; }
         public DateTime StartTime { get; set; }
         public DateTime EndTime { get; set; }
+        /// <summary>The text shown in the calendar</summary>
+        public string Subject { get; set; }
     }
 }
