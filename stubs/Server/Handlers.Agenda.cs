@@ -1,5 +1,7 @@
 // Stand-in for the maker's WCF server: the named handlers of the bookings (the others: Handlers.cs).
-//  - UpdatePrenotazioneDate (its start and end).
+//  - UpdatePrenotazioneDate (its start and end);
+//  - GetRisorseOfficina(tipo): the resources of a TipoRisorsa name: Tutto all of them, Disponibili the available
+//    ones, Meccanico / Macchinario those of that type (RisTipo).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +30,10 @@ namespace ObreTo.Server
                             p.DataFine = (DateTime)arg(2);
                         }
                         answer = prenotazioni.Count;
+                        return true;
+                    case "GetRisorseOfficina":
+                        var tipo = (TipoRisorsa)Enum.Parse(typeof(TipoRisorsa), (string)arg(0));
+                        answer = All<RisorsaOfficina>().Where(r => tipo == TipoRisorsa.Tutto || (tipo == TipoRisorsa.Disponibili ? r.RisDisp : r.RisTipo == (int)tipo)).ToArray();
                         return true;
                 }
             return false;
