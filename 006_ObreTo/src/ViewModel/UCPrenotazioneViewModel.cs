@@ -10,7 +10,7 @@ using ObreTo.Utilities;
 namespace ObreTo.ViewModel
 {
     /// <summary>
-    /// Prenotazione dell'agenda: risorsa, inizio, fine e note, per il veicolo del cliente eventualmente preselezionato
+    /// Prenotazione dell'agenda: risorsa, inizio e fine (data e ora), veicolo del cliente e note
     /// </summary>
     public class UCPrenotazioneViewModel : UserControlAbstractViewModel
     {
@@ -23,6 +23,8 @@ namespace ObreTo.ViewModel
 
         #region Fields
         private AgendaModel _agendaModel;
+        private VeicoloClienteModel _veicoloClienteModel;
+        private List<VeicoloCliente> veicoliClientiList;
         private Prenotazione prenotazione = new Prenotazione();
         private List<RisorsaOfficina> risorseList;
         private RisorsaOfficina risorsaSel;
@@ -39,13 +41,37 @@ namespace ObreTo.ViewModel
         public override void InitModels()
         {
             _agendaModel = new AgendaModel();
+            _veicoloClienteModel = new VeicoloClienteModel();
+            _veicoloClienteModel.OnGetVeicoliClientiCompleted += _veicoloClienteModel_OnGetVeicoliClientiCompleted;
             AddBaseModel(_agendaModel);
+            AddBaseModel(_veicoloClienteModel);
             base.InitModels();
+        }
+
+        public override void DestroyModels()
+        {
+            _veicoloClienteModel.OnGetVeicoliClientiCompleted -= _veicoloClienteModel_OnGetVeicoliClientiCompleted;
+            base.DestroyModels();
+        }
+
+        private void _veicoloClienteModel_OnGetVeicoliClientiCompleted(object sender, VeicoliClientiEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                // il veicolo della prenotazione diventa quello dell'elenco, così resta scelto
+                List<VeicoloCliente> elenco = ae.List ?? new List<VeicoloCliente>();
+                if (prenotazione.VeicoloCliente != null)
+                    prenotazione.VeicoloCliente = elenco.FirstOrDefault(v => v.Id == prenotazione.VeicoloCliente.Id) ?? prenotazione.VeicoloCliente;
+                bdVeicoliClientiList = elenco;
+                OnPropertyChanged("bdVeicoloClienteSel");
+            }));
         }
 
         protected override void LoadDataFromInput()
         {
-            if (InputArguments.ContainsKey(REF_RISORSE)) bdRisorseList = InputArguments[REF_RISORSE] as List<RisorsaOfficina>;
+            // la voce "tutte le risorse" del calendario non è una risorsa da prenotare
+            if (InputArguments.ContainsKey(REF_RISORSE) && InputArguments[REF_RISORSE] is List<RisorsaOfficina>)
+                bdRisorseList = ((List<RisorsaOfficina>)InputArguments[REF_RISORSE]).Where(r => r.IdRisorsa > 0).ToList();
 
             if (InputArguments.ContainsKey(REF_ID_PRENOTAZIONE))
             {
@@ -62,6 +88,7 @@ namespace ObreTo.ViewModel
             IsChanged = State == ViewModelState.New;
             RefreshBinding("bd");
             RefreshDelegateCommand();
+            _veicoloClienteModel.GetVeicoliClientiLiteAsync();
         }
 
         public override string GetLabel()
@@ -110,24 +137,79 @@ namespace ObreTo.ViewModel
             }
         }
 
+        /// <summary>
+        /// Giorno di inizio (l'ora resta quella di bdOraInizio)
+        /// </summary>
         public DateTime bdDataInizio
         {
             get { return prenotazione.DataInizio; }
             set
             {
-                prenotazione.DataInizio = value;
+                prenotazione.DataInizio = value.Date + prenotazione.DataInizio.TimeOfDay;
                 Modificato("bdDataInizio");
             }
         }
 
+        public TimeSpan bdOraInizio
+        {
+            get { return prenotazione.DataInizio.TimeOfDay; }
+            set
+            {
+                prenotazione.DataInizio = prenotazione.DataInizio.Date + value;
+                Modificato("bdOraInizio");
+            }
+        }
+
+        /// <summary>
+        /// Giorno di fine (l'ora resta quella di bdOraFine)
+        /// </summary>
         public DateTime bdDataFine
         {
             get { return prenotazione.DataFine; }
             set
             {
-                prenotazione.DataFine = value;
+                prenotazione.DataFine = value.Date + prenotazione.DataFine.TimeOfDay;
                 Modificato("bdDataFine");
             }
+        }
+
+        public TimeSpan bdOraFine
+        {
+            get { return prenotazione.DataFine.TimeOfDay; }
+            set
+            {
+                prenotazione.DataFine = prenotazione.DataFine.Date + value;
+                Modificato("bdOraFine");
+            }
+        }
+
+        public List<VeicoloCliente> bdVeicoliClientiList
+        {
+            get { return veicoliClientiList; }
+            set
+            {
+                veicoliClientiList = value;
+                OnPropertyChanged("bdVeicoliClientiList");
+            }
+        }
+
+        /// <summary>
+        /// Veicolo del cliente prenotato (preselezionato dal chiamante o scelto per targa)
+        /// </summary>
+        public VeicoloCliente bdVeicoloClienteSel
+        {
+            get { return prenotazione.VeicoloCliente; }
+            set
+            {
+                prenotazione.VeicoloCliente = value;
+                Modificato("bdVeicoloClienteSel");
+                OnPropertyChanged("bdCliente");
+            }
+        }
+
+        public string bdCliente
+        {
+            get { return prenotazione.VeicoloCliente != null && prenotazione.VeicoloCliente.Cliente != null ? prenotazione.VeicoloCliente.Cliente.RagioneSociale : null; }
         }
 
         public string bdNote
