@@ -283,25 +283,40 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UCAgenda_PrenotazioniDellaSettimanaPerRisorsaSiSpostanoSiEliminano()
+        public void UCAgenda_RisorseTutteEPrenotazioniDellaSettimanaPerRisorsaSiSpostanoSiEliminano()
         {
+            using (var risorse = new RisorseModel())
             using (var model = new AgendaModel())
             {
-                Prenotazione a = model.InsertPrenotazione(new Prenotazione { IdRisorsa = 7, DataInizio = new DateTime(2038, 5, 3, 9, 0, 0), DataFine = new DateTime(2038, 5, 3, 10, 0, 0), Note = "Tagliando" });
-                Prenotazione b = model.InsertPrenotazione(new Prenotazione { IdRisorsa = 8, DataInizio = new DateTime(2038, 5, 4, 9, 0, 0), DataFine = new DateTime(2038, 5, 4, 11, 0, 0), Note = "Gomme" });
-                Func<int, List<Prenotazione>> settimana = risorsa => Elenco<Prenotazione>(done =>
+                // UCAgendaViewModel.Init: the calendar's combo lists every resource, available or not, of any type
+                int ponte = risorse.AddNew(new RisorsaOfficina { RisDesc = "Ponte agenda", RisTipo = 1, RisDisp = false });
+                int mario = risorse.AddNew(new RisorsaOfficina { RisDesc = "Mario agenda", RisTipo = 0, RisDisp = true });
+                List<RisorsaOfficina> tutte = Elenco<RisorsaOfficina>(done =>
                 {
-                    model.OnGetAppointmentsCompleted += (s, ae, pr) => done(pr.List);
+                    risorse.OnGetElencoCompleted += (s, e) => done(e.Elenco);
+                    risorse.GetElencoAsync(TipoRisorsa.Tutte);
+                });
+                Assert.Subset(new HashSet<int>(tutte.Select(r => r.IdRisorsa)), new HashSet<int> { ponte, mario });
+
+                Prenotazione a = model.InsertPrenotazione(new Prenotazione { IdRisorsa = ponte, DataInizio = new DateTime(2038, 5, 3, 9, 0, 0), DataFine = new DateTime(2038, 5, 3, 10, 0, 0), Note = "Tagliando",
+                    VeicoloCliente = Veicolo("LL333LL", "Neri") });
+                Prenotazione b = model.InsertPrenotazione(new Prenotazione { IdRisorsa = mario, DataInizio = new DateTime(2038, 5, 4, 9, 0, 0), DataFine = new DateTime(2038, 5, 4, 11, 0, 0), Note = "Gomme" });
+                Func<int, AppointmentsEventArgs> settimana = risorsa => Wait.For<AppointmentsEventArgs>(done =>
+                {
+                    model.OnGetAppointmentsCompleted += (s, ae, pr) => done(ae);
                     model.GetAppointmentsAsync(new DateTime(2038, 5, 3), new DateTime(2038, 5, 9), risorsa);
                 });
-                Assert.Equal(new[] { "Tagliando", "Gomme" }, settimana(-1).OrderBy(p => p.DataInizio).Select(p => p.Note));
-                Assert.Equal("Gomme", settimana(8).Single().Note);
+                // the calendar shows the plate, the customer and the note of each booking
+                Assert.Equal(new[] { "LL333LL Neri Tagliando", "Gomme" }, settimana(-1).List.OrderBy(p => p.StartTime).Select(p => p.Subject));
+                Assert.Equal(b.Id, settimana(mario).List.Single().Id);
 
                 // UCAgendaViewModel.CalendarAppointmentChangedOperation: moved to the next week
                 Assert.Equal(1, model.UpdateAppointmentDate(a.Id, new DateTime(2038, 5, 10, 9, 0, 0), new DateTime(2038, 5, 10, 10, 0, 0)));
                 Assert.Equal(new DateTime(2038, 5, 10, 9, 0, 0), model.GetAppointment(a.Id).DataInizio);
+                // UCAgendaViewModel.DeleteRecordCallback: 0 is "nothing deleted"
                 Assert.Equal(1, model.DeleteAppointment(b.Id));
-                Assert.Empty(settimana(-1));
+                Assert.Equal(0, model.DeleteAppointment(b.Id));
+                Assert.Empty(settimana(-1).List);
             }
         }
 
