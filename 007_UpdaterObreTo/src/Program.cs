@@ -35,10 +35,10 @@ namespace UpdaterObreTo
       {
         if (Environment.OSVersion.Platform == PlatformID.Win32NT)
         {
-        IntPtr windowHandle = Process.GetCurrentProcess().MainWindowHandle;
-        IntPtr hMenu = GetSystemMenu(windowHandle, false);
-        EnableMenuItem(hMenu, SC_CLOSE, MF_GRAYED);
-        RemoveMenu(hMenu, SC_CLOSE, MF_BYCOMMAND);
+          IntPtr windowHandle = Process.GetCurrentProcess().MainWindowHandle;
+          IntPtr hMenu = GetSystemMenu(windowHandle, false);
+          EnableMenuItem(hMenu, SC_CLOSE, MF_GRAYED);
+          RemoveMenu(hMenu, SC_CLOSE, MF_BYCOMMAND);
         }
 
         AULog = new AULogger();

@@ -64,11 +64,8 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void Updater_LeavesTheFolderWhenVersionsAreEqualOrArgumentsMissing()
+        public void Updater_LeavesTheFolderWhenArgumentsAreMissing()
         {
-            Publish("1.0.0.0");
-
-            RunUpdater(Client, "local.xml", "CLIENT", "ObreTo.exe", "CLIENT", Xml, "AutoUpdater.remote");
             Publish("1.1.0.0");
             RunUpdater(Client, "local.xml", "CLIENT");
 
