@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ObreTo.Tests
 {
-    /// <summary>The start's log-in: the user made in the users table and its role (the licence state: ServerTests)</summary>
+    /// <summary>The start: the update check and the log-in of the user made in the users table (the licence state: ServerTests)</summary>
     [Collection("Server")]
     public class StartTests
     {
@@ -34,6 +34,18 @@ namespace ObreTo.Tests
             Assert.Equal(new[] { "mnuBanche|0|0|0|0" }, mario.Authorizations);
             Assert.Null(LogIn("mario", "altra"));
             Assert.Null(LogIn("nessuno", "segreta"));
+        }
+
+        [Fact]
+        public void StartUpdate_WithoutTheLocalXmlRaisesUpdateDone()
+        {
+            // no local XML in the client's or the XML folder: AutoUpdater.init throws, the start must go on to the log-in
+            using (var starter = new StarterServiceModel())
+                Assert.True(Wait.For<bool>(done =>
+                {
+                    starter.StartedUpdateEvent += (s, e) => done(true);
+                    starter.StartUpdate();
+                }));
         }
     }
 }

@@ -198,13 +198,15 @@ namespace ObreTo.Model
                                   OnStartUpdateComplete();
                                 }
                               }
+                              else
+                                OnStartUpdateComplete();
                             }
                             else
                             {
                               Session.Instance.AuLog.Add(this, "Init Updater Fallito");
                               OnStartUpdateComplete();
                             }
-                          });
+                          }).ContinueWith(t => { Session.Instance.GoLog.Trace(this, t.Exception); OnStartUpdateComplete(); }, TaskContinuationOptions.OnlyOnFaulted);
           }
           catch (Exception ex)
           {
@@ -300,6 +302,10 @@ namespace ObreTo.Model
           {
             StartedGoManagementEvent(this, EventArgs.Empty);
           }
+        }
+        else if (ErrorConnectionEvent != null)
+        {
+          ErrorConnectionEvent(ErrorLevel.DbConnection, EventArgs.Empty);
         }
       }
       catch (Exception ex)

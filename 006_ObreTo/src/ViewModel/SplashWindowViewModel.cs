@@ -59,6 +59,7 @@ namespace ObreTo.ViewModel
 
             _authenticationModel = new AuthenticationModel();
             _authenticationModel.OnGetUserCompleted += _authenticationModel_OnGetUserCompleted;
+            _authenticationModel.NetworkErrorEvent += _starterServiceModel_ErrorConnectionEvent;
 
             LoginCommand = new DelegateCommand(o => LoginOperation(o), o => CanLogin);
             ExitCommand = new DelegateCommand(o => RaiseCloseWindowRequest(true), o => true);
@@ -236,6 +237,7 @@ namespace ObreTo.ViewModel
             _starterServiceModel.NetworkErrorEvent -= _starterServiceModel_ErrorConnectionEvent;
             _starterServiceModel.Dispose();
             _authenticationModel.OnGetUserCompleted -= _authenticationModel_OnGetUserCompleted;
+            _authenticationModel.NetworkErrorEvent -= _starterServiceModel_ErrorConnectionEvent;
             _authenticationModel.Dispose();
         }
     }
