@@ -47,6 +47,7 @@ namespace ObreTo.View
             mnuAbout.Header = ObreTo.Resource.Language.mnuAbout.ToString() + ObreTo.Service.Session.Instance.AccountProfileForHelp;
             mnuHelpMail.Header = ObreTo.Resource.Language.mnuHelpMail.ToString() + ObreTo.Service.Session.Instance.AccountProfileForHelp;
             Init();
+            LocalizeExitButton();
 
 
             mainWindowViewModel = new MainWindowViewModel();
@@ -274,6 +275,14 @@ namespace ObreTo.View
             //delete the last item in the sytem menu(Close)
             RemoveMenu(hMenu, n - 1, MF_BYPOSITION);
 
+        }
+
+        ///<summary>
+        ///Il tasto premuto passa al comando Esc del viewmodel (Esc chiude lo user control attivo)
+        ///</summary>
+        private void WindowBase_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            mainWindowViewModel.EscKeyCommand.Execute(new ExtendedCommandParameter(e, null));
         }
 
         internal void RefreshTitleAndLicence()
