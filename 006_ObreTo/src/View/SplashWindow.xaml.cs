@@ -22,6 +22,7 @@ namespace ObreTo.View
         public SplashWindow(string[] args)
         {
             InitializeComponent();
+            LocRM.Traslator(BaseContainer.Children);
 
             try
             {
