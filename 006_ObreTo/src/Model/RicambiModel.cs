@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 
@@ -24,12 +25,30 @@ namespace ObreTo.Model
         /// </summary>
         public void GetCategorieAsync(int tipoVeicolo)
         {
-            StartAsync(() =>
+            ICatalogChannel channel = null;
+
+            try
             {
-                Categoria[] elenco = CatalogProxy.GetGruppoRicambi(tipoVeicolo);
-                if (OnGetCategorieCompleted != null)
-                    OnGetCategorieCompleted(this, new CategorieEventArgs(elenco != null ? elenco.ToList() : new List<Categoria>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = CatalogProxy;
+                            OnEndGetCategorie(channel.GetGruppoRicambi(tipoVeicolo));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         /// <summary>
@@ -37,12 +56,59 @@ namespace ObreTo.Model
         /// </summary>
         public void GetArticoliAsync(int idMarca, int idModello, int idVersione, string catalogCode, AccountProfile profilo)
         {
-            StartAsync(() =>
+            ICatalogChannel channel = null;
+
+            try
             {
-                Articolo[] elenco = CatalogProxy.GetArticoliDaMarcaModelloVersioneProfilo(idMarca, idModello, idVersione, catalogCode, profilo.ToString());
-                if (OnGetArticoliCompleted != null)
-                    OnGetArticoliCompleted(this, new ArticoliEventArgs(elenco != null ? elenco.ToList() : new List<Articolo>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = CatalogProxy;
+                            OnEndGetArticoli(channel.GetArticoliDaMarcaModelloVersioneProfilo(idMarca, idModello, idVersione, catalogCode, profilo.ToString()));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
+
+        #region callBack
+
+        private void OnEndGetCategorie(Categoria[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetCategorieCompleted != null)
+                    OnGetCategorieCompleted(this, new CategorieEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<Categoria>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetArticoli(Articolo[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetArticoliCompleted != null)
+                    OnGetArticoliCompleted(this, new ArticoliEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<Articolo>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+        #endregion callBack
     }
 }
