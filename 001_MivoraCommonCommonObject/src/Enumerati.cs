@@ -12,7 +12,10 @@ namespace Mivora.Common.CommonObject
     [DataContract]
     public enum PeriodoEnum
     {
-        [EnumMember] ultimoMese
+        [EnumMember] UltimeTreSettimane,
+        [EnumMember] ultimoMese,
+        [EnumMember] UltimiDueMesi,
+        [EnumMember] UltimiTreMesi
     }
 
     public enum TipoDocumentoEmesso
