@@ -4,7 +4,7 @@ using System.Runtime.Serialization;
 namespace Mivora.Common.CommonObject
 {
     /// <summary>
-    /// Riga di un movimento di magazzino
+    /// Riga di un movimento di magazzino: articolo, prezzo e quantità caricata
     /// </summary>
     [DataContract()]
     [Serializable()]
@@ -13,6 +13,7 @@ namespace Mivora.Common.CommonObject
         private int id;
         private Articolo articolo;
         private decimal prezzo;
+        private decimal qtaCarico;
 
         public DettaglioOperazioneMagazzino() { }
 
@@ -22,6 +23,8 @@ namespace Mivora.Common.CommonObject
         public Articolo Articolo { get { return this.articolo; } set { this.articolo = value; OnPropertyChanged("Articolo"); } }
         [DataMember()]
         public decimal Prezzo { get { return this.prezzo; } set { this.prezzo = value; OnPropertyChanged("Prezzo"); } }
+        [DataMember()]
+        public decimal QtaCarico { get { return this.qtaCarico; } set { this.qtaCarico = value; OnPropertyChanged("QtaCarico"); } }
 
         public bool IsSaved { get { return id > 0; } }
 

@@ -24,22 +24,36 @@ namespace ObreTo.Tests
             });
         }
 
-        /// <summary>An article saved as UCMagazzinoArticolo saves it, then found by its code as the load's rows find it</summary>
+        /// <summary>
+        /// An article saved as UCMagazzinoArticolo saves it and hands it back to the load's row: with its id, without the
+        /// code the server gives it
+        /// </summary>
         private static Articolo NuovoArticolo(MagazzinoModel model, string codice, string descrizione)
         {
-            Assert.True(model.InsertArticolo(new Articolo { CodiceAltroFornitore = codice, Descrizione = descrizione, IsInMagazzino = true }) > 0);
-            return DaCodice(model, codice).Single();
+            var articolo = new Articolo { CodiceAltroFornitore = codice, Descrizione = descrizione, IsInMagazzino = true };
+            articolo.Id = model.InsertArticolo(articolo);
+            Assert.True(articolo.Id > 0);
+            return articolo;
         }
 
-        /// <summary>A load with rows (article, price), saved as UCMagazzinoOperazione saves it</summary>
+        /// <summary>A load with rows (article, price, quantity), saved as UCMagazzinoOperazione saves it</summary>
         private static OperazioneMagazzino Carico(MagazzinoModel model, string fornitore, params object[] righe)
         {
             var f = new Anagrafica { RagioneSociale = fornitore, IsFornitore = true };
             StandIn.Data.Insert(f);
             var op = new OperazioneMagazzino { Fornitore = f, NumeroDocRiferimento = "DDT " + f.Id, Dettagli = new List<DettaglioOperazioneMagazzino>() };
-            for (int i = 0; i < righe.Length; i += 2)
-                op.Dettagli.Add(new DettaglioOperazioneMagazzino { Articolo = (Articolo)righe[i], Prezzo = (decimal)righe[i + 1] });
+            for (int i = 0; i < righe.Length; i += 3)
+                op.Dettagli.Add(new DettaglioOperazioneMagazzino { Articolo = (Articolo)righe[i], Prezzo = (decimal)righe[i + 1], QtaCarico = (decimal)righe[i + 2] });
             return model.InsertOperazioneMagazzino(op);
+        }
+
+        private static List<OperazioneMagazzinoWithDettaglio> Lista(MagazzinoModel model, DateTime dal, DateTime al, int idFornitore)
+        {
+            return Wait.For<List<OperazioneMagazzinoWithDettaglio>>(done =>
+            {
+                model.OnGetOperazioniMagazzinoWithDettaglioCompleted += (s, e) => done(e.Elenco);
+                model.GetOperazioniMagazzinoWithDettaglioAsync(dal, al, idFornitore);
+            });
         }
 
         private static List<DettaglioOperazioneMagazzino> Righe(MagazzinoModel model, int idOperazione)
@@ -57,7 +71,7 @@ namespace ObreTo.Tests
             using (var model = new MagazzinoModel())
             {
                 Articolo filtro = NuovoArticolo(model, "FO-100", "Filtro olio"), pastiglie = NuovoArticolo(model, "PA-200", "Pastiglie");
-                OperazioneMagazzino primo = Carico(model, "Ricambi Nord", filtro, 10m, pastiglie, 20m), secondo = Carico(model, "Ricambi Nord", filtro, 12m);
+                OperazioneMagazzino primo = Carico(model, "Ricambi Nord", filtro, 10m, 1m, pastiglie, 20m, 4m), secondo = Carico(model, "Ricambi Nord", filtro, 12m, 1m);
                 Assert.True(secondo.Id > primo.Id && primo.DataMovimento.Date == DateTime.Today);
 
                 OperazioneMagazzino letto = Wait.For<OperazioneMagazzino>(done =>
@@ -66,8 +80,9 @@ namespace ObreTo.Tests
                     model.GetOperazioneMagazzinoAsync(primo.Id);
                 });
                 Assert.Equal(primo.NumeroDocRiferimento, letto.NumeroDocRiferimento);
+                // the rows show the stored article (its code given by the server) and the quantity loaded
                 List<DettaglioOperazioneMagazzino> righe = Righe(model, primo.Id);
-                Assert.Equal(new[] { "FO-100", "PA-200" }, righe.Select(d => d.Articolo.CodiceArticolo));
+                Assert.Equal(new[] { "FO-100 1", "PA-200 4" }, righe.Select(d => d.Articolo.CodiceArticolo + " " + d.QtaCarico.ToString("0")));
 
                 // the ViewModel sends the rows left and the ids of the rows removed
                 letto.Dettagli = righe.Take(1).ToList();
@@ -84,13 +99,9 @@ namespace ObreTo.Tests
             using (var model = new MagazzinoModel())
             {
                 Articolo candela = NuovoArticolo(model, "CA-300", "Candela");
-                OperazioneMagazzino est = Carico(model, "Ricambi Est", candela, 3m, candela, 4m);
-                Carico(model, "Ricambi Ovest", candela, 5m);
-                Func<DateTime, int, List<OperazioneMagazzinoWithDettaglio>> lista = (dal, idFornitore) => Wait.For<List<OperazioneMagazzinoWithDettaglio>>(done =>
-                {
-                    model.OnGetOperazioniMagazzinoWithDettaglioCompleted += (s, e) => done(e.Elenco);
-                    model.GetOperazioniMagazzinoWithDettaglioAsync(dal, dal == DateTime.Today ? dal : dal.AddDays(8), idFornitore);
-                });
+                OperazioneMagazzino est = Carico(model, "Ricambi Est", candela, 3m, 1m, candela, 4m, 1m);
+                Carico(model, "Ricambi Ovest", candela, 5m, 1m);
+                Func<DateTime, int, List<OperazioneMagazzinoWithDettaglio>> lista = (dal, idFornitore) => Lista(model, dal, dal == DateTime.Today ? dal : dal.AddDays(8), idFornitore);
 
                 List<OperazioneMagazzinoWithDettaglio> righe = lista(DateTime.Today, est.Fornitore.Id);
                 Assert.Equal(new[] { "CA-300 Candela 3 Ricambi Est", "CA-300 Candela 4 Ricambi Est" },
@@ -107,8 +118,8 @@ namespace ObreTo.Tests
             using (var model = new MagazzinoModel())
             {
                 Articolo olio = NuovoArticolo(model, "OL-400", "Olio 5W30"), liquido = NuovoArticolo(model, "LI-500", "Liquido freni");
-                Carico(model, "Lubrificanti Sud", olio, 7m);
-                Carico(model, "Lubrificanti Sud", olio, 8.5m, liquido, 2m);
+                Carico(model, "Lubrificanti Sud", olio, 7m, 1m);
+                Carico(model, "Lubrificanti Sud", olio, 8.5m, 1m, liquido, 2m, 1m);
                 olio.Ubicazione = "A1";
                 Assert.Equal(olio.Id, model.UpdateArticolo(olio));
 
@@ -134,17 +145,20 @@ namespace ObreTo.Tests
         [Fact]
         public void UCRicambi_GruppiEArticoliDelCatalogoDellaVersione()
         {
+            // the catalogue's groups are those of its articles; a warehouse category is not one of them
             var freni = new Categoria { CatCodice = "FRE", CatDesc = "Freni" };
-            StandIn.Data.Insert(freni);
+            StandIn.Data.Insert(new Categoria { CatCodice = "MAG-FRE", CatDesc = "Freni in magazzino" });
             foreach (var v in new[] { "DF-1 901", "PF-2 901", "DF-9 902" })
                 StandIn.Data.Insert(new Articolo { CodiceArticolo = v.Split(' ')[0], IdVersione = int.Parse(v.Split(' ')[1]), CategoriaArt = freni });
             using (var model = new RicambiModel())
             {
-                Assert.Contains(Wait.For<List<Categoria>>(done =>
+                List<Categoria> gruppi = Wait.For<List<Categoria>>(done =>
                 {
                     model.OnGetCategorieCompleted += (s, e) => done(e.Elenco);
                     model.GetCategorieAsync(1);
-                }), c => c.CatCodice == "FRE");
+                });
+                Assert.Contains(gruppi, c => c.CatCodice == "FRE");
+                Assert.DoesNotContain(gruppi, c => c.CatCodice == "MAG-FRE");
                 Assert.Equal(new[] { "DF-1", "PF-2" }, Wait.For<List<Articolo>>(done =>
                 {
                     model.OnGetArticoliCompleted += (s, e) => done(e.Elenco);
@@ -156,6 +170,7 @@ namespace ObreTo.Tests
         [Fact]
         public void UCRicambiInMagazzino_CategorieDiMagazzinoESoloGliArticoliDelMagazzino()
         {
+            StandIn.Data.Insert(new Articolo { CodiceArticolo = "GR-1", IdVersione = 905, CategoriaArt = new Categoria { CatCodice = "ZGR", CatDesc = "Zz Gruppo del catalogo" } });
             using (var categorie = new CategMagModel())
             {
                 Assert.True(categorie.AddNew(new Categoria { CatCodice = "ZFI", CatDesc = "Zz Filtri" }) > 0);
@@ -207,7 +222,7 @@ namespace ObreTo.Tests
                     MivoraOrdine ordine = Wait.For<List<MivoraOrdine>>(done =>
                     {
                         model.GetListOrdersCompletedEvent += (s, e) => done((List<MivoraOrdine>)s);
-                        model.GetListOrders(PeriodoEnum.ultimoMese);
+                        model.GetListOrders(PeriodoEnum.UltimeTreSettimane);
                     }).Single();
                     MivoraOrdine dettaglio = Wait.For<MivoraOrdine>(done =>
                     {
@@ -239,11 +254,39 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void Articolo_SottoSogliaSoloSeLaGiacenzaEMinoreDellaSoglia()
+        public void Giacenza_CaricatoMenoResoAlFornitore_AvvisoSoloSottoLaSoglia()
         {
-            var articolo = new ArticoloWithPrezzoAcq { Giacenza = 2m, SogliaMinimaText = "sotto soglia" };
-            Func<double?, string> controlla = soglia => { articolo.CheckThreshold(soglia); return articolo.SogliaMinimaText; };
-            Assert.Equal(new[] { "sotto soglia", "", "", "" }, new double?[] { 3d, 2d, -1d, null }.Select(controlla));
+            using (var model = new MagazzinoModel())
+            using (var documenti = new DocumentiModel())
+            {
+                Articolo cinghia = NuovoArticolo(model, "CI-800", "Cinghia");
+                OperazioneMagazzino carico = Carico(model, "Ricambi Centro", cinghia, 30m, 3m, cinghia, 31m, 2m);
+                // the return of 1: UCMagazzinoListaOperazioni hands the load's row to UCDocumentoTrasporto, saved as a return note
+                OperazioneMagazzinoWithDettaglio riga = Lista(model, DateTime.Today, DateTime.Today, carico.Fornitore.Id).First();
+                documenti.InsertDocumentoTrasporto(new DocumentoTrasporto
+                {
+                    TipoDDT = (byte)TipoDocumentoTrasporto.BolleReso, Destinatario = carico.Fornitore, DataInsertDoc = DateTime.Today,
+                    Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { IdCaricoMagazzino = riga.Id, CodiceArticolo = riga.CodiceReffnrArticolo,
+                        QtaArt = 1, QtaCarico = riga.QtaCarico, QtaResa = riga.QtaResa, TipoRiga = (byte)RigaDettaglio.Ricambio } }
+                });
+                Assert.Equal(new[] { "3 1", "2 0" }, Lista(model, DateTime.Today, DateTime.Today, carico.Fornitore.Id)
+                    .Select(r => r.QtaCarico.ToString("0") + " " + r.QtaResa.ToString("0")));
+
+                // UCMagazzinoListaArticoli: the stock now and at the day asked (yesterday: nothing loaded yet)
+                Func<DateTime?, ArticoloWithPrezzoAcq> articolo = giorno => Wait.For<List<ArticoloWithPrezzoAcq>>(done =>
+                {
+                    model.OnGetArticoliWithPrezzoAcqCompleted += (s, e) => done(e.Elenco.ToList());
+                    if (giorno.HasValue) model.GetArticoliWithPrezzoAcqAndDataAsync(giorno.Value);
+                    else model.GetArticoliWithPrezzoAcqAsync();
+                }).Single(a => a.Id == cinghia.Id);
+                ArticoloWithPrezzoAcq inMagazzino = articolo(null);
+                Assert.Equal(4m, inMagazzino.Giacenza);
+                Assert.Equal(new[] { 0m, 4m }, new[] { -1, 0 }.Select(d => articolo(DateTime.Today.AddDays(d)).GiacenzaInData));
+                // the low-stock message with the workshop's threshold: only below it (none, or -1: no check)
+                inMagazzino.SogliaMinimaText = "sotto soglia";
+                Func<double?, string> controlla = soglia => { inMagazzino.CheckThreshold(soglia); return inMagazzino.SogliaMinimaText; };
+                Assert.Equal(new[] { "sotto soglia", "", "", "" }, new double?[] { 5d, 4d, -1d, null }.Select(controlla));
+            }
         }
     }
 }
