@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 using ObreTo.ViewModel;
 
@@ -31,6 +32,31 @@ namespace ObreTo.View
             articoli.CommitEdit(DataGridEditingUnit.Cell, true);
             articoli.CancelEdit();
           
+        }
+
+        private void TagliandoTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            EseguiComando(ucViewModel.SelectedTreeNodeCommand, e.NewValue);
+        }
+
+        private void operazioni_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            EseguiComando(ucViewModel.OperazioneClickRowCommand, operazioni.SelectedItem);
+        }
+
+        private void operazioni_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            EseguiComando(ucViewModel.DoubleClickRowCommand, operazioni.SelectedItem);
+        }
+
+        private void articoli_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            EseguiComando(ucViewModel.DoubleClickRowCommand, articoli.SelectedItem);
+        }
+
+        private static void EseguiComando(ICommand command, object param)
+        {
+            if (command.CanExecute(param)) command.Execute(param);
         }
 
 

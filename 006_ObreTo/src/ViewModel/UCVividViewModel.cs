@@ -3,8 +3,10 @@ using DataGridFilterLibrary.Querying;
 using Mivora.Common.CommonObject;
 
 using ObreTo.Command;
+using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;
+using ObreTo.View;
 
 using System;
 using System.Collections.Generic;
@@ -12,6 +14,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
+using System.Windows.Threading;
 
 
 namespace ObreTo.ViewModel
@@ -34,6 +37,7 @@ namespace ObreTo.ViewModel
         #region Private Fields
 
         private ModelloComponentViewModel _modelloViewModel;
+        private VividModel _vividModel;
         private EventHandler _cancelEditingModeEvent;
         private QueryController queryControllerArticoli;
         private QueryController queryControllerOperazioni;
@@ -128,10 +132,16 @@ namespace ObreTo.ViewModel
             DoubleClickRowCommand = new DelegateCommand(o => DoubleClickRowOperation(o), (o) => CanChangeCategory);
             OperazioneClickRowCommand = new DelegateCommand(o => OperazioneClickRowOperation(o), (o) => CanOperazioneClick);            
             OkCommand = new DelegateCommand(o => OkOperation(), o => CanSave);
+            PrintCommand = new DelegateCommand(o => PrintCheckListOperation(), o => CanPrintCheckList);
         }
 
         public override void InitModels()
         {
+            _vividModel = new VividModel();
+            _vividModel.OnGetTagliandiCompleted += new VividModel.TagliandiEventHandler(_vividModel_OnGetTagliandiCompleted);
+            _vividModel.OnGetArticoliTagliandoCompleted += new VividModel.ArticoliEventHandler(_vividModel_OnGetArticoliTagliandoCompleted);
+            _vividModel.OnGetOperazioniCompleted += new VividModel.OperazioniTagliandoEventHandler(_vividModel_OnGetOperazioniCompleted);
+            AddBaseModel(_vividModel);
             base.InitModels();
         }
         protected override void RefreshViewModelCommandsConditioned()
@@ -172,6 +182,9 @@ namespace ObreTo.ViewModel
 
         public override void DestroyModels()
         {
+            _vividModel.OnGetTagliandiCompleted -= new VividModel.TagliandiEventHandler(_vividModel_OnGetTagliandiCompleted);
+            _vividModel.OnGetArticoliTagliandoCompleted -= new VividModel.ArticoliEventHandler(_vividModel_OnGetArticoliTagliandoCompleted);
+            _vividModel.OnGetOperazioniCompleted -= new VividModel.OperazioniTagliandoEventHandler(_vividModel_OnGetOperazioniCompleted);
             base.DestroyModels();
         }
 
@@ -191,6 +204,11 @@ namespace ObreTo.ViewModel
                     semaforo = 2;
                     int idTecDoc;
                     int.TryParse(_modelloViewModel.bdVersioneSel.IdTecDoc, out idTecDoc);
+                    IsBusy = true;
+                    Operazioni = null;
+                    Articoli = null;
+                    _vividModel.GetTagliandiAsync(idTecDoc);
+                    _vividModel.GetArticoliTagliandoAsync(_modelloViewModel.bdVersioneSel);
                 }
                 else
                 {
@@ -443,9 +461,60 @@ namespace ObreTo.ViewModel
                     int.TryParse(_modelloViewModel.bdVersioneSel.IdTecDoc, out idTecDoc);
                     
                     IsBusy = true;
+                    _vividModel.GetOperazioniAsync(idTecDoc, tagliandoSelezionato.Id);
                 }
             }
         }
+
+        #region Risposte di Vivid e del catalogo
+        /// <summary>
+        /// Tagliandi della versione: si sceglie dall'albero quello di cui vedere le operazioni
+        /// </summary>
+        private void _vividModel_OnGetTagliandiCompleted(object sender, TagliandiEventArgs te)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                Tagliandi = te.Elenco;
+                CheckInitCompleted();
+            }), DispatcherPriority.Send);
+        }
+
+        /// <summary>
+        /// Articoli del tagliando della versione, abbinati poi alle operazioni per VividIdPar
+        /// </summary>
+        private void _vividModel_OnGetArticoliTagliandoCompleted(object sender, ArticoliEventArgs ae)
+        {
+            articoliTagliando = ae.Elenco;
+            CheckInitCompleted();
+        }
+
+        private void _vividModel_OnGetOperazioniCompleted(object sender, OperazioniTagliandoEventArgs oe)
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                Operazioni = new ObservableCollection<OperazioneTagliando>(oe.Elenco);
+                Articoli = null;
+                IsBusy = false;
+            }), DispatcherPriority.Send);
+        }
+        #endregion
+
+        #region Stampa check list
+        public bool CanPrintCheckList
+        {
+            get { return !IsBusy && operazioni != null && operazioni.Count > 0; }
+        }
+
+        /// <summary>
+        /// Stampa la check list delle operazioni del tagliando scelto
+        /// </summary>
+        private void PrintCheckListOperation()
+        {
+            InstanceIUserControlByClassNameWithParam(typeof(UCPrintReport).FullName,
+                new Dictionary<string, object> { { UCPrintReportAbstractViewModel.REF_DATA_REPORT, operazioni.ToList() } },
+                ViewModelState.None, ViewModelState.Filtered, ReportEnum.CheckList);
+        }
+        #endregion
 
         private void updateSelezionati(object _sel)
         {
@@ -484,6 +553,7 @@ namespace ObreTo.ViewModel
                 {
                     Session.Instance.GoLog.Trace(this, e);
                 }
+                RefreshDelegateCommand();
             }
         }
 
