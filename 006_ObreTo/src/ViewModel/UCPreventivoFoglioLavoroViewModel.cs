@@ -57,6 +57,7 @@ namespace ObreTo.ViewModel
         public DelegateCommand ClosePreventivoCommand { get; set; }
         public DelegateCommand TagliandoCommand { get; set; }
         public DelegateCommand VividCommand { get; set; }
+        public DelegateCommand CertifConfCommand { get; set; }
         public DelegateCommand OrdineRicambistaCommand { get; set; }
         public DelegateCommand CercaVeicoloClienteCommand { get; set; }
         #endregion
@@ -70,6 +71,7 @@ namespace ObreTo.ViewModel
             ClosePreventivoCommand = new DelegateCommand(ClosePreventivoOperation, o => !IsBusy && IsPreventivo && PartiDiDocumentoInComune.IdTestata > 0 && PartiDiDocumentoInComune.IsNuovoAperto);
             TagliandoCommand = new DelegateCommand(o => TagliandoOperation(), o => CanAddNewDettaglioLibero && IsVeicoloScelto);
             VividCommand = new DelegateCommand(o => OpenUcVividOperation(), o => CanAddNewDettaglioLibero && IsVeicoloScelto);
+            CertifConfCommand = new DelegateCommand(CertifConfOperation, o => !IsBusy && IsVeicoloScelto);
             OrdineRicambistaCommand = new DelegateCommand(o => OpenUcOrdineRicambistaOperation(), o => !IsBusy && PartiDiDocumentoInComune is DocumentoEmesso);
             CercaVeicoloClienteCommand = new DelegateCommand(o => CercaVeicoloClienteOperation(), o => !IsBusy && VeicoloClienteViewModel != null && VeicoloClienteViewModel.cbdVeicoliClientiList != null);
         }
@@ -415,6 +417,7 @@ namespace ObreTo.ViewModel
             RaiseCanExecuteForCommand(ClosePreventivoCommand);
             RaiseCanExecuteForCommand(TagliandoCommand);
             RaiseCanExecuteForCommand(VividCommand);
+            RaiseCanExecuteForCommand(CertifConfCommand);
             RaiseCanExecuteForCommand(OrdineRicambistaCommand);
             RaiseCanExecuteForCommand(CercaVeicoloClienteCommand);
         }
