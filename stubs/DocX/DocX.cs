@@ -81,6 +81,12 @@ namespace Novacode
             File.WriteAllText(filename, Text.ToString(), Encoding.UTF8);
         }
 
+        public void SaveAs(Stream stream)
+        {
+            byte[] bytes = new UTF8Encoding(false).GetBytes(Text.ToString());
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
         public void Dispose()
         {
         }

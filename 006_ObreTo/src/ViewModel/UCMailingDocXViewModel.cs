@@ -576,7 +576,7 @@ namespace ObreTo.ViewModel
             }
         }
 
-        private void replaceTextInDocument(object o, DocX doc)
+        internal static void replaceTextInDocument(object o, DocX doc)
         {
             if (o is Anagrafica)
             {
@@ -608,7 +608,7 @@ namespace ObreTo.ViewModel
             }
         }
 
-        private void ReplaceSafe(DocX doc, string placeHolder, string value, string valueIfNull)
+        private static void ReplaceSafe(DocX doc, string placeHolder, string value, string valueIfNull)
         {
             if (value == null)
             {

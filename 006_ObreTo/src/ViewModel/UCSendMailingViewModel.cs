@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
@@ -8,6 +9,7 @@ using ObreTo.Command;
 using ObreTo.Model;
 using ObreTo.Service;
 using ObreTo.Utilities;
+using Novacode;
 
 namespace ObreTo.ViewModel
 {
@@ -24,7 +26,10 @@ namespace ObreTo.ViewModel
 
         #region Fields
         private EmailModel _emailModel;
+        private ElencoDotModel _elencoDotModel;
         private List<Anagrafica> anagrafiche = new List<Anagrafica>();
+        // per ogni destinatario l'anagrafica o il veicolo del cliente da cui la lettera prende i dati
+        private List<object> origini = new List<object>();
         private string templatePath;
         private string templateName;
         private string oggetto;
@@ -46,12 +51,16 @@ namespace ObreTo.ViewModel
             _emailModel = new EmailModel();
             _emailModel.OnSendedMailing += _emailModel_OnSendedMailing;
             AddBaseModel(_emailModel);
+            _elencoDotModel = new ElencoDotModel();
+            _elencoDotModel.OnGetStreamCompleted += new ElencoDotModel.StreamEventHandler(_elencoDotModel_OnGetStreamCompleted);
+            AddBaseModel(_elencoDotModel);
             base.InitModels();
         }
 
         public override void DestroyModels()
         {
             _emailModel.OnSendedMailing -= _emailModel_OnSendedMailing;
+            _elencoDotModel.OnGetStreamCompleted -= new ElencoDotModel.StreamEventHandler(_elencoDotModel_OnGetStreamCompleted);
             base.DestroyModels();
         }
 
@@ -61,10 +70,11 @@ namespace ObreTo.ViewModel
         protected override void LoadDataFromInput()
         {
             var veicoli = InputArguments.ContainsKey(REF_DATA_VEICOLI) ? InputArguments[REF_DATA_VEICOLI] as List<VeicoloCliente> : null;
-            anagrafiche = InputArguments.ContainsKey(REF_DATA_ANAGRAFICHE) ? InputArguments[REF_DATA_ANAGRAFICHE] as List<Anagrafica> : null;
-            if (anagrafiche == null)
-                anagrafiche = veicoli != null ? veicoli.Where(v => v.Cliente != null).Select(v => v.Cliente).ToList() : new List<Anagrafica>();
-            anagrafiche = anagrafiche.Where(a => !string.IsNullOrWhiteSpace(a.Email)).GroupBy(a => a.Email).Select(g => g.First()).ToList();
+            var scelte = InputArguments.ContainsKey(REF_DATA_ANAGRAFICHE) ? InputArguments[REF_DATA_ANAGRAFICHE] as List<Anagrafica> : null;
+            origini = scelte != null ? scelte.Cast<object>().ToList()
+                : veicoli != null ? veicoli.Where(v => v.Cliente != null).Cast<object>().ToList() : new List<object>();
+            origini = origini.Where(o => !string.IsNullOrWhiteSpace(Destinatario(o).Email)).GroupBy(o => Destinatario(o).Email).Select(g => g.First()).ToList();
+            anagrafiche = origini.Select(Destinatario).ToList();
 
             templatePath = InputArguments.ContainsKey(REF_TEMPLATE_PATH) ? InputArguments[REF_TEMPLATE_PATH] as string : null;
             templateName = InputArguments.ContainsKey(REF_TEMPLATE_NAME) ? InputArguments[REF_TEMPLATE_NAME] as string : null;
@@ -133,23 +143,68 @@ namespace ObreTo.ViewModel
         #region Invio
         private void SendMailsOperation()
         {
-            bool conModello = !string.IsNullOrWhiteSpace(templatePath);
-            Mail[] mails = anagrafiche.Select(a => new Mail
+            IsBusy = true;
+            if (!string.IsNullOrWhiteSpace(templatePath))
+                _elencoDotModel.GetDotStream(templatePath);
+            else
+                SendMails(null);
+        }
+
+        /// <summary>
+        /// Modello scaricato: a ogni destinatario la sua lettera
+        /// </summary>
+        private void _elencoDotModel_OnGetStreamCompleted(Stream modello)
+        {
+            byte[] contenuto = null;
+            if (modello != null)
+                using (modello)
+                using (var copia = new MemoryStream())
+                {
+                    modello.CopyTo(copia);
+                    contenuto = copia.ToArray();
+                }
+            if (contenuto == null || contenuto.Length == 0)
+                _emailModel_OnSendedMailing(false, EventArgs.Empty);
+            else
+                SendMails(contenuto);
+        }
+
+        private void SendMails(byte[] modello)
+        {
+            Mail[] mails = origini.Select(o => new Mail
             {
                 From = Session.Instance.CurrentUser.Mail,
                 FromDisplayName = Session.Instance.CurrentUser.RagioneSociale,
-                To = new[] { a.Email },
+                To = new[] { Destinatario(o).Email },
                 Subject = oggetto,
                 Body = testo,
-                AttachFiles = conModello ? new[] { templatePath } : null,
-                AttachFileNames = conModello ? new[] { templateName } : null,
+                AttachFiles = modello != null ? new[] { Lettera(modello, o) } : null,
+                AttachFileNames = modello != null ? new[] { templateName } : null,
                 SelfBcc = false,
                 DeliveryNotification = false,
                 MasqueradeEmailAddress = Session.Instance.CurrentUser.MasqueradeEmailAddress
             }).ToArray();
 
-            IsBusy = true;
             _emailModel.SenMailing(mails);
+        }
+
+        /// <summary>
+        /// La lettera del modello con i dati del destinatario (come il mailing stampato), in base64 come ogni allegato
+        /// </summary>
+        private static string Lettera(byte[] modello, object origine)
+        {
+            using (DocX lettera = DocX.Load(new MemoryStream(modello)))
+            using (var documento = new MemoryStream())
+            {
+                UCMailingDocXViewModel.replaceTextInDocument(origine, lettera);
+                lettera.SaveAs(documento);
+                return Convert.ToBase64String(documento.ToArray());
+            }
+        }
+
+        private static Anagrafica Destinatario(object origine)
+        {
+            return origine as Anagrafica ?? ((VeicoloCliente)origine).Cliente;
         }
 
         private void _emailModel_OnSendedMailing(object sender, EventArgs e)
