@@ -17,12 +17,42 @@ namespace ObreTo.Model
 
         public Certificato GetCertificato(int idCertificato)
         {
-            return Esegui(() => GoProxy.GetCertificato(idCertificato));
+            Certificato certificato = null;
+            IGoManagementChannel channel = null;
+
+            try
+            {
+                if (!IsDisposed)
+                {
+                    channel = GoProxy;
+                    certificato = channel.GetCertificato(idCertificato);
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+            return certificato;
         }
 
         public Certificato InsertCertificato(Certificato certificato)
         {
-            return Esegui(() => GoProxy.InsertCertificato(certificato));
+            Certificato salvato = null;
+            IGoManagementChannel channel = null;
+
+            try
+            {
+                if (!IsDisposed)
+                {
+                    channel = GoProxy;
+                    salvato = channel.InsertCertificato(certificato);
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+            return salvato;
         }
 
         /// <summary>
@@ -30,7 +60,22 @@ namespace ObreTo.Model
         /// </summary>
         public Certificato UpdateCertificato(Certificato certificato, int[] dettagliDaEliminare)
         {
-            return Esegui(() => GoProxy.UpdateCertificato(certificato, dettagliDaEliminare));
+            Certificato salvato = null;
+            IGoManagementChannel channel = null;
+
+            try
+            {
+                if (!IsDisposed)
+                {
+                    channel = GoProxy;
+                    salvato = channel.UpdateCertificato(certificato, dettagliDaEliminare);
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+            return salvato;
         }
 
         public void SaveStreamImage(StreamFile immagine)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
 using Mivora.Common.PrintService;
 
@@ -32,33 +33,90 @@ namespace ObreTo.Model
         #region Elenchi
         public void GetElencoDot()
         {
-            StartAsync(() =>
+            IPrinterChannel channel = null;
+
+            try
             {
-                FileDot[] elenco = PrinterProxy.GetDotElenco();
-                if (OnGetElencoDotCompleted != null)
-                    OnGetElencoDotCompleted(this, new Utilities.ElencoDotEventArgs(new ObservableCollection<FileDot>(elenco ?? new FileDot[0])));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = PrinterProxy;
+                            OnEndGetElencoDot(channel.GetDotElenco());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetElencoDocX()
         {
-            StartAsync(() =>
+            IPrinterChannel channel = null;
+
+            try
             {
-                FileDocX[] elenco = PrinterProxy.GetDocXElenco();
-                if (OnGetElencoDocXCompleted != null)
-                    OnGetElencoDocXCompleted((elenco ?? new FileDocX[0]).ToList(), EventArgs.Empty);
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = PrinterProxy;
+                            OnEndGetElencoDocX(channel.GetDocXElenco());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
         #endregion
 
         #region Documenti
         public void GetDotStream(string dotName)
         {
-            RunStream(() =>
+            IPrinterChannel channel = null;
+
+            try
             {
-                byte[] contenuto = PrinterProxy.GetDotStream(dotName);
-                return contenuto != null ? new MemoryStream(contenuto) : null;
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = PrinterProxy;
+                            byte[] contenuto = channel.GetDotStream(dotName);
+                            OnEndGetStream(contenuto != null ? new MemoryStream(contenuto) : null);
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                            OnEndGetStream(null);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         /// <summary>
@@ -66,7 +124,31 @@ namespace ObreTo.Model
         /// </summary>
         public void DotChiusureAsync(FileDot fileDot, List<Anagrafica> anagrafiche)
         {
-            RunStream(() => PrinterProxy.DotChiusure(fileDot, anagrafiche != null ? anagrafiche.ToArray() : null));
+            IPrinterChannel channel = null;
+
+            try
+            {
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = PrinterProxy;
+                            OnEndGetStream(channel.DotChiusure(fileDot, anagrafiche != null ? anagrafiche.ToArray() : null));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                            OnEndGetStream(null);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         /// <summary>
@@ -74,7 +156,31 @@ namespace ObreTo.Model
         /// </summary>
         public void DotChiusureVeicoloClienteAsync(FileDot fileDot, List<VeicoloCliente> veicoliClienti)
         {
-            RunStream(() => PrinterProxy.DotChiusureVeicoloCliente(fileDot, veicoliClienti != null ? veicoliClienti.ToArray() : null));
+            IPrinterChannel channel = null;
+
+            try
+            {
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = PrinterProxy;
+                            OnEndGetStream(channel.DotChiusureVeicoloCliente(fileDot, veicoliClienti != null ? veicoliClienti.ToArray() : null));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                            OnEndGetStream(null);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         /// <summary>
@@ -82,17 +188,44 @@ namespace ObreTo.Model
         /// </summary>
         public void RemoveDocAsync(string name)
         {
-            StartAsync(() => PrinterProxy.RemoveDoc(name));
+            IPrinterChannel channel = null;
+
+            try
+            {
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            channel = PrinterProxy;
+                            channel.RemoveDoc(name);
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
         #endregion
 
         #region Modelli
         public void SaveFileDot(string name, Stream contenuto)
         {
+            IPrinterChannel channel = null;
+
             if (IsDisposed) return;
+
             try
             {
-                PrinterProxy.SetDotStream(new StreamFile(name, contenuto));
+                channel = PrinterProxy;
+                channel.SetDotStream(new StreamFile(name, contenuto));
             }
             catch (Exception ex)
             {
@@ -102,10 +235,14 @@ namespace ObreTo.Model
 
         public void DeleteFileDot(string name)
         {
+            IPrinterChannel channel = null;
+
             if (IsDisposed) return;
+
             try
             {
-                PrinterProxy.RemoveDot(name);
+                channel = PrinterProxy;
+                channel.RemoveDot(name);
             }
             catch (Exception ex)
             {
@@ -114,24 +251,45 @@ namespace ObreTo.Model
         }
         #endregion
 
-        /// <summary>
-        /// Esegue la richiesta di un documento e ne notifica lo stream (null se non riuscita)
-        /// </summary>
-        private void RunStream(Func<Stream> richiesta)
+        #region callBack
+        private void OnEndGetElencoDot(FileDot[] elencoTmp)
         {
-            StartAsync(() =>
+            try
             {
-                Stream s = null;
-                try
-                {
-                    s = richiesta();
-                }
-                finally
-                {
-                    if (OnGetStreamCompleted != null)
-                        OnGetStreamCompleted(s);
-                }
-            });
+                if (OnGetElencoDotCompleted != null)
+                    OnGetElencoDotCompleted(this, new Utilities.ElencoDotEventArgs(new ObservableCollection<FileDot>(elencoTmp ?? new FileDot[0])));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
+
+        private void OnEndGetElencoDocX(FileDocX[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetElencoDocXCompleted != null)
+                    OnGetElencoDocXCompleted((elencoTmp ?? new FileDocX[0]).ToList(), EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetStream(Stream s)
+        {
+            try
+            {
+                if (OnGetStreamCompleted != null)
+                    OnGetStreamCompleted(s);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+        #endregion callBack
     }
 }
