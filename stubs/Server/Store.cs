@@ -38,7 +38,8 @@
 //   (UpdateImpPagato(scaId, ...)): the id-like parameter picks the entity, the others set the properties they name.
 // Results: entity -> the first match (or the stored/replaced one); array/List -> all matches; int -> new id (insert),
 //   entities affected (update, delete), matches (count, check, exist); bool -> done / exists / true; Stream and byte[]
-//   -> the bytes kept by an operation with the same noun (or key); other -> default (empty collection, null, 0).
+//   -> the bytes kept under the name asked (same noun first), without a name the last of the noun; a name never kept:
+//   none; other -> default (empty collection, null, 0).
 // Files: a Stream or byte[] parameter is kept as bytes under the noun and the first other parameter's text
 //   (SetDotStream/GetDotStream, SaveHeaderImage/GetHeaderImage ...); a Remove/Delete with that text drops them.
 using System;
@@ -316,7 +317,7 @@ namespace ObreTo.Server
             string key = FileKey(others);
             var found = files.LastOrDefault(f => f.Key == noun + "|" + key);
             if (found.Value == null && key != "") found = files.LastOrDefault(f => f.Key.EndsWith("|" + key));
-            if (found.Value == null) found = files.LastOrDefault(f => f.Key.StartsWith(noun + "|"));
+            if (found.Value == null && key == "") found = files.LastOrDefault(f => f.Key.StartsWith(noun + "|"));
             return found.Value ?? new byte[0];
         }
 

@@ -12,6 +12,7 @@ using ObreTo.Model;
 using ObreTo.Server;
 using ObreTo.Service;
 using ObreTo.Utilities;
+using ProxyClient;
 using Xunit;
 
 namespace ObreTo.Tests
@@ -26,7 +27,7 @@ namespace ObreTo.Tests
         }
     }
 
-    /// <summary>Prints (PrinterModel's report definitions, RdlcUtils, the renderer stand-in), mailing, certificate, road assistance, Autodata</summary>
+    /// <summary>Prints (PrinterModel's report definitions, RdlcUtils, the renderer stand-in), mailing, certificate, road assistance, Autodata, Vivid</summary>
     [Collection("Server")]
     public class StampeJobsTests
     {
@@ -245,12 +246,25 @@ namespace ObreTo.Tests
                 byte[] lettera = Wait.For<byte[]>(done => { modelli.OnGetStreamCompleted += r => { using (r) done(new BinaryReader(r).ReadBytes(100)); }; modelli.GetDotStream("richiamo.docx"); });
                 Assert.Equal("Gentile «anaRagSoc»", Encoding.UTF8.GetString(lettera));
             }
+            // the SMS account saved in the options (UCOpzioniViewModel): the service takes only its credentials and real numbers
+            StandIn.Data.Insert(new Opzione { Section = "param", Name = "ArubaLogin", Value = "officina.rossi" });
+            StandIn.Data.Insert(new Opzione { Section = "param", Name = "ArubaPassword", Value = "segreta" });
             using (var aruba = new ArubaModel())
             {
-                var mailings = new[] { new Mailing { IdAnagrafica = bianchi.Id }, new Mailing { IdAnagrafica = verdi.Id } };
-                bool inviati = Wait.For<bool>(done => { aruba.OnEndSendMultipleSMSCompleted += (s, e) => done((bool)s); aruba.SendMultipleSMS("user", "pwd", new[] { bianchi.Mobile, verdi.Mobile }, "Tagliando in scadenza", "Officina", "n", mailings); });
-                Assert.True(inviati);
-                Assert.Equal(verdi.Id, aruba.ExistPreviousMailingSync(new Mailing { IdAnagrafica = verdi.Id }).IdAnagrafica);
+                Func<string, string[], Mailing[], bool> invia = (password, numeri, mailings) => Wait.For<bool>(done =>
+                {
+                    aruba.OnEndSendMultipleSMSCompleted += (s, e) => done((bool)s);
+                    aruba.SendMultipleSMS("officina.rossi", password, numeri, "Tagliando in scadenza", "Officina", "n", mailings);
+                });
+                Assert.False(invia("sbagliata", new[] { bianchi.Mobile }, new[] { new Mailing { IdAnagrafica = bianchi.Id } }));
+                Assert.False(invia("segreta", new[] { bianchi.Mobile, "" }, new[] { new Mailing { IdAnagrafica = bianchi.Id }, new Mailing { IdAnagrafica = verdi.Id } }));
+                Assert.Null(aruba.ExistPreviousMailingSync(new Mailing { IdAnagrafica = bianchi.Id }));
+
+                DateTime prima = DateTime.Now.AddSeconds(-1);
+                Assert.True(invia("segreta", new[] { bianchi.Mobile, verdi.Mobile }, new[] { new Mailing { IdAnagrafica = bianchi.Id }, new Mailing { IdAnagrafica = verdi.Id } }));
+                // the "already sent" prompts read the date and the kind of the previous mailing
+                Mailing inviato = aruba.ExistPreviousMailingSync(new Mailing { IdAnagrafica = verdi.Id, Tipo = TipoMailing.SMS.ToString() });
+                Assert.True(inviato.DataInvio >= prima);
                 Assert.Null(aruba.ExistPreviousMailingSync(new Mailing { IdAnagrafica = verdi.Id + 1000 }));
             }
         }
@@ -276,7 +290,7 @@ namespace ObreTo.Tests
         }
         #endregion
 
-        #region UCCertificatoWizard, UCRicercaPolizAssistStradale, UCAutodata
+        #region UCCertificatoWizard, UCRicercaPolizAssistStradale, UCAutodata, ucVivid
         /// <summary>UCCertificatoWizardViewModel: the points saved as details, read back, changed; then the image of the vehicle</summary>
         [Fact]
         public void Certificato_PointsSavedReadBackAndChanged()
@@ -294,39 +308,101 @@ namespace ObreTo.Tests
 
                 int[] daEliminare = letto.Dettagli.Select(d => d.Id).ToArray();
                 letto.Dettagli = new List<DettaglioCertificato> { new DettaglioCertificato { Tipo = "L", X = 55, Y = 66 } };
-                model.UpdateCertificato(letto, daEliminare);
+                Assert.NotNull(model.UpdateCertificato(letto, daEliminare));
                 Assert.Equal(55.0, (double)model.GetCertificato(nuovo.Id).Dettagli.Single().X);
+                // a certificate the server does not hold is not saved: the wizard shows ERR_DB_NOCHANGE
+                Assert.Null(model.UpdateCertificato(new Certificato { Id = nuovo.Id + 1000, Targa = "ZZ999ZZ" }, new int[0]));
 
+                // UCCertificatoWizardStep1: the drawing sent as "<id>.png" is the certificate's image on the server
                 Wait.For<object>(done => { model.SendImageCompletedEvent += (s, e) => done(null); model.SaveStreamImage(new StreamFile(nuovo.Id + ".png", new MemoryStream(new byte[] { 9, 9 }))); });
+                using (Stream immagine = DynamicProxyFactory.PrinterProxy.GetCertificatoConformitaIMG(nuovo.Id))
+                    Assert.Equal(new byte[] { 9, 9 }, Store.BytesOf(immagine));
             }
         }
 
-        /// <summary>UCRicercaPolizAssistStradaleViewModel: the policies made from the vehicles screen, their count, one looked up by plate</summary>
+        /// <summary>
+        /// UCVeicoliViewModel / UCRicercaPolizAssistStradaleViewModel: the policies made from the vehicles screen while the
+        /// period's limit allows, their count, one looked up by plate
+        /// </summary>
         [Fact]
-        public void AssistenzaStradale_PoliciesListedCountedAndFoundByPlate()
+        public void AssistenzaStradale_PoliciesWithinTheLimitListedCountedAndFoundByPlate()
         {
+            DateTime reset = DateTime.Today.AddDays(-30);
+            StandIn.Data.Insert(new RoadAssistancePlan { Limit = 2, Reset = reset });
             using (var model = new AssistenzaStradaleModel())
             {
-                model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "AA111AA" }, DtEmissione = DateTime.Today.AddDays(-10), DtScadenza = DateTime.Today.AddDays(355) });
-                model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "BB222BB" }, DtEmissione = DateTime.Today.AddDays(-400), DtScadenza = DateTime.Today.AddDays(-35) });
+                Func<bool> puoCreare = () => Wait.For<bool>(done => { model.OnEndCanCreateContractCompleted += (s, e) => done((bool)s); model.CanCreateContract(); });
+                Assert.Equal(2, Wait.For<int>(done => { model.OnEndGetLimitOfContractsCompleted += (s, e) => done((int)s); model.GetLimitOfContracts(); }));
+                Assert.Equal(reset.ToString("yyyy-MM-dd"), Wait.For<string>(done => { model.OnEndGetDataResetCompleted += (s, e) => done((string)s); model.GetDataReset(); }));
+
+                Assert.NotNull(model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "AA111AA" }, DtEmissione = DateTime.Today.AddDays(-10), DtScadenza = DateTime.Today.AddDays(355) }));
+                Assert.NotNull(model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "BB222BB" }, DtEmissione = DateTime.Today.AddDays(-400), DtScadenza = DateTime.Today.AddDays(-35) }));
+                Assert.True(puoCreare());
+                Assert.NotNull(model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "CC333CC" }, DtEmissione = DateTime.Today, DtScadenza = DateTime.Today.AddDays(365) }));
+                // two issued since the reset: the limit is reached
+                Assert.False(puoCreare());
+                Assert.Null(model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "DD444DD" }, DtEmissione = DateTime.Today }));
 
                 var polizze = Wait.For<AssistenzaStradaleContract[]>(done => { model.OnEndGetContractsCompleted += (s, e) => done((AssistenzaStradaleContract[])s); model.GetContracts(); });
-                Assert.Equal(new[] { "AA111AA", "BB222BB" }, polizze.Select(p => p.Targa).OrderBy(t => t));
-                Assert.Equal(2, Wait.For<int>(done => { model.OnEndCountContractsCompleted += (s, e) => done((int)s); model.CountContracts(); }));
+                Assert.Equal(new[] { "AA111AA", "BB222BB", "CC333CC" }, polizze.Select(p => p.Targa).OrderBy(t => t));
+                Assert.Equal(3, Wait.For<int>(done => { model.OnEndCountContractsCompleted += (s, e) => done((int)s); model.CountContracts(); }));
                 Assert.True(Wait.For<bool>(done => { model.OnEndExistContractCompleted += (s, e) => done((bool)s); model.ExistContract("AA111AA"); }));
                 var scaduta = Wait.For<AssistenzaStradaleContract>(done => { model.OnEndGetContractCompleted += (s, e) => done((AssistenzaStradaleContract)s); model.GetContract("BB222BB"); });
                 Assert.True(scaduta.DtScadenza < DateTime.Today);
             }
         }
 
-        /// <summary>UCAutodataViewModel.SelOperation: the repair times of the chosen parts (the stand-in knows none: empty)</summary>
+        /// <summary>UCRicambiViewModel.OkOperation / UCAutodataViewModel.SelOperation: the repair times of the chosen parts of the version</summary>
         [Fact]
-        public void Autodata_RepairTimesAskedForTheChosenParts()
+        public void Autodata_RepairTimesOfTheChosenPartsOfTheVersion()
         {
+            StandIn.Data.Insert(new Articolo { IdVersione = 500, IdPar = "101", Descrizione = "Pastiglie", TempoManodopera = 0.8 });
+            StandIn.Data.Insert(new Articolo { IdVersione = 500, IdPar = "102", Descrizione = "Dischi", TempoManodopera = 1.5 });
+            StandIn.Data.Insert(new Articolo { IdVersione = 500, IdPar = "103", Descrizione = "Cinghia", TempoManodopera = 3 });
+            StandIn.Data.Insert(new Articolo { IdVersione = 501, IdPar = "101", Descrizione = "Pastiglie altra versione", TempoManodopera = 0.6 });
             using (var model = new AutoDataModel())
             {
                 var tempi = Wait.For<Dictionary<int, double>>(done => { model.OnEndGetTempiCompleted += (s, e) => done((Dictionary<int, double>)s); model.GetTempi(new Versione { IdMarca = 5, IdModello = 50, IdVersione = 500 }, new[] { "101", "102" }); });
-                Assert.Empty(tempi);
+                Assert.Equal(new[] { "101=0.8", "102=1.5" }, tempi.OrderBy(t => t.Key).Select(t => t.Key + "=" + t.Value.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            }
+        }
+
+        /// <summary>
+        /// ucVivid (UCVividViewModel): the tagliandi of the version's TecDoc number, the operations of the one chosen in the
+        /// tree, and the parts of the version that each operation matches (VividIdPar = GenericArticleNumber)
+        /// </summary>
+        [Fact]
+        public void Vivid_TagliandoOfTheVersionGivesItsOperationsAndTheirParts()
+        {
+            StandIn.Data.Insert(new VividPlan
+            {
+                TecDocNumber = 18211,
+                Tagliandi = new[] { new Tagliando { Id = 9001, Name = "Manutenzione", SubTagliandi = new[] { new Tagliando { Id = 9002, Name = "30.000 km" }, new Tagliando { Id = 9003, Name = "60.000 km" } } } },
+                Operazioni = new Dictionary<int, OperazioneTagliando[]>
+                {
+                    { 9002, new[] { new OperazioneTagliando { Name = "Sostituzione olio motore", GenericArticleNumber = 7 }, new OperazioneTagliando { Name = "Controllo freni" } } },
+                    { 9003, new[] { new OperazioneTagliando { Name = "Sostituzione cinghia", GenericArticleNumber = 306 } } }
+                }
+            });
+            StandIn.Data.Insert(new VividPlan { TecDocNumber = 18212, Tagliandi = new[] { new Tagliando { Id = 9004, Name = "Altra versione" } } });
+            foreach (var a in new[] { Tuple.Create(7101, "7", "Filtro olio"), Tuple.Create(7101, "7", "Olio 5W30"), Tuple.Create(7101, "306", "Kit cinghia"), Tuple.Create(7101, (string)null, "Spazzole"), Tuple.Create(7102, "7", "Filtro olio altra versione") })
+                StandIn.Data.Insert(new Articolo { IdVersione = a.Item1, VividIdPar = a.Item2, Descrizione = a.Item3 });
+            var versione = new Versione { IdMarca = 71, IdModello = 710, IdVersione = 7101, IdTecDoc = "18211" };
+
+            using (var model = new VividModel())
+            {
+                // the version chosen (bdVersioneSel): the tagliandi and the parts of the tagliando
+                List<Tagliando> tagliandi = Wait.For<List<Tagliando>>(done => { model.OnGetTagliandiCompleted += (s, e) => done(e.Elenco); model.GetTagliandiAsync(int.Parse(versione.IdTecDoc)); });
+                List<Articolo> articoli = Wait.For<List<Articolo>>(done => { model.OnGetArticoliTagliandoCompleted += (s, e) => done(e.Elenco); model.GetArticoliTagliandoAsync(versione); });
+                Assert.Equal(new[] { "30.000 km", "60.000 km" }, tagliandi.Single().SubTagliandi.Select(t => t.Name));
+                Assert.Equal(new[] { "Filtro olio", "Kit cinghia", "Olio 5W30" }, articoli.Select(a => a.Descrizione).OrderBy(d => d));
+
+                // a leaf of the tree (SelectedTreeNodeOperation): its operations; a row clicked (OperazioneClickRowOperation): its parts
+                Tagliando scelto = tagliandi.Single().SubTagliandi.First();
+                List<OperazioneTagliando> operazioni = Wait.For<List<OperazioneTagliando>>(done => { model.OnGetOperazioniCompleted += (s, e) => done(e.Elenco); model.GetOperazioniAsync(int.Parse(versione.IdTecDoc), scelto.Id); });
+                Assert.Equal(new[] { "Sostituzione olio motore", "Controllo freni" }, operazioni.Select(o => o.Name));
+                OperazioneTagliando olio = operazioni.First();
+                Assert.Equal(new[] { "Filtro olio", "Olio 5W30" }, articoli.Where(a => a.VividIdPar == olio.GenericArticleNumber + "").Select(a => a.Descrizione).OrderBy(d => d));
             }
         }
         #endregion
