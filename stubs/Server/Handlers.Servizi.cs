@@ -4,7 +4,7 @@
 //    (the catalogue's articles of the token's version: the parts, or the maintenance operations - CategoriaDescrizione
 //    "maintenanceActivity"); GetRepairTimes: the TempoManodopera of the stored articles of the version, by IdPar asked;
 //  - Vivid: the plans kept as stand-in data (VividPlan, below): GetTagliandi (the services of the TecDoc number),
-//    GetTask (the operations of a service, by its Id); Catalog GetArticoliTagliando(Profilo): the stored articles of the
+//    GetTask (the operations of a service, by its Id); Catalog GetArticoliTagliandoProfilo: the stored articles of the
 //    version that Vivid links to an operation (VividIdPar);
 //  - Aruba SMS: SendSMS / SendMultipleSMS / SendMultipleTextSMS are refused (false) unless login and password are the
 //    stored options ArubaLogin / ArubaPassword, every number is a phone number and every text is not empty; a sent SMS
@@ -79,7 +79,6 @@ namespace ObreTo.Server
                         answer = All<VividPlan>().Where(p => p.TecDocNumber == (int)arg(1) && p.Operazioni != null && p.Operazioni.ContainsKey((int)arg(3)))
                             .SelectMany(p => p.Operazioni[(int)arg(3)]).ToArray();
                         return true;
-                    case "GetArticoliTagliando":
                     case "GetArticoliTagliandoProfilo":
                         answer = All<Articolo>().Where(a => a.IdVersione == (int)arg(2) && !string.IsNullOrEmpty(a.VividIdPar)).ToArray();
                         return true;
