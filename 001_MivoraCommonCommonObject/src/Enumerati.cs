@@ -66,7 +66,8 @@ namespace Mivora.Common.CommonObject
     public enum TipoDocumentoTrasporto
     {
         BolleReso = 0,
-        DDT = 1
+        DDT = 1,
+        BollaReso = BolleReso
     }
 
     public enum TipoDDT
@@ -108,8 +109,7 @@ namespace Mivora.Common.CommonObject
     {
         Mittente = 1,
         Destinatario,
-        Vettore,
-        ObreTo
+        Vettore
     }
 
     public enum TipoNumFattura

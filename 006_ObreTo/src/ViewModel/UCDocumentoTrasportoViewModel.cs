@@ -539,7 +539,7 @@ namespace ObreTo.ViewModel
 
             var vTipoDDT = DocumentoDiTrasporto.TipoDDT;
             isDdt = DocumentoDiTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.DDT);
-            isBollaReso = DocumentoDiTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BolleReso);
+            isBollaReso = DocumentoDiTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BollaReso);
             if (DocumentoDiTrasporto.Destinatario != null && DocumentoDiTrasporto.Destinatario.Id > 0)
             {
                 bdDestinatarioSelected = DocumentoDiTrasporto.Destinatario;
@@ -692,7 +692,7 @@ namespace ObreTo.ViewModel
                 DocumentoDiTrasporto.TipoDDT = (byte)TipoDocumentoTrasporto.DDT;
             else
             {
-                DocumentoDiTrasporto.TipoDDT = (byte)TipoDocumentoTrasporto.BolleReso;
+                DocumentoDiTrasporto.TipoDDT = (byte)TipoDocumentoTrasporto.BollaReso;
                 if (this.bdPagamentiSel != null)
                 {
                     DocumentoDiTrasporto.PagamentoBollaReso = new Pagamento() { ModalitaPagamento = this.bdPagamentiSel };
@@ -784,7 +784,7 @@ namespace ObreTo.ViewModel
         #region Command Delegates
         protected void PreviewBollaResoOperation(object param)
         {
-            CallPreviewReportPrint(TipoDocumentoTrasporto.BolleReso, TransformTo(UCDDTState.BollaReso));
+            CallPreviewReportPrint(TipoDocumentoTrasporto.BollaReso, TransformTo(UCDDTState.BollaReso));
         }
         protected void PreviewDDTOperation(object param)
         {
@@ -810,7 +810,7 @@ namespace ObreTo.ViewModel
                 var repType = ReportEnum.Documento;
                 switch (statoDocTrasp)
                 {
-                    case TipoDocumentoTrasporto.BolleReso:repType = ReportEnum.BollaReso;break;
+                    case TipoDocumentoTrasporto.BollaReso:repType = ReportEnum.BollaReso;break;
                     case TipoDocumentoTrasporto.DDT:repType = ReportEnum.DDT; break;
                 }
                 var a = new IUserControlParamEventArgs(typeof(UCPrintReport).FullName, dicInstance, ViewModelState.Filtered, ViewModelState.Filtered,repType);
@@ -1115,7 +1115,7 @@ namespace ObreTo.ViewModel
 
         protected override bool CanPrint
         {
-            get { return base.CanPrint && DocumentoDiTrasporto != null && DocumentoDiTrasporto.StatoDdt != Convert.ToByte(StatoAbstractDocumento.Chiuso); }
+            get { return base.CanPrint && DocumentoDiTrasporto != null && DocumentoDiTrasporto.StatoDdt != Convert.ToByte(TipoDocumentoTrasporto.BollaReso) && DocumentoDiTrasporto.StatoDdt != Convert.ToByte(TipoDocumentoTrasporto.DDT); }
         }
         #endregion CanExecute
 

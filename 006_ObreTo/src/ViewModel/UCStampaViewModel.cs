@@ -1923,7 +1923,7 @@ namespace ObreTo.ViewModel
 
         public bool IsBollaReso
         {
-            get { return IsDocumentoTrasporto && documentoTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BolleReso); }
+            get { return IsDocumentoTrasporto && documentoTrasporto.TipoDDT == Convert.ToByte(TipoDocumentoTrasporto.BollaReso); }
         }
 
         public bool SplitPaymentVisibility
