@@ -54,7 +54,7 @@ namespace Mivora.Common.CommonObject
             {
                 StatoAbstractDocumento s = StatoEnum;
                 return s == StatoAbstractDocumento.Nuovo || s == StatoAbstractDocumento.NuovoAperto || s == StatoAbstractDocumento.InCreazione
-                    || s == StatoAbstractDocumento.Aperto || s == StatoAbstractDocumento.EseguitoAperto;
+                    || s == StatoAbstractDocumento.Aperto;
             }
         }
 

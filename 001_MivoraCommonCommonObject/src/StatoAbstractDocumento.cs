@@ -3,6 +3,7 @@ namespace Mivora.Common.CommonObject
     /// <summary>
     /// Stato del documento (byte Stato): per i documenti emessi coincide con TipoDocumentoEmesso
     /// (FL, BL, FT, RF, NC, RF_NP, DT); per preventivi e DDT 0 = aperto, 1 = chiuso
+    /// (EseguitoAperto: il preventivo chiuso passando al foglio di lavoro, la lavorazione eseguita non ancora fatturata)
     /// </summary>
     public enum StatoAbstractDocumento
     {
@@ -10,10 +11,10 @@ namespace Mivora.Common.CommonObject
         NuovoAperto = 0,
         InCreazione = 0,
         Aperto = 0,
-        EseguitoAperto = 0,
         DocLavorazione = 0,
         FoglioDiLavoro_Aperto = 0,
         Chiuso = 1,
+        EseguitoAperto = 1,
         CHIUSO = 1,
         LavorazioneEseguita = 1,
         FoglioDiLavoro_Chiuso = 1,
