@@ -434,6 +434,23 @@ namespace Mivora.Common.CommonObject
         }
 
         /// <summary>
+        /// Nota di credito scelta nella stampa: le sue righe (copie di quelle del documento) si aggiungono segnate
+        /// IsInNotaDiCredito; manodopera, materiale di consumo e arrotondamento vi si includono come indicato
+        /// </summary>
+        public void AggiungiNotaDiCredito(List<DettaglioDocumento> dettagliNC, bool includiManodoperaInNc, bool includiMatConsInNc, bool includiArrotondamentoInNc)
+        {
+            if (this.Dettagli == null) this.Dettagli = new List<DettaglioDocumento>();
+            foreach (DettaglioDocumento d in dettagliNC ?? new List<DettaglioDocumento>())
+            {
+                d.IsInNotaDiCredito = true;
+                this.Dettagli.Add(d);
+            }
+            this.includiManodoperaInNC = includiManodoperaInNc;
+            this.includiMatConsInNC = includiMatConsInNc;
+            this.includiArrotondamentoInNC = includiArrotondamentoInNc;
+        }
+
+        /// <summary>
         /// Copia del documento per la nota di credito delle righe date: manodopera delle loro ore e materiale di consumo
         /// del loro imponibile solo se inclusi, senza arrotondamento (lo aggiunge chi lo include);
         /// i totali si ricavano poi dal suo castelletto IVA

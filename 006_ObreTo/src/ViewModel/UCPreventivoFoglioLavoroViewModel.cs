@@ -264,7 +264,8 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Ritorno dalla stampa del documento: applica data e numero scelti, aggiorna lo stato e stampa
+        /// Ritorno dalla stampa del documento: applica data e numero scelti, righe e voci della nota di credito, il pagato della
+        /// ricevuta non pagata, aggiorna lo stato e stampa
         /// </summary>
         private void StampaEseguita()
         {
@@ -284,6 +285,12 @@ namespace ObreTo.ViewModel
             }
             if (InputArguments.ContainsKey(UCStampaViewModel.REF_ARROTONDAMENTO))
                 documento.Arrotondamento = (decimal?)InputArguments[UCStampaViewModel.REF_ARROTONDAMENTO];
+            if (s == StatoAbstractDocumento.NotaCredito && InputArguments.ContainsKey(UCStampaViewModel.REF_NC_DETTAGLI_SELEZIONATI))
+                documento.AggiungiNotaDiCredito((List<DettaglioDocumento>)InputArguments[UCStampaViewModel.REF_NC_DETTAGLI_SELEZIONATI],
+                    (bool)InputArguments[UCStampaViewModel.REF_INCLUDI_MO_IN_NC], (bool)InputArguments[UCStampaViewModel.REF_INCLUDI_MC_IN_NC],
+                    (bool)InputArguments[UCStampaViewModel.REF_INCLUDI_ARROTON_IN_NC]);
+            if (InputArguments.ContainsKey(UCStampaViewModel.REF_CORR_RIC_NP))
+                documento.DocImpCorrispPag = (decimal)InputArguments[UCStampaViewModel.REF_CORR_RIC_NP];
 
             if (InputArguments.ContainsKey(UCStampaViewModel.REF_IS2UPGRADE))
             {
