@@ -54,7 +54,7 @@ namespace ObreTo.ViewModel
             }
             set
             {
-                PartiDiDocumentoInComune.Veicolo = value != null ? new VeicoloCliente { Cliente = value, Veicolo = new Veicolo() } : null;
+                PartiDiDocumentoInComune.Veicolo = value != null ? new VeicoloCliente { Id = int.MinValue, Cliente = value, Veicolo = new Veicolo() } : null;
                 PartiDiDocumentoInComune.RagioneSociale = value != null ? value.RagioneSociale : null;
                 OnPropertyChanged("bdClienteSel");
                 IsChanged = true;

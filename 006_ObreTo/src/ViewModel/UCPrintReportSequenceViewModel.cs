@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Threading;
 using Mivora.Common.CommonObject;
@@ -69,7 +70,7 @@ namespace ObreTo.ViewModel
         protected override void LoadDataFromInput()
         {
             testate = InputArguments[REF_TESTATE_DOC_EMESSI] as List<DocumentoEmesso>;
-            reprintType = (int)InputArguments[REF_REPRINT_TYPE];
+            reprintType = Convert.ToInt32(InputArguments[REF_REPRINT_TYPE]);
             isDocElettronico = (bool)InputArguments[REF_IS_DOCUMENTO_ELETTRONICO];
             IsBusy = true;
             Dispatcher.BeginInvoke(new GenericEventHandler(ApriStampe), DispatcherPriority.Background, new object[] { null });
