@@ -1,15 +1,40 @@
+using Mivora.Common.CommonObject;
+using ObreTo.Command;
 using ObreTo.Utilities;
 
 namespace ObreTo.ViewModel
 {
     /// <summary>
-    /// ViewModel della stampa riepilogativa (View UCStampaRiepilogativa)
+    /// ViewModel della stampa riepilogativa (View UCStampaRiepilogativa): le fatture del periodo della numerazione scelta
+    /// in UCRicercaDocEmessi, stampate dalla stampa corrispondente di UCFatturatoRiep
     /// </summary>
-    public class UCStampaRiepilogativaViewModel : UserControlAbstractViewModel
+    public class UCStampaRiepilogativaViewModel : UCFatturatoRiepViewModel
     {
-        public const string MODULE_CODE = "";
+        public new const string MODULE_CODE = "";
+
+        /// <summary>
+        /// Stampa delle fatture della numerazione scelta
+        /// </summary>
+        public DelegateCommand StampaCommand { get; private set; }
 
         #region Overrides of UserControlAbstractViewModel
+
+        /// <summary>
+        /// Numerazione scelta: cartacea (riepSimple), di vendita (riepVENDITA) o elettronica del tipo indicato
+        /// </summary>
+        protected override void LoadDataFromInput()
+        {
+            bool elettronica = InputArguments.ContainsKey(UCStampaViewModel.REF_IS_DOCUMENTO_ELETTRONICO) && (bool)InputArguments[UCStampaViewModel.REF_IS_DOCUMENTO_ELETTRONICO];
+            bool vendita = InputArguments.ContainsKey("riepVENDITA") && (bool)InputArguments["riepVENDITA"];
+            byte tipo = elettronica ? (byte)InputArguments[UCStampaViewModel.REF_TIPO_DOCUMENTO_ELETTRONICO] : (byte)0;
+            if (!elettronica)
+                StampaCommand = vendita ? PrintFattVenditaCommand : PrintFattCommand;
+            else if (tipo == (byte)TipoNumFattura.TP_PA)
+                StampaCommand = PrintFattPACommand;
+            else
+                StampaCommand = tipo == (byte)TipoNumFattura.TP_PRIVATI ? PrintFattPrivatiCommand : PrintFattPrivatiVenditaCommand;
+            OnPropertyChanged("StampaCommand");
+        }
 
         public override string GetLabel()
         {
@@ -24,14 +49,6 @@ namespace ObreTo.ViewModel
         public override string GetModuleCode()
         {
             return MODULE_CODE;
-        }
-
-        protected override void RefreshViewModelCommandsConditioned()
-        {
-        }
-
-        protected override void RefreshViewModelCommandsUnConditioned()
-        {
         }
 
         #endregion
