@@ -1,14 +1,23 @@
 // Stand-in for the maker's WCF server: the named handlers of documents and deadlines (the others: Handlers.cs).
-//  - documents: InsertPreventivo/InsertFoglioDiLavoro (number and date: the next of the year, today, when missing),
-//    UpgradeStatus2DocumentoEmesso(Multiple) (state s, the number and date of that document type: its own, else the next
-//    of the year, one for all the documents; intestatario and IBAN), UpgradeStatus2DocumentoTrasporto (state s, closed,
-//    the next number of its type), GetTestateDocs (the documents with a number of the chosen types - none chosen: all -
-//    dated in the period; invoices of the chosen kinds), GetDocumentoEmesso and DeleteFoglioDiLavoro (by IdTestata),
-//    DeleteDocumentoEmesso (the number of that type and day taken back: the document, or delivery note, returns to its
-//    previous state), GetTestateDocTrasporto (of the type, inserted in the period),
-//    GetFatturatoCliente (FT/RF/NC/RF_NP of the customer - 0: all - dated in the period), GetFatturato(WithNC) (totals
-//    and counts of those documents, credit notes subtracted only WithNC), GetScadenzeClienti/Fornitori (of customers /
-//    suppliers), GetScadenzePag (the payments of that deadline).
+//  - numbering (Numera): a new number comes from the numbering range in force of the document's series - the
+//    NumerazioneDoc ranges of UCTabDettNumerazioni, of the head whose NumTipoDoc (else NumerCodi) names the series (the
+//    TipoDocumentoEmesso name: Preventivo, FL, BL, FT, RF, RF_NP, NC; delivery notes DT, return notes BolleReso); the
+//    latest valid on the document's date; its last number advances by its increment, past its end the number is refused
+//    with a fault - else it is one more than the highest of the series in the year;
+//  - documents: InsertPreventivo/InsertFoglioDiLavoro (number and date, when missing: the next, today),
+//    UpgradeStatus2DocumentoEmesso(Multiple) (state s, the number and date of that document type: its own, else the next,
+//    one for all the documents; intestatario and IBAN; issued as FT, RF, RF_NP or NC, its deadlines: Scadenze),
+//    UpgradeStatus2DocumentoTrasporto (state s, closed, the next number of its type), GetTestateDocs (the documents with a
+//    number of the chosen types - none chosen: all - dated in the period; invoices of the chosen kinds),
+//    GetDocumentoEmesso and DeleteFoglioDiLavoro (by IdTestata), DeleteDocumentoEmesso (the number of that type and day
+//    taken back, with its deadlines: the document, or delivery note, returns to its previous state),
+//    GetTestateDocTrasporto (of the type, inserted in the period), GetFatturatoCliente (FT/RF/NC/RF_NP of the customer -
+//    0: all - dated, as their state, in the period), GetFatturato(WithNC) (totals and counts: each document issued in the
+//    period once, as issued; the credit notes of the period - their figures: NotaDiCredito - subtracted only WithNC),
+//    GetDocumentiPerStampaRiepilogativa / GetReprintDocs (the documents numbered as the state asked, in the period, of the
+//    invoice kind asked: a summary row each / the documents);
+//  - deadlines: GetScadenzeClienti/Fornitori (of customers / suppliers), GetScadenzePag (the payments of that deadline),
+//    UpdateImpPagato (the paid amount and "settled" as given).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,8 +43,8 @@ namespace ObreTo.Server
                         var nuovo = (AbstractDocumento)arg(0);
                         if (nuovo.DataCodice == DateTime.MinValue) nuovo.DataCodice = DateTime.Today;
                         if (string.IsNullOrEmpty(nuovo.Codice))
-                            nuovo.Codice = Prossimo(store.Query(nuovo.GetType(), false).Select(h => (AbstractDocumento)h.Entity)
-                                .Where(d => d.DataCodice.Year == nuovo.DataCodice.Year).Select(d => d.Codice));
+                            nuovo.Codice = Numera((nuovo is Preventivo ? TipoDocumentoEmesso.Preventivo : TipoDocumentoEmesso.FL).ToString(), nuovo.DataCodice,
+                                store.Query(nuovo.GetType(), false).Select(h => (AbstractDocumento)h.Entity).Where(d => d.DataCodice.Year == nuovo.DataCodice.Year).Select(d => d.Codice));
                         answer = store.Execute(call);
                         return true;
                     case "UpgradeStatus2DocumentoEmesso":
@@ -44,7 +53,8 @@ namespace ObreTo.Server
                         var tipo = (TipoDocumentoEmesso)(int)arg(1);
                         DateTime data = docs[0].GetDataFromTipoDoc(tipo);
                         string numero = docs.Select(d => d.GetCodiceFromTipoDoc(tipo)).FirstOrDefault(c => !string.IsNullOrEmpty(c))
-                            ?? Prossimo(All<DocumentoEmesso>().Where(d => d.GetDataFromTipoDoc(tipo).Year == data.Year).Select(d => d.GetCodiceFromTipoDoc(tipo)));
+                            ?? Numera(tipo.ToString(), data, All<DocumentoEmesso>().Where(d => d.GetDataFromTipoDoc(tipo).Year == data.Year).Select(d => d.GetCodiceFromTipoDoc(tipo)));
+                        bool emesso = docs[0].Stato != (byte)tipo;
                         foreach (DocumentoEmesso d in docs)
                         {
                             d.Stato = (byte)tipo;
@@ -53,6 +63,8 @@ namespace ObreTo.Server
                             d.IbanDocumentoEmesso = (string)arg(3);
                             store.Insert(d);
                         }
+                        if (emesso && new[] { TipoDocumentoEmesso.FT, TipoDocumentoEmesso.RF, TipoDocumentoEmesso.RF_NP, TipoDocumentoEmesso.NC }.Contains(tipo))
+                            Scadenze(docs, tipo, numero, data, (AnagraficaFattura)arg(2));
                         answer = call.ResultType.IsArray ? (object)docs : docs[0];
                         return true;
                     case "UpgradeStatus2DocumentoTrasporto":
@@ -61,7 +73,8 @@ namespace ObreTo.Server
                         ddt.StatoDdt = (byte)StatoAbstractDocumento.Chiuso;
                         if (ddt.DDTData == DateTime.MinValue) ddt.DDTData = DateTime.Today;
                         if (string.IsNullOrEmpty(ddt.DDTNum))
-                            ddt.DDTNum = Prossimo(All<DocumentoTrasporto>().Where(d => d.TipoDDT == ddt.TipoDDT && d.DDTData.Year == ddt.DDTData.Year).Select(d => d.DDTNum));
+                            ddt.DDTNum = Numera(ddt.TipoDDT == (byte)TipoDocumentoTrasporto.DDT ? nameof(TipoDocumentoEmesso.DT) : nameof(TipoDocumentoTrasporto.BolleReso), ddt.DDTData,
+                                All<DocumentoTrasporto>().Where(d => d.TipoDDT == ddt.TipoDDT && d.DDTData.Year == ddt.DDTData.Year).Select(d => d.DDTNum));
                         ddt.Destinatario = (Anagrafica)arg(2) ?? ddt.Destinatario;
                         store.Insert(ddt);
                         answer = ddt;
@@ -102,6 +115,7 @@ namespace ObreTo.Server
                             d.Stato = (byte)new[] { TipoDocumentoEmesso.RF_NP, TipoDocumentoEmesso.RF, TipoDocumentoEmesso.FT, TipoDocumentoEmesso.BL }
                                 .FirstOrDefault(x => !string.IsNullOrEmpty(d.GetCodiceFromTipoDoc(x)));
                         }
+                        Elimina(All<Scadenziario>().Where(x => x.ScaTipoDocOrigine == tipoRipreso.ToString() && x.ScaNrDoc == codice && x.ScaDtDoc.Date == giorno));
                         answer = ripresi.Count;
                         return true;
                     case "GetDocumentoEmesso":
@@ -115,7 +129,19 @@ namespace ObreTo.Server
                         return true;
                     case "GetFatturato":
                     case "GetFatturatoWithNC":
-                        answer = Fatturato(Emessi(call), call.Name == "GetFatturatoWithNC");
+                        answer = Fatturato(call, call.Name == "GetFatturatoWithNC");
+                        return true;
+                    case "GetReprintDocs":
+                        answer = DelPeriodo(call).ToArray();
+                        return true;
+                    case "GetDocumentiPerStampaRiepilogativa":
+                        var stampato = (TipoDocumentoEmesso)Convert.ToInt32(arg(2));
+                        answer = DelPeriodo(call).Select(d => new { d, f = stampato == TipoDocumentoEmesso.NC ? NotaDiCredito(d) : d }).Select(x => new DocumentoEmessoPerStampa
+                        {
+                            NumeroDoc = x.d.GetCodiceFromTipoDoc(stampato), DataDoc = x.d.GetDataFromTipoDoc(stampato), RagioneSociale = x.d.RagioneSociale,
+                            PartitaIva = x.d.PartitaIva, CodiceFiscale = x.d.CodiceFiscale, Targa = x.d.Targa,
+                            TotImponibile = x.f.TotImponibile, TotIva = x.f.TotIva, Totale = x.f.Totale
+                        }).ToArray();
                         return true;
                     case "GetScadenzeClienti":
                     case "GetScadenzeFornitori":
@@ -124,8 +150,32 @@ namespace ObreTo.Server
                     case "GetScadenzePag":
                         answer = All<ScadenziarioPag>().Where(p => p.ScpIDTestata == (int)arg(0)).ToArray();
                         return true;
+                    case "UpdateImpPagato":
+                        var scadenze = All<Scadenziario>().Where(x => x.ScaId == (int)arg(0)).ToList();
+                        foreach (Scadenziario x in scadenze)
+                        {
+                            x.ScaImpPagato = (decimal)arg(1);
+                            x.ScaSaldato = (bool)arg(2);
+                        }
+                        answer = scadenze.Count;
+                        return true;
                 }
             return false;
+        }
+
+        /// <summary>The next number of a series on a date (see the top): from its numbering range in force, else one more than the highest of the year</summary>
+        private string Numera(string serie, DateTime data, IEnumerable<string> numeriDellAnno)
+        {
+            var codici = All<NumerazioneDoc>().Where(n => n.NumerDtValidIniz == null && (string.IsNullOrEmpty(n.NumTipoDoc) ? n.NumerCodi : n.NumTipoDoc) == serie)
+                .Select(n => n.NumerCodi).ToList();
+            NumerazioneDoc range = All<NumerazioneDoc>().Where(n => n.NumerDtValidIniz <= data && codici.Contains(n.NumerCodi)).OrderBy(n => n.NumerDtValidIniz).LastOrDefault();
+            long inizio, fine, ultimo;
+            if (range == null || !long.TryParse(range.NumerRangeIniz, out inizio) || !long.TryParse(range.NumerRangeFine, out fine))
+                return Prossimo(numeriDellAnno);
+            long numero = Math.Max(inizio, long.TryParse(range.NumerLastUsed, out ultimo) ? ultimo + Math.Max(range.NumerIncremento, 1) : inizio);
+            if (numero > fine) throw new FaultException("The numbering range " + range.NumerCodi + " from " + range.NumerDtValidIniz.Value.ToShortDateString() + " is used up");
+            range.NumerLastUsed = numero.ToString();
+            return range.NumerLastUsed;
         }
 
         /// <summary>The next number of a series: one more than the highest</summary>
@@ -149,26 +199,100 @@ namespace ObreTo.Server
                 && InPeriodo(d.GetDataFromTipoDoc((TipoDocumentoEmesso)d.Stato), call));
         }
 
-        /// <summary>The turnover's totals (credit notes subtracted, with conNC) and the count of each kind of document</summary>
-        private static Pair[] Fatturato(IEnumerable<DocumentoEmesso> emessi, bool conNC)
+        /// <summary>The stored documents (not their copies in other documents) with a number of that type dated in the period</summary>
+        private IEnumerable<DocumentoEmesso> Numerati(TipoDocumentoEmesso tipo, Call call)
         {
-            var docs = emessi.ToList();
-            var conti = docs.Where(d => conNC || !d.IsNotaCredito).ToList();
-            Func<string, Func<DocumentoEmesso, decimal>, Pair> totale = (k, f) => new Pair { Key = k, Value = conti.Sum(d => d.IsNotaCredito ? -f(d) : f(d)).ToString("0.00") };
+            return store.Query(typeof(DocumentoEmesso), false).Where(h => h.Parent == null).Select(h => (DocumentoEmesso)h.Entity)
+                .Where(d => !string.IsNullOrEmpty(d.GetCodiceFromTipoDoc(tipo)) && InPeriodo(d.GetDataFromTipoDoc(tipo), call));
+        }
+
+        /// <summary>
+        /// GetDocumentiPerStampaRiepilogativa / GetReprintDocs(start, end, state, isDocElettronico, isVendita, tipoFattElettronica):
+        /// the documents numbered as the state (FT, RF, NC) in the period, by date and number; invoices and credit notes of
+        /// the kind asked (electronic: tipoFattElettronica; sale: NumVendita; else paper: NumNormale)
+        /// </summary>
+        private List<DocumentoEmesso> DelPeriodo(Call call)
+        {
+            var tipo = (TipoDocumentoEmesso)Convert.ToInt32(call.Params[2].Value);
+            byte tipoFattura = (bool)call.Params[3].Value ? Convert.ToByte(call.Params[5].Value)
+                : (byte)((bool)call.Params[4].Value ? TipoNumFattura.NumVendita : TipoNumFattura.NumNormale);
+            return Numerati(tipo, call).Where(d => tipo == TipoDocumentoEmesso.RF || d.TipoFattura == tipoFattura)
+                .OrderBy(d => d.GetDataFromTipoDoc(tipo)).ThenBy(d => d.GetCodiceFromTipoDoc(tipo).PadLeft(10)).ToList();
+        }
+
+        /// <summary>
+        /// The turnover's totals (credit notes subtracted, with conNC) and the count of each kind of document: every document
+        /// issued in the period (FT, RF, RF_NP) counts once, as issued, even when a credit note followed; the credit notes are
+        /// those numbered in the period, with their own figures (NotaDiCredito)
+        /// </summary>
+        private Pair[] Fatturato(Call call, bool conNC)
+        {
+            var emessi = Numerati(TipoDocumentoEmesso.FT, call).Union(Numerati(TipoDocumentoEmesso.RF, call)).Union(Numerati(TipoDocumentoEmesso.RF_NP, call)).ToList();
+            var note = Numerati(TipoDocumentoEmesso.NC, call).Select(NotaDiCredito).ToList();
+            var conti = emessi.Select(d => new { d, segno = 1m }).Concat(note.Where(d => conNC).Select(d => new { d, segno = -1m })).ToList();
+            Func<string, Func<DocumentoEmesso, decimal>, Pair> totale = (k, f) => new Pair { Key = k, Value = conti.Sum(c => c.segno * f(c.d)).ToString("0.00") };
             var pairs = new List<Pair>
             {
                 totale("totaleImp", d => d.TotImponibile), totale("totaleIva", d => d.TotIva), totale("totaleIvaWithoutSP", d => d.UseSplitPayment ? 0 : d.TotIva),
                 totale("totale", d => d.Totale), totale("totaleOreManod", d => d.ManodoperaTotQtaOraria), totale("totaleManod", d => d.ManodoperaTotValore),
                 totale("totaleMatCons", d => d.MaterialeDiConsumo),
-                new Pair { Key = "totaleRicevuteFiscali", Value = docs.Count(d => d.IsRicevutaFiscale).ToString() }
+                new Pair { Key = "totaleRicevuteFiscali", Value = emessi.Count(d => !string.IsNullOrEmpty(d.DocRicFiscNum)).ToString() }
             };
             string[] tipi = { "", "Vendita", "PA", "Privati", "PrivatiVendita" };
             for (int i = 0; i < tipi.Length; i++)
             {
-                pairs.Add(new Pair { Key = "totaleFatture" + tipi[i], Value = docs.Count(d => d.IsFattura && Math.Min((int)d.TipoFattura, 4) == i).ToString() });
-                pairs.Add(new Pair { Key = "totaleNoteDiCredito" + tipi[i], Value = docs.Count(d => d.IsNotaCredito && Math.Min((int)d.TipoFattura, 4) == i).ToString() });
+                pairs.Add(new Pair { Key = "totaleFatture" + tipi[i], Value = emessi.Count(d => !string.IsNullOrEmpty(d.DocFattNum) && Math.Min((int)d.TipoFattura, 4) == i).ToString() });
+                pairs.Add(new Pair { Key = "totaleNoteDiCredito" + tipi[i], Value = note.Count(d => Math.Min((int)d.TipoFattura, 4) == i).ToString() });
             }
             return pairs.ToArray();
+        }
+
+        /// <summary>
+        /// A credit note's figures as the client prints it (RdlcUtils): its rows (IsInNotaDiCredito) with the labour,
+        /// consumables and rounding it includes, at the workshop's rates; without such rows, the whole document
+        /// </summary>
+        private DocumentoEmesso NotaDiCredito(DocumentoEmesso d)
+        {
+            List<DettaglioDocumento> righe = d.DettagliInNC;
+            if (righe.Count == 0) return d;
+            var officina = new GoUser();
+            officina.SetValue(All<Opzione>().Where(o => o.Name != null).GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.Last()));
+            DocumentoEmesso nc = d.CloneForNotaDiCredito(righe, d.IncludiManodoperaInNC, d.IncludiMatConsInNC, officina.PercentualeMaterialeConsumo);
+            if (d.IncludiArrotondamentoInNC) nc.Arrotondamento = d.Arrotondamento;
+            List<SubIva> ive = nc.ElaboraCastellettoIVA(righe, officina.PercIva, "", "", "", "", "", false);
+            nc.TotImponibile = ive.Sum(x => x.Importo);
+            nc.TotIva = ive.Sum(x => x.IvaConScostamento);
+            nc.Totale = nc.TotImponibile + nc.TotIva;
+            return nc;
+        }
+
+        /// <summary>
+        /// The deadlines of the documents issued as FT, RF, RF_NP or NC under one number, from the payment method of the
+        /// first: PagNrRate instalments (at least one), the first PagGgRata1 days after the date, then one every PagGgTraRate
+        /// days (months of 30 days with PagMeseComm, at the month's end with PagFineMese), the total split evenly with the
+        /// cents left on the last; what is already paid (a receipt: all; an unpaid receipt: DocImpCorrispPag) settles them
+        /// from the first. The customer: the intestatario's (AnaId), else the vehicle's.
+        /// </summary>
+        private void Scadenze(DocumentoEmesso[] docs, TipoDocumentoEmesso tipo, string numero, DateTime data, AnagraficaFattura intestatario)
+        {
+            DocumentoEmesso doc = docs[0];
+            decimal totale = docs.Sum(d => tipo == TipoDocumentoEmesso.NC ? NotaDiCredito(d).Totale : d.Totale);
+            decimal pagato = tipo == TipoDocumentoEmesso.RF ? totale : tipo == TipoDocumentoEmesso.RF_NP ? docs.Sum(d => d.DocImpCorrispPag) : 0;
+            ModalitaPagamento modalita = (doc.ModPag != null ? doc.ModPag.ModalitaPagamento : null) ?? new ModalitaPagamento();
+            Anagrafica cliente = (intestatario != null ? All<Anagrafica>().FirstOrDefault(a => a.Id == intestatario.AnaId) : null)
+                ?? (doc.Veicolo != null ? doc.Veicolo.Cliente : null);
+            int rate = Math.Max(modalita.PagNrRate, 1);
+            decimal rata = decimal.Round(totale / rate, 2, MidpointRounding.AwayFromZero);
+            for (int i = 0; i < rate; i++)
+            {
+                int giorni = modalita.PagGgRata1 + i * modalita.PagGgTraRate;
+                DateTime scadenza = modalita.PagMeseComm ? data.AddMonths(giorni / 30).AddDays(giorni % 30) : data.AddDays(giorni);
+                if (modalita.PagFineMese) scadenza = new DateTime(scadenza.Year, scadenza.Month, DateTime.DaysInMonth(scadenza.Year, scadenza.Month));
+                decimal importo = i < rate - 1 ? rata : totale - rata * (rate - 1), pagata = Math.Min(pagato, importo);
+                pagato -= pagata;
+                store.Insert(new Scadenziario { Anag = cliente, Pagamento = doc.ModPag, ScaTipoDocOrigine = tipo.ToString(), ScaNrDoc = numero, ScaDtDoc = data,
+                    ScaDtScadenza = scadenza, ScaImpTotale = importo, ScaImpPagato = pagata, ScaSaldato = pagata == importo });
+            }
         }
         #endregion
     }

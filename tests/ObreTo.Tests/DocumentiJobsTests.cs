@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
 using ObreTo.Server;
+using ObreTo.Service;
 using ObreTo.Utilities;
 using Xunit;
 
@@ -86,8 +88,14 @@ namespace ObreTo.Tests
             {
                 Preventivo prev = preventivi.InsertPreventivo(new Preventivo { DataCodice = new DateTime(2032, 2, 1), Veicolo = Veicolo("CC333CC", "Verdi"),
                     Km = 1000, Totale = 24.4m, Dettagli = new List<DettaglioDocumento> { Riga("Filtro", 2, 10m, Iva22) } }, IvaList);
+                // UCAbstractDocumentoViewModel.CanFatturaPrevOrdLavoro: the open estimate is not EseguitoAperto, so it can be invoiced
+                Assert.NotEqual(StatoAbstractDocumento.EseguitoAperto, prev.StatoEnum);
 
-                // UCPreventivoViewModel.ChangeInFdl -> TransformTo(FoglioDiLavoro): the work sheet opened in a new tab, then saved
+                // UCPreventivoViewModel.ChangeInFdl: the estimate saved closed (Stato = 1), then TransformTo(FoglioDiLavoro): the work
+                // sheet opened in a new tab, then saved
+                prev.Stato = 1;
+                Preventivo chiuso = preventivi.UpdatePreventivo(prev);
+                Assert.True(chiuso.StatoEnum == StatoAbstractDocumento.EseguitoAperto && !chiuso.IsNuovoAperto);
                 var fl = new DocumentoEmesso(prev) { DocPrevId = prev.IdTestata, DocPrevNum = prev.Codice, TotaleImportoPreventivo = prev.Totale, DataCodice = new DateTime(2032, 2, 3) };
                 fl = model.InsertFoglioDiLavoro(fl, IvaList);
                 DocumentoEmesso altro = model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2032, 2, 4), Veicolo = Veicolo("DD444DD", "Neri"),
@@ -131,12 +139,19 @@ namespace ObreTo.Tests
                 // UCFatturaDirettaViewModel.Init: the active customers; bdClienteSel: the document's customer without a vehicle
                 Anagrafica cliente = anagrafiche.GetListAnagAttive(AnagraficaModel.ANAGRAFICHE_CLIENTI).First(a => a.RagioneSociale == "Gialli Srl");
                 var doc = new DocumentoEmesso { DataCodice = new DateTime(2033, 4, 1), RagioneSociale = cliente.RagioneSociale,
-                    Veicolo = new VeicoloCliente { Cliente = cliente, Veicolo = new Veicolo() }, Dettagli = new List<DettaglioDocumento> { Riga("Consulenza", 1, 100m, Iva22) } };
+                    Veicolo = new VeicoloCliente { Id = int.MinValue, Cliente = cliente, Veicolo = new Veicolo() }, Dettagli = new List<DettaglioDocumento> { Riga("Consulenza", 1, 100m, Iva22) } };
                 doc = model.InsertFoglioDiLavoro(doc, IvaList);
                 DocumentoEmesso fattura = Emetti(model, doc, StatoAbstractDocumento.Fattura, new DateTime(2033, 4, 2));
                 Assert.True(fattura.IsDocDiretto);
                 Assert.Equal("1", fattura.DocFattNum);
                 Assert.Equal("Gialli Srl", fattura.RagioneSociale);
+
+                // UCRicercaFogliLavoroViewModel.EditRecord: found again, the vehicle link int.MinValue opens it in UCFatturaDiretta
+                Assert.Equal(int.MinValue, Elenco<DocumentoEmesso>(done =>
+                {
+                    model.OnGetElencoCompleted += (s, e) => done(e.Elenco);
+                    model.GetTestateFogliLavoroAsync(new DateTime(2033, 1, 1), new DateTime(2033, 12, 31));
+                }).Single().Veicolo.Id);
             }
         }
 
@@ -198,68 +213,82 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UCScadenze_ScadenzeDiClientiEFornitoriEPagamenti()
+        public void UCScadenze_LaFatturaATreRateDaLeScadenzeDelClienteCheSiPaganoESiRiaprono()
         {
-            Func<string, bool, decimal, Scadenziario> scadenza = (nome, cliente, importo) =>
-            {
-                var s = new Scadenziario { Anag = new Anagrafica { RagioneSociale = nome, IsCliente = cliente, IsFornitore = !cliente },
-                    ScaNrDoc = nome, ScaDtDoc = new DateTime(2036, 1, 10), ScaDtScadenza = new DateTime(2036, 2, 28), ScaImpTotale = importo };
-                StandIn.Data.Insert(s);
-                return s;
-            };
-            Scadenziario rossi = scadenza("Rossi", true, 300m);
-            scadenza("Verdi", true, 100m);
-            scadenza("Ricambi Est", false, 50m);
+            var treRate = new ModalitaPagamento { PagDesc = "30/60/90", PagNrRate = 3, PagGgRata1 = 30, PagGgTraRate = 30 };
+            StandIn.Data.Insert(treRate);
+            StandIn.Data.Insert(new Scadenziario { Anag = new Anagrafica { RagioneSociale = "Ricambi Est", IsFornitore = true },
+                ScaNrDoc = "F 9", ScaDtDoc = new DateTime(2036, 1, 10), ScaDtScadenza = new DateTime(2036, 2, 28), ScaImpTotale = 50m });
+            using (var documenti = new DocumentiModel())
             using (var model = new ScadenziarioModel())
             {
-                DateTime dal = new DateTime(2036, 1, 1), al = new DateTime(2036, 12, 31);
+                // UCFoglioLavoroViewModel.StampaEseguita: the invoice of a work sheet paid in three instalments
+                DocumentoEmesso fattura = Emetti(documenti, documenti.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2036, 1, 9),
+                    Veicolo = Veicolo("JJ123JJ", "Rossi"), ModPag = new Pagamento { ModalitaPagamento = treRate }, Totale = 300.01m,
+                    Dettagli = new List<DettaglioDocumento> { Riga("Distribuzione", 1, 245.91m, Iva22) } }, IvaList), StatoAbstractDocumento.Fattura, new DateTime(2036, 1, 10));
+
                 // UCScadenzeElencoViewModel: tab 0 customers, tab 1 suppliers
-                Assert.Equal(new[] { "Rossi", "Verdi" }, Wait.For<IEnumerable<Scadenziario>>(done =>
+                DateTime dal = new DateTime(2036, 1, 1), al = new DateTime(2036, 12, 31);
+                Func<List<Scadenziario>> clienti = () => Wait.For<IEnumerable<Scadenziario>>(done =>
                 {
                     model.OnGetElencoClientiCompleted += (s, e) => done(e.Elenco);
-                    model.GetAnagraficheClientiAsync(dal, al, dal, new DateTime(2036, 2, 28));
-                }).Select(s => s.ScaNrDoc).OrderBy(n => n));
-                Assert.Equal("Ricambi Est", Wait.For<IEnumerable<Scadenziario>>(done =>
+                    model.GetAnagraficheClientiAsync(dal, al, dal, al);
+                }).OrderBy(x => x.ScaDtScadenza).ToList();
+                List<Scadenziario> rate = clienti();
+                Assert.Equal(new[] { new DateTime(2036, 2, 9), new DateTime(2036, 3, 10), new DateTime(2036, 4, 9) }, rate.Select(x => x.ScaDtScadenza));
+                Assert.Equal(new[] { 100m, 100m, 100.01m }, rate.Select(x => x.ScaImpTotale));
+                Assert.All(rate, x => Assert.True(x.ScaTipoDocOrigine == "FT" && x.ScaNrDoc == fattura.DocFattNum && x.Anag.RagioneSociale == "Rossi" && !x.ScaSaldato));
+                Assert.Equal("F 9", Wait.For<IEnumerable<Scadenziario>>(done =>
                 {
                     model.OnGetElencoFornitoriCompleted += (s, e) => done(e.Elenco);
                     model.GetAnagraficheFornitoriAsync(dal, al, dal, al);
                 }).Single().ScaNrDoc);
 
-                // UCScadenzeViewModel.SaveRecord: a payment, then the paid amount
-                Assert.True(model.InsertScadenziarioPag(new ScadenziarioPag { ScpIDTestata = rossi.ScaId, ScpDtPag = new DateTime(2036, 2, 1), ScpImporto = 100m }) > 0);
-                int secondo = model.InsertScadenziarioPag(new ScadenziarioPag { ScpIDTestata = rossi.ScaId, ScpDtPag = new DateTime(2036, 2, 2), ScpImporto = 200m });
-                Assert.Equal(1, model.UpdateImpPagato(rossi.ScaId, 300m, true));
-                Scadenziario letta = Wait.For<Scadenziario>(done =>
-                {
-                    model.OnGetScadenziarioCompleted += (s, e) => done(e.Scad);
-                    model.GetScadenziarioAsync(rossi.ScaId);
-                });
-                Assert.True(letta.ScaSaldato && letta.ScaImpResiduo == 0);
-                Assert.Equal(1, model.DeleteScadenziarioPag(secondo));
+                // UCScadenzeViewModel.SaveRecord: a payment, then the paid amount; the payment deleted, the deadline open again
+                int pagamento = model.InsertScadenziarioPag(new ScadenziarioPag { ScpIDTestata = rate[0].ScaId, ScpDtPag = new DateTime(2036, 2, 1), ScpImporto = 100m });
+                Assert.Equal(1, model.UpdateImpPagato(rate[0].ScaId, 100m, true));
+                Assert.True(clienti()[0].ScaSaldato);
                 Assert.Equal(new[] { 100m }, Wait.For<IEnumerable<ScadenziarioPag>>(done =>
                 {
                     model.OnGetElencoScadenzePagCompleted += (s, e) => done(e.Elenco);
-                    model.GetScadenziarioPagAsync(rossi.ScaId);
+                    model.GetScadenziarioPagAsync(rate[0].ScaId);
                 }).Select(p => p.ScpImporto));
+                Assert.Equal(1, model.DeleteScadenziarioPag(pagamento));
+                Assert.Equal(1, model.UpdateImpPagato(rate[0].ScaId, 0m, false));
+                Scadenziario letta = Wait.For<Scadenziario>(done =>
+                {
+                    model.OnGetScadenziarioCompleted += (s, e) => done(e.Scad);
+                    model.GetScadenziarioAsync(rate[0].ScaId);
+                });
+                Assert.True(!letta.ScaSaldato && letta.ScaImpResiduo == 100m);
             }
         }
 
+        /// <summary>The credit note of a document's row as UCStampa hands it back to UCFoglioLavoroViewModel.StampaEseguita (a copy of the row)</summary>
+        private static DocumentoEmesso NotaDiCredito(DocumentiModel model, DocumentoEmesso doc, string riga, DateTime data)
+        {
+            var copia = (DettaglioDocumento)doc.Dettagli.Single(d => d.DescArt == riga).Clone();
+            copia.IdRigaDet = -1;
+            doc.AggiungiNotaDiCredito(new List<DettaglioDocumento> { copia }, false, false, false);
+            return Emetti(model, doc, StatoAbstractDocumento.NotaCredito, data);
+        }
+
         [Fact]
-        public void UCFatturato_FatturatoDelClienteERiepilogoConEsenzaNoteDiCredito()
+        public void UCFatturatoRiep_OgniDocumentoUnaVoltaLaNotaDiCreditoSoloConNCStampeEdRistampePerTipo()
         {
             using (var model = new DocumentiModel())
             using (var statistiche = new StatisticaModel())
             {
                 VeicoloCliente rossi = Veicolo("GG777GG", "Rossi"), bianchi = Veicolo("HH888HH", "Bianchi");
-                Func<VeicoloCliente, decimal, StatoAbstractDocumento, DocumentoEmesso> emesso = (v, imponibile, s) => Emetti(model, model.InsertFoglioDiLavoro(new DocumentoEmesso
+                Func<VeicoloCliente, TipoNumFattura, StatoAbstractDocumento, DettaglioDocumento[], DocumentoEmesso> emesso = (v, tipo, s, righe) => Emetti(model, model.InsertFoglioDiLavoro(new DocumentoEmesso
                 {
-                    DataCodice = new DateTime(2037, 3, 1), Veicolo = v, TotImponibile = imponibile, TotIva = imponibile * 0.22m, Totale = imponibile * 1.22m,
-                    Dettagli = new List<DettaglioDocumento> { Riga("Lavoro", 1, imponibile, Iva22) }
+                    DataCodice = new DateTime(2037, 3, 1), Veicolo = v, TipoFattura = (byte)tipo, TotImponibile = righe.Sum(r => r.TotaleImponibile),
+                    TotIva = righe.Sum(r => r.TotaleImponibile) * 0.22m, Totale = righe.Sum(r => r.TotaleImponibile) * 1.22m, Dettagli = righe.ToList()
                 }, IvaList), s, new DateTime(2037, 3, 2));
-                emesso(rossi, 100m, StatoAbstractDocumento.Fattura);
-                emesso(rossi, 50m, StatoAbstractDocumento.RicevutaFiscale);
-                emesso(bianchi, 200m, StatoAbstractDocumento.Fattura);
-                emesso(bianchi, 20m, StatoAbstractDocumento.NotaCredito);
+                emesso(rossi, TipoNumFattura.NumNormale, StatoAbstractDocumento.Fattura, new[] { Riga("Lavoro", 1, 100m, Iva22) });
+                emesso(rossi, TipoNumFattura.NumNormale, StatoAbstractDocumento.RicevutaFiscale, new[] { Riga("Lavoro", 1, 50m, Iva22) });
+                DocumentoEmesso pa = emesso(bianchi, TipoNumFattura.NumPA, StatoAbstractDocumento.Fattura, new[] { Riga("Gomme", 1, 250m, Iva22), Riga("Olio", 1, 50m, Iva22) });
+                NotaDiCredito(model, pa, "Olio", new DateTime(2037, 3, 5));
 
                 // UCFatturatoCliViewModel.FiltraRecord: the customer chosen (0: all)
                 List<DocumentoEmesso> diRossi = Elenco<DocumentoEmesso>(done =>
@@ -269,16 +298,53 @@ namespace ObreTo.Tests
                 });
                 Assert.Equal(new[] { "Fat.", "R.F." }, diRossi.Select(d => d.StatoDocDesc).OrderBy(d => d));
 
-                // UCFatturatoRiepViewModel.CalculateOperation: with and without the credit notes
+                // UCFatturatoRiepViewModel.CalculateOperation: the invoice stays, its credit note (one row of 50) only with the credit notes
                 Func<bool, IDictionary<string, string>> riepilogo = nc => Wait.For<IDictionary<string, string>>(done =>
                 {
                     statistiche.OnGetFatturatoRiepilogativoCompleted += (s, e) => done((IDictionary<string, string>)s);
                     statistiche.GetFatturatoRiepilogativo(new DateTime(2037, 1, 1), new DateTime(2037, 12, 31), nc);
                 });
                 IDictionary<string, string> senzaNC = riepilogo(false), conNC = riepilogo(true);
-                Assert.Equal(350m, decimal.Parse(senzaNC["totaleImp"]));
-                Assert.Equal(330m, decimal.Parse(conNC["totaleImp"]));
-                Assert.Equal(new[] { "2", "1", "1" }, new[] { conNC["totaleFatture"], conNC["totaleRicevuteFiscali"], conNC["totaleNoteDiCredito"] });
+                Assert.Equal(450m, decimal.Parse(senzaNC["totaleImp"]));
+                Assert.Equal(400m, decimal.Parse(conNC["totaleImp"]));
+                Assert.Equal(new[] { "1", "1", "1", "1" }, new[] { conNC["totaleFatture"], conNC["totaleFatturePA"], conNC["totaleRicevuteFiscali"], conNC["totaleNoteDiCreditoPA"] });
+
+                // the Print buttons (LoadReport: the summary rows) and the RePrint buttons (UCPrintReportSequence) of one kind
+                Func<int, bool, byte, DocumentoEmessoPerStampa[]> stampa = (stato, elettronica, tipo) => Wait.For<DocumentoEmessoPerStampa[]>(done =>
+                {
+                    statistiche.OnGetDocumentiPerStampaRiepilogoCompleted += (s, e) => done((DocumentoEmessoPerStampa[])s);
+                    statistiche.GetDocumentiPerStampaRiepilogo(new DateTime(2037, 1, 1), new DateTime(2037, 12, 31), stato, elettronica, false, tipo);
+                });
+                DocumentoEmessoPerStampa fatturaPA = stampa(2, true, (byte)TipoNumFattura.TP_PA).Single();
+                Assert.True(fatturaPA.RagioneSociale == "Bianchi" && fatturaPA.TotImponibile == 300m && fatturaPA.DataDoc == new DateTime(2037, 3, 2));
+                Assert.Equal(100m, stampa(2, false, 0).Single().TotImponibile);
+                Assert.Equal(61m, stampa(4, true, (byte)TipoNumFattura.TP_PA).Single().Totale);
+                Assert.Equal(pa.IdTestata, Elenco<DocumentoEmesso>(done =>
+                {
+                    model.OnGetTestateDocsCompleted += (s, e) => done(e.Elenco);
+                    model.GetTestateDocsAsyncForReprint(new DateTime(2037, 1, 1), new DateTime(2037, 12, 31), 4, true, false, (byte)TipoNumFattura.TP_PA);
+                }).Single().IdTestata);
+            }
+        }
+
+        /// <summary>UCFoglioLavoroViewModel.StampaEseguita -> CallReportPrint(NotaCreditoEmessa): the credit note of one row of an invoice</summary>
+        [FactWithDisplay]
+        public void NotaDiCredito_DiUnaRigaStampaQuellaRigaEIlSuoTotale()
+        {
+            Session.Instance.CurrentUser = new GoUser { RagioneSociale = "Officina Rossi" };
+            using (var model = new DocumentiModel())
+            {
+                DocumentoEmesso fattura = Emetti(model, model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2030, 2, 1), Veicolo = Veicolo("KK321KK", "Marroni"),
+                    Dettagli = new List<DettaglioDocumento> { Riga("Filtro", 2, 10m, Iva22), Riga("Libretto", 1, 30m, Iva10) } }, IvaList), StatoAbstractDocumento.Fattura, new DateTime(2030, 2, 2));
+                DocumentoEmesso nota = model.GetDocumentoEmesso(NotaDiCredito(model, fattura, "Libretto", new DateTime(2030, 2, 3)).IdTestata);
+                Assert.True(nota.IsNotaCredito && nota.DocNotaCredNum == "1");
+
+                var render = new AbstractDocumentoRdlc2PdfRender(ReportEnum.NotaCredito, nota);
+                string testo = Encoding.UTF8.GetString(Convert.FromBase64String((string)render.ExportReportToPDF("NC_1.pdf").Value));
+                render.Close();
+                Assert.Contains("DescArt=Libretto", testo);
+                Assert.DoesNotContain("DescArt=Filtro", testo);
+                Assert.Contains("Key=Totale | Value=33", testo);
             }
         }
 
@@ -340,9 +406,27 @@ namespace ObreTo.Tests
                 DocumentoEmesso c = Emetti(model, foglio(), StatoAbstractDocumento.LavorazioneEseguita, new DateTime(2040, 1, 3));
                 Assert.Equal(new[] { "1", "2", "1" }, new[] { a.DocFattNum, b.DocFattNum, c.DocLavEsegNum });
 
-                // the invoice of a work sheet already done keeps that number; its credit note starts the NC series
+                // UCTabDettNumerazioni.SaveRecord: a range of the invoices' numbering (its head, FT, is the server's) from the 4th
+                var testa = new NumerazioneDoc { NumerCodi = "FT", NumerDesc = "Fatture" };
+                StandIn.Data.Insert(testa);
+                var range = new NumerazioneDoc { IdNumerazTesta = testa.IdNumerazTesta, NumerCodi = "FT", NumerDesc = "Fatture", NumerDtValidIniz = new DateTime(2040, 1, 4),
+                    NumerRangeIniz = "100", NumerRangeFine = "199", NumerIncremento = 2 };
+                using (var numerazioni = new NumerazioniModel())
+                    range.IdNumerazDett = numerazioni.AddNewDett(range);
+
+                // the invoice of a work sheet already done keeps that number and takes the next of the range; its credit note starts the NC series
                 c = Emetti(model, c, StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 4));
-                Assert.Equal(new[] { "1", "3" }, new[] { c.DocLavEsegNum, c.DocFattNum });
+                Assert.Equal(new[] { "1", "100" }, new[] { c.DocLavEsegNum, c.DocFattNum });
+                Assert.Equal("102", Emetti(model, foglio(), StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 4)).DocFattNum);
+                using (var numerazioni = new NumerazioniModel())
+                {
+                    Assert.Equal("102", Wait.For<List<NumerazioneDoc>>(done =>
+                    {
+                        numerazioni.OnGetElencoDettCompleted += (s, e) => done(e.Elenco);
+                        numerazioni.GetDettNumerazAsync("FT");
+                    }).Single().NumerLastUsed);
+                    numerazioni.DeleteDett(range.IdNumerazDett);
+                }
                 a = Emetti(model, a, StatoAbstractDocumento.NotaCredito, new DateTime(2040, 1, 5));
                 Assert.True(a.IsNotaCredito && a.DocNotaCredNum == "1" && a.DocFattNum == "1");
 
