@@ -20,10 +20,12 @@ namespace ObreTo.ViewModel
         #region Overrides of UserControlAbstractViewModel
 
         /// <summary>
-        /// Numerazione scelta: cartacea (riepSimple), di vendita (riepVENDITA) o elettronica del tipo indicato
+        /// Numerazione scelta da UCRicercaDocEmessi: cartacea (riepSimple), di vendita (riepVENDITA) o elettronica del tipo
+        /// indicato (al ritorno dall'anteprima di stampa resta quella)
         /// </summary>
         protected override void LoadDataFromInput()
         {
+            if (!InputArguments.ContainsKey("riepVENDITA")) return;
             bool elettronica = InputArguments.ContainsKey(UCStampaViewModel.REF_IS_DOCUMENTO_ELETTRONICO) && (bool)InputArguments[UCStampaViewModel.REF_IS_DOCUMENTO_ELETTRONICO];
             bool vendita = InputArguments.ContainsKey("riepVENDITA") && (bool)InputArguments["riepVENDITA"];
             byte tipo = elettronica ? (byte)InputArguments[UCStampaViewModel.REF_TIPO_DOCUMENTO_ELETTRONICO] : (byte)0;
