@@ -23,7 +23,7 @@ namespace Mivora.Common.CommonObject
         {
             get
             {
-                return this.tipoDDT == Convert.ToByte(TipoDocumentoTrasporto.DDT) ? TipoDocumentoTrasporto.DDT.ToString() : TipoDocumentoTrasporto.BolleReso.ToString();
+                return this.tipoDDT == Convert.ToByte(TipoDocumentoTrasporto.DDT) ? TipoDocumentoTrasporto.DDT.ToString() : nameof(TipoDocumentoTrasporto.BolleReso);
             }
         }
 
