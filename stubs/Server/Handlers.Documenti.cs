@@ -279,7 +279,7 @@ namespace ObreTo.Server
             decimal totale = docs.Sum(d => tipo == TipoDocumentoEmesso.NC ? NotaDiCredito(d).Totale : d.Totale);
             decimal pagato = tipo == TipoDocumentoEmesso.RF ? totale : tipo == TipoDocumentoEmesso.RF_NP ? docs.Sum(d => d.DocImpCorrispPag) : 0;
             ModalitaPagamento modalita = (doc.ModPag != null ? doc.ModPag.ModalitaPagamento : null) ?? new ModalitaPagamento();
-            Anagrafica cliente = (intestatario != null ? All<Anagrafica>().FirstOrDefault(a => a.Id == intestatario.AnaId) : null)
+            Anagrafica cliente = (intestatario != null && intestatario.AnaId > 0 ? All<Anagrafica>().FirstOrDefault(a => a.Id == intestatario.AnaId) : null)
                 ?? (doc.Veicolo != null ? doc.Veicolo.Cliente : null);
             int rate = Math.Max(modalita.PagNrRate, 1);
             decimal rata = decimal.Round(totale / rate, 2, MidpointRounding.AwayFromZero);
