@@ -339,6 +339,7 @@ namespace ObreTo.Tests
                 DocumentoEmesso nota = model.GetDocumentoEmesso(NotaDiCredito(model, fattura, "Libretto", new DateTime(2030, 2, 3)).IdTestata);
                 Assert.True(nota.IsNotaCredito && nota.DocNotaCredNum == "1");
 
+                StampeJobsTests.SeedReport("NC.rdlc", "ShowSconto", "DataSet1");
                 var render = new AbstractDocumentoRdlc2PdfRender(ReportEnum.NotaCredito, nota);
                 string testo = Encoding.UTF8.GetString(Convert.FromBase64String((string)render.ExportReportToPDF("NC_1.pdf").Value));
                 render.Close();

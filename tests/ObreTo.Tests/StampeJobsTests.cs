@@ -38,7 +38,7 @@ namespace ObreTo.Tests
 
         #region Helpers
         /// <summary>The report definitions are files of the maker's server: seeded there under their name</summary>
-        private static void SeedReport(string name, string parametro, string dataSet)
+        internal static void SeedReport(string name, string parametro, string dataSet)
         {
             string rdlc = "<Report><ReportParameters><ReportParameter Name=\"" + parametro + "\" /></ReportParameters>" +
                           "<DataSets><DataSet Name=\"" + dataSet + "\" /></DataSets></Report>";
