@@ -3,7 +3,13 @@
 //    GetAnagraficheClientiFornitoriAttivi (active only), GetAnagraficheFattura (the invoice addresses of the anagrafica),
 //    CheckTarga / GetVeicoloByTarga (the vehicle with that very plate: its id, else 0 / null), UpdateVeicolo (the id),
 //    UpdateVeicoloClienteCessione (DataDismissione set or cleared), GetDettagliDocumentoWithTestataFromVeicoloCliente
-//    (the rows of the vehicle's documents with the header's id, state and type: P preventivo, F foglio di lavoro, D document).
+//    (the rows of the vehicle's documents with the header's id, state and type: P preventivo, F foglio di lavoro, D document);
+//  - deletes refused while a row refers to what they delete: DeleteAnagrafica (a vehicle-customer row: -8), DeleteVeicolo
+//    (a vehicle-customer row: -9), DeleteVeicoloCliente (a document or booking: -17), the codes of the client's Utils;
+//  - customers, vehicles and vehicle-customer rows nested in other rows are the stored ones (References, see Store.cs);
+//  - every answer (Completa): each Anagrafica with its main billing record (AnagraficaPrincipale, made from the card's own
+//    billing data: type, name, address and town, fiscal code, VAT number) and its other invoice addresses
+//    (Cliente.AnagraficheFatture); each AnagraficaFattura with the code, name and type of its anagrafica.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,6 +54,16 @@ namespace ObreTo.Server
                         if (vc != null) vc.DataDismissione = (bool)arg(2) ? (DateTime?)arg(1) : null;
                         answer = vc != null;
                         return true;
+                    case "DeleteAnagrafica":
+                    case "DeleteVeicolo":
+                    case "DeleteVeicoloCliente":
+                        int id = (int)arg(0);
+                        bool usato = call.Name == "DeleteAnagrafica" ? All<VeicoloCliente>().Any(x => x.Cliente != null && x.Cliente.Id == id)
+                            : call.Name == "DeleteVeicolo" ? All<VeicoloCliente>().Any(x => x.Veicolo != null && x.Veicolo.Id == id)
+                            : All<AbstractDocumento>().Any(d => d.Veicolo != null && d.Veicolo.Id == id)
+                                || All<Prenotazione>().Any(p => p.VeicoloCliente != null && p.VeicoloCliente.Id == id);
+                        answer = !usato ? store.Execute(call) : call.Name == "DeleteAnagrafica" ? -8 : call.Name == "DeleteVeicolo" ? -9 : -17;
+                        return true;
                     case "GetDettagliDocumentoWithTestataFromVeicoloCliente":
                         answer = All<AbstractDocumento>().Where(d => d.Veicolo != null && d.Veicolo.Id == (int)arg(0) && d.Dettagli != null)
                             .Select(d => new { Doc = d, Tipo = d is Preventivo ? "P" : !(d is DocumentoEmesso) ? null : d.Stato < 2 ? "F" : "D" })
@@ -63,6 +79,41 @@ namespace ObreTo.Server
                         return true;
                 }
             return false;
+        }
+
+        /// <summary>The types whose instances nested in a row are the stored ones (see Store.cs)</summary>
+        private static readonly Type[] References = { typeof(Anagrafica), typeof(Veicolo), typeof(VeicoloCliente) };
+
+        /// <summary>An entity of an answer completed: an Anagrafica with its main billing record and its other invoice addresses,
+        /// an AnagraficaFattura with the code, name and type of its anagrafica</summary>
+        private void Completa(object entity)
+        {
+            var a = entity as Anagrafica;
+            if (a != null)
+            {
+                a.AnagraficaPrincipale = new AnagraficaFattura
+                {
+                    AnaId = a.Id, IdTipo = a.IdTipo, RagioneSociale = a.RagioneSociale, CodiceFiscale = a.CodiceFiscale, PartitaIva = a.PartitaIva,
+                    Indirizzo = new IndirizzoGeografico { Indirizzo = a.Indirizzo, Comune = ComuneDi(a) }
+                };
+                if (a.Cliente == null) a.Cliente = new Cliente();
+                if (a.Id > 0) a.Cliente.AnagraficheFatture = All<AnagraficaFattura>().Where(f => f.AnaId == a.Id).ToList();
+            }
+            var fattura = entity as AnagraficaFattura;
+            Anagrafica di = fattura == null || fattura.AnaId <= 0 ? null : All<Anagrafica>().FirstOrDefault(x => x.Id == fattura.AnaId);
+            if (di == null) return;
+            fattura.CodiceAna = di.Codice;
+            fattura.RagioneSocialeAna = di.RagioneSociale;
+            fattura.IdTipologiaAnaPrincipale = di.IdTipo;
+        }
+
+        /// <summary>The town of the anagrafica: the stored one with its name (and CAP), else one made from the card's town, CAP and province</summary>
+        private Comune ComuneDi(Anagrafica a)
+        {
+            if (string.IsNullOrWhiteSpace(a.Comune)) return null;
+            return All<Comune>().FirstOrDefault(c => string.Equals(c.ComuneCitta, a.Comune, StringComparison.OrdinalIgnoreCase)
+                    && (string.IsNullOrEmpty(a.Cap) || c.CodicePostale == a.Cap))
+                ?? new Comune { ComuneCitta = a.Comune, ComuneCAP = a.Cap, ComuneProv = new Provincia { Sigla = a.Provincia } };
         }
         #endregion
     }

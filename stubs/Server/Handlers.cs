@@ -9,6 +9,7 @@
 //    them encoded), with the client's Crypt.EncodeVarChar;
 //    GetGoUser(username, encryptedPassword): a GoUser made from the stored Utente with that UsrDesc and UsrPwd, with the
 //    Authorizations of its role and the workshop data of the stored options (GoUser.SetValue), else null;
+//  - every answer's customers and invoice addresses completed (Completa, Handlers.Anagrafiche.cs);
 //  - the other areas: Handlers.Anagrafiche.cs, .Magazzino.cs, .Tabelle.cs, .Documenti.cs, .Agenda.cs, .Servizi.cs.
 using System;
 using System.Collections.Generic;
@@ -23,7 +24,7 @@ namespace ObreTo.Server
     {
         private readonly string updateFolder;
         private readonly string logFile;
-        private readonly Store store = new Store();
+        private readonly Store store = new Store(References);
 
         /// <summary>The data in memory</summary>
         public Store Store { get { return store; } }
@@ -35,6 +36,13 @@ namespace ObreTo.Server
         }
 
         public object Execute(Call call)
+        {
+            object answer = Answer(call);
+            lock (store) Store.Visit(answer, Completa);
+            return answer;
+        }
+
+        private object Answer(Call call)
         {
             string name = call.Name;
             if (new[] { "Licen", "Demo", "Attiva", "Activat" }.Any(w => name.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0))

@@ -9,6 +9,10 @@
 //   property (base class first, declared order) whose name starts with Id/ID or ends with Id/ID and doesn't name another
 //   entity type (Autorizazzione.IdRuolo: the role's key, so Autorizazzione has none). Insert gives the
 //   next id (per type declaring the key) when the key is 0; nested entities with key 0 get theirs too.
+// References: the instances of the types given to the Store (the customers and vehicles: Handlers.Anagrafiche.cs) nested
+//   in a row, at any depth, are the stored ones with their key, not the copies sent: at insert and update a row's nested ones
+//   become the stored ones, and an entity stored or replaced takes the place of the one with its key in every row (a nested
+//   one with no stored entity of its key stays as sent).
 // Verb: the operation name's prefix. Insert/Add/Save/Salva/Nuovo/Nuova/Crea/Create/Send/Set store, Update/Updatet/
 //   Modifica/Aggiorna/Upgrade replace, Delete/Deletet/Remove/Elimina/Cancella remove, Count/Conta/Tot count,
 //   Exist/Esiste/Check tell whether it exists, Get/Search/Find/Ricerca/Cerca/Load/Lista/Elenco/Refresh/Verify/Read/
@@ -83,6 +87,13 @@ namespace ObreTo.Server
         public Dictionary<Type, List<object>> Tables { get { return tables; } }
         private readonly Dictionary<Type, int> lastIds = new Dictionary<Type, int>();
         private readonly List<KeyValuePair<string, byte[]>> files = new List<KeyValuePair<string, byte[]>>();
+        private readonly Type[] references;
+
+        /// <summary>references: the types whose nested instances refer to the stored one with their key (see the conventions at the top)</summary>
+        public Store(params Type[] references)
+        {
+            this.references = references;
+        }
 
         #region Execute
         public object Execute(Call call)
@@ -201,6 +212,7 @@ namespace ObreTo.Server
             List<object> table;
             if (!tables.TryGetValue(entity.GetType(), out table)) tables[entity.GetType()] = table = new List<object>();
             table.Add(entity);
+            Refer(entity);
         }
 
         /// <summary>Replaces the stored entity (top level or nested) with the same type and key; false if none</summary>
@@ -223,6 +235,7 @@ namespace ObreTo.Server
                     table.Add(entity);
                 }
             }
+            Refer(entity);
             return true;
         }
 
@@ -302,6 +315,67 @@ namespace ObreTo.Server
         {
             try { return p.GetValue(o, null); }
             catch (Exception) { return null; }
+        }
+        #endregion
+
+        #region References
+        /// <summary>The rows refer to the stored entities (see the conventions at the top): the reference-type entities nested in
+        /// entity become the stored ones with their key; an entity of a reference type takes the place of its key's in the rows</summary>
+        private void Refer(object entity)
+        {
+            var stored = new Dictionary<string, object>();
+            foreach (object e in tables.Values.SelectMany(t => t).Where(IsReference)) stored[Reference(e)] = e;
+            object found;
+            Repoint(entity, n => stored.TryGetValue(Reference(n), out found) ? found : null, new HashSet<object>(new SameInstance()));
+            if (!IsReference(entity)) return;
+            string key = Reference(entity);
+            var seen = new HashSet<object>(new SameInstance()) { entity };
+            foreach (object row in tables.Values.SelectMany(t => t).ToList()) Repoint(row, n => Reference(n) == key ? entity : null, seen);
+        }
+
+        /// <summary>Sets each nested reference-type entity (at any depth) to what stored gives for it, else looks into it</summary>
+        private void Repoint(object entity, Func<object, object> stored, HashSet<object> seen)
+        {
+            if (!seen.Add(entity)) return;
+            foreach (PropertyInfo p in Properties(entity.GetType()).Where(q => IsEntity(ElementType(q.PropertyType))))
+            {
+                object value = Get(p, entity);
+                if (value is IList)
+                    foreach (object child in ((IList)value).Cast<object>().Where(c => c != null).ToList()) Repoint(child, stored, seen);
+                if (value == null || value is IList) continue;
+                object s = IsReference(value) ? stored(value) : null;
+                if (s != null && p.CanWrite && p.PropertyType.IsInstanceOfType(s)) p.SetValue(entity, s, null);
+                else Repoint(value, stored, seen);
+            }
+        }
+
+        private bool IsReference(object e)
+        {
+            return references.Any(t => t.IsInstanceOfType(e)) && KeyOf(e.GetType()) != null && Convert.ToInt64(GetKey(e)) != 0;
+        }
+
+        private static string Reference(object e)
+        {
+            return KeyOf(e.GetType()).DeclaringType.FullName + "|" + GetKey(e);
+        }
+
+        /// <summary>Hands each entity of an answer to visit, once, before the entities it nests (in lists or not, at any depth)</summary>
+        public static void Visit(object answer, Action<object> visit)
+        {
+            Visit(answer, visit, new HashSet<object>(new SameInstance()));
+        }
+
+        private static void Visit(object o, Action<object> visit, HashSet<object> seen)
+        {
+            if (o == null || o is string || !seen.Add(o)) return;
+            if (o is IEnumerable)
+            {
+                foreach (object item in ((IEnumerable)o).Cast<object>().ToList()) Visit(item, visit, seen);
+                return;
+            }
+            if (!IsEntity(o.GetType())) return;
+            visit(o);
+            foreach (PropertyInfo p in Properties(o.GetType()).Where(q => IsEntity(ElementType(q.PropertyType)))) Visit(Get(p, o), visit, seen);
         }
         #endregion
 

@@ -66,6 +66,105 @@ namespace ObreTo.Tests
             }
         }
 
+        private static readonly List<Iva> IvaList = new List<Iva> { new Iva(1, "22%", 22) };
+
+        /// <summary>A work sheet of the vehicle-customer, with one row</summary>
+        private static DocumentoEmesso Foglio(DocumentiModel model, VeicoloCliente vc, DateTime data)
+        {
+            return model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = data, Veicolo = vc,
+                Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { DescArt = "Tagliando", QtaArt = 1, PrezArt = 100m, ClsIvaArt = IvaList[0] } } }, IvaList);
+        }
+
+        [Fact]
+        public void AnagraficaPrincipale_IlClienteDellaSchedaLaPortaInFatturaBollaEScadenza()
+        {
+            Anagrafica a;
+            using (var model = new AnagraficaModel())
+            {
+                a = model.InsertAnagrafica(new Anagrafica { RagioneSociale = "Officina Quarzo", PartitaIva = "01234567897", Indirizzo = "Via Roma 1",
+                    Comune = "Bergamo", Cap = "24100", Provincia = "BG", IsCliente = true, IsAttivo = true });
+                model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Quarzo Filiale" }, a.Id);
+            }
+            VeicoloCliente vc = Associa(Veicolo("QU123AA"), a);
+            using (var model = new DocumentiModel())
+            using (var scadenze = new ScadenziarioModel())
+            {
+                DocumentoEmesso fl = Wait.For<DocumentoEmesso>(done =>
+                {
+                    model.OnGetFoglioDiLavoroCompleted += (s, e) => done(e.Data);
+                    model.GetFoglioDiLavoroAsync(Foglio(model, vc, new DateTime(2041, 3, 1)).IdTestata);
+                });
+                // UCStampaViewModel.LoadListe: the main billing record first, then the customer's other invoice addresses
+                var indirizzi = new[] { fl.Veicolo.Cliente.AnagraficaPrincipale }.Concat(fl.Veicolo.Cliente.Cliente.AnagraficheFatture).ToList();
+                Assert.Equal(new[] { "Officina Quarzo", "Quarzo Filiale" }, indirizzi.Select(f => f.RagioneSociale));
+                Assert.Equal("Officina Quarzo|Via Roma 1|24100 Bergamo (BG)|P.IVA 01234567897", indirizzi[0].IntestazioneIndirizzoForReport);
+                Assert.Equal("Officina Quarzo", indirizzi[1].RagioneSocialeAna);
+                // UCPreventivoFoglioLavoroViewModel: the date chosen in UCStampa, then UpdateDocumentoEmessoToStato with its address
+                fl.SetCodiceDataForTipoDoc(TipoDocumentoEmesso.FT, null, new DateTime(2041, 3, 5));
+                DocumentoEmesso fattura = model.UpgradeStatus2DocumentoEmesso(fl, StatoAbstractDocumento.Fattura, indirizzi[0], null, IvaList);
+                Assert.True(fattura.IsFattura && fattura.DocFattNum == "1");
+                Assert.Equal("Officina Quarzo", fattura.IntestatarioDocumentoEmesso.Denominazione);
+
+                // UCDocumentoTrasportoViewModel.CompleteLoad and UCScadenzeViewModel.CheckInitCompleted read the main billing record
+                var ddt = model.InsertDocumentoTrasporto(new DocumentoTrasporto { TipoDDT = (byte)TipoDocumentoTrasporto.DDT, Destinatario = vc.Cliente,
+                    IdDestinatario = a.Id, DataInsertDoc = new DateTime(2041, 3, 2) });
+                Assert.Equal("Officina Quarzo", Wait.For<DocumentoTrasporto>(done =>
+                {
+                    model.OnGetDocumentoTrasportoCompleted += (s, e) => done(e.Data);
+                    model.GetDocumentoTrasportoAsync(ddt.IdTestata);
+                }).Destinatario.AnagraficaPrincipale.RagioneSociale);
+                var scadenza = new Scadenziario { Anag = vc.Cliente, ScaNrDoc = "Q1", ScaDtDoc = new DateTime(2041, 3, 1), ScaDtScadenza = new DateTime(2041, 4, 30), ScaImpTotale = 122m };
+                StandIn.Data.Insert(scadenza);
+                Assert.Equal("Officina Quarzo", Wait.For<Scadenziario>(done =>
+                {
+                    scadenze.OnGetScadenziarioCompleted += (s, e) => done(e.Scad);
+                    scadenze.GetScadenziarioAsync(scadenza.ScaId);
+                }).Anag.AnagraficaPrincipale.RagioneSociale);
+                DateTime dal = new DateTime(2041, 1, 1), al = new DateTime(2041, 12, 31);
+                Assert.Equal(new[] { "Officina Quarzo" }, Wait.For<IEnumerable<Scadenziario>>(done =>
+                {
+                    scadenze.OnGetElencoClientiCompleted += (s, e) => done(e.Elenco);
+                    scadenze.GetAnagraficheClientiAsync(dal, al, dal, al);
+                }).Select(s => s.RagioneSociale));
+            }
+        }
+
+        [Fact]
+        public void ClientiEVeicoliNeiDocumenti_SiLeggonoComeSonoOraENonSiEliminanoFinchéUsati()
+        {
+            Anagrafica a = Anagrafica("Autoscuola Topazio");
+            Veicolo v = Veicolo("TO456BB");
+            VeicoloCliente vc = Associa(v, a);
+            using (var anagrafiche = new AnagraficaModel())
+            using (var veicoli = new VeicoloModel())
+            using (var documenti = new DocumentiModel())
+            {
+                DocumentoEmesso fl = Foglio(documenti, vc, new DateTime(2042, 5, 1));
+                // the customer renamed and the plate corrected after the association and the document
+                a.RagioneSociale = "Autoscuola Topazio Srl";
+                Assert.True(anagrafiche.UpdateAnagrafica(a) >= 0);
+                v.Targa = "TO456BC";
+                Assert.Equal(v.Id, veicoli.UpdateRecord(v));
+                Assert.Equal("Autoscuola Topazio Srl TO456BC", Wait.For<List<VeicoloCliente>>(done =>
+                {
+                    veicoli.OnGetVeicoliClienteCompleted += (s, e) => done(e.List);
+                    veicoli.GetVeicoliClienteFromVeicolo(v.Id);
+                }).Select(x => x.RagioneSociale + " " + x.Targa).Single());
+                DocumentoEmesso letto = Wait.For<DocumentoEmesso>(done =>
+                {
+                    documenti.OnGetFoglioDiLavoroCompleted += (s, e) => done(e.Data);
+                    documenti.GetFoglioDiLavoroAsync(fl.IdTestata);
+                });
+                Assert.Equal("Autoscuola Topazio Srl TO456BC", letto.Veicolo.RagioneSociale + " " + letto.Veicolo.Targa);
+
+                // UCAnagraficheViewModel.DeleteRecord, UCVeicoliViewModel.DeleteRecord / DeleteVeicoloClienteOperation: the refusal's message
+                Assert.Equal(new[] { "ERR_DB_DELETE_FOREIGN_KEY_ANAGRAFICA_ERROR", "ERR_DB_DELETE_FOREIGN_KEY_VEICOLO_ERROR", "ERR_DB_DELETE_FOREIGN_KEY_GO_VEICLI" },
+                    new[] { anagrafiche.DeleteAnagrafica(a.Id), veicoli.DeleteRecord(v.Id), veicoli.DeleteVeicoloCliente(vc.Id) }.Select(Utils.GetErrorMessage));
+                Assert.Equal(1, documenti.DeleteFoglioDiLavoro(fl.IdTestata));
+                Assert.Equal(new[] { 1, 1, 1 }, new[] { veicoli.DeleteVeicoloCliente(vc.Id), veicoli.DeleteRecord(v.Id), anagrafiche.DeleteAnagrafica(a.Id) });
+            }
+        }
+
         [Fact]
         public void UCAnagrafiche_CercaClientiFornitoriEVeicoli_ControlloDoppioniSulleAttive()
         {
