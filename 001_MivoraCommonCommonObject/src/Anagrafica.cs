@@ -14,6 +14,8 @@ namespace Mivora.Common.CommonObject
         private int id;
         private string codice;
         private string ragioneSociale;
+        private string cognome;
+        private string nome;
         private string indirizzo;
         private string cap;
         private string comune;
@@ -44,6 +46,10 @@ namespace Mivora.Common.CommonObject
         public string Codice { get { return this.codice; } set { this.codice = value; OnPropertyChanged("Codice"); } }
         [DataMember()]
         public string RagioneSociale { get { return this.ragioneSociale; } set { this.ragioneSociale = value; OnPropertyChanged("RagioneSociale"); } }
+        [DataMember()]
+        public string Cognome { get { return this.cognome; } set { this.cognome = value; OnPropertyChanged("Cognome"); } }
+        [DataMember()]
+        public string Nome { get { return this.nome; } set { this.nome = value; OnPropertyChanged("Nome"); } }
         [DataMember()]
         public string Indirizzo { get { return this.indirizzo; } set { this.indirizzo = value; OnPropertyChanged("Indirizzo"); } }
         [DataMember()]

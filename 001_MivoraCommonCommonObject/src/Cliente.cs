@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Mivora.Common.CommonObject
 {
     /// <summary>
-    /// Condizioni di un'anagrafica cliente: indirizzi di fatturazione, IVA di esenzione, manodopera e sconto applicati
+    /// Condizioni di un'anagrafica cliente: indirizzi di fatturazione, IVA di esenzione, manodopera, sconto, pagamento e banca applicati
     /// </summary>
     [DataContract()]
     [Serializable()]
@@ -15,6 +15,8 @@ namespace Mivora.Common.CommonObject
         private Iva iva;
         private Manodopera manodopera;
         private decimal sconto;
+        private ModalitaPagamento modalitaPagamento;
+        private DatiBanca banca;
 
         public Cliente() { }
 
@@ -26,5 +28,9 @@ namespace Mivora.Common.CommonObject
         public Manodopera Manodopera { get { return this.manodopera; } set { this.manodopera = value; OnPropertyChanged("Manodopera"); } }
         [DataMember()]
         public decimal Sconto { get { return this.sconto; } set { this.sconto = value; OnPropertyChanged("Sconto"); } }
+        [DataMember()]
+        public ModalitaPagamento ModalitaPagamento { get { return this.modalitaPagamento; } set { this.modalitaPagamento = value; OnPropertyChanged("ModalitaPagamento"); } }
+        [DataMember()]
+        public DatiBanca Banca { get { return this.banca; } set { this.banca = value; OnPropertyChanged("Banca"); } }
     }
 }

@@ -99,9 +99,9 @@ namespace Mivora.Common.CommonObject
     [DataContract]
     public enum TipoManodopera
     {
-        Manodopera1 = 1,
-        Manodopera2,
-        Personalizzata                
+        [EnumMember] Manodopera1 = 1,
+        [EnumMember] Manodopera2,
+        [EnumMember] Personalizzata                
     }
 
     public enum TipoMezzoTrasportatore

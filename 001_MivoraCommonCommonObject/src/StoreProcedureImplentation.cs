@@ -15,10 +15,12 @@ namespace Mivora.Common.CommonObject
 
         /// <summary>
         /// Ultimo giorno del mese della prossima revisione: 4 anni dall'immatricolazione,
-        /// poi ogni 2 anni dall'ultima revisione (ogni anno per i veicoli speciali)
+        /// poi ogni 2 anni dall'ultima revisione (ogni anno per i veicoli speciali);
+        /// senza immatricolazione non c'è prossima revisione (DateTime.MaxValue)
         /// </summary>
         public static DateTime CalculateNext(int meseImm, int annoImm, int meseRev, int annoRev, bool isSpeciale)
         {
+            if (annoImm <= 0) return DateTime.MaxValue;
             int anni = isSpeciale ? ANNI_REVISIONE_SPECIALE : ANNI_REVISIONE;
             DateTime next = annoRev > 0 && meseRev > 0
                 ? new DateTime(annoRev, meseRev, 1).AddYears(anni)

@@ -1,15 +1,18 @@
 // Stand-in for the maker's WCF server: the named handlers of customers and vehicles (the others: Handlers.cs).
 //  - customers and vehicles: GetAnagrafiche (pCode 1 customers, 2 suppliers; bNAttivi: active only),
 //    GetAnagraficheClientiFornitoriAttivi (active only), GetAnagraficheFattura (the invoice addresses of the anagrafica),
+//    GetVeicoliClienteFromAnagrafiche (the vehicle-customer rows of those anagrafiche),
 //    CheckTarga / GetVeicoloByTarga (the vehicle with that very plate: its id, else 0 / null), UpdateVeicolo (the id),
 //    UpdateVeicoloClienteCessione (DataDismissione set or cleared), GetDettagliDocumentoWithTestataFromVeicoloCliente
 //    (the rows of the vehicle's documents with the header's id, state and type: P preventivo, F foglio di lavoro, D document);
+//  - GetInfobyTarga (the outside plate registry, which holds no plates here): not found (Status -1, found is "0");
 //  - deletes refused while a row refers to what they delete: DeleteAnagrafica (a vehicle-customer row: -8), DeleteVeicolo
 //    (a vehicle-customer row: -9), DeleteVeicoloCliente (a document or booking: -17), the codes of the client's Utils;
 //  - customers, vehicles and vehicle-customer rows nested in other rows are the stored ones (References, see Store.cs);
 //  - every answer (Completa): each Anagrafica with its main billing record (AnagraficaPrincipale, made from the card's own
 //    billing data: type, name, address and town, fiscal code, VAT number) and its other invoice addresses
-//    (Cliente.AnagraficheFatture); each AnagraficaFattura with the code, name and type of its anagrafica.
+//    (Cliente.AnagraficheFatture); each AnagraficaFattura with the code, name and type of its anagrafica, and its address
+//    (IndirizzoGeografico) even when saved without street nor town, as a stored row has one.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -40,6 +43,9 @@ namespace ObreTo.Server
                     case "GetAnagraficheFattura":
                         answer = All<AnagraficaFattura>().Where(f => f.AnaId == (int)arg(0)).ToArray();
                         return true;
+                    case "GetVeicoliClienteFromAnagrafiche":
+                        answer = All<VeicoloCliente>().Where(x => x.Cliente != null && ((int[])arg(0) ?? new int[0]).Contains(x.Cliente.Id)).ToArray();
+                        return true;
                     case "CheckTarga":
                     case "GetVeicoloByTarga":
                         Veicolo v = All<Veicolo>().FirstOrDefault(x => string.Equals(x.Targa, (string)arg(0), StringComparison.OrdinalIgnoreCase));
@@ -64,6 +70,9 @@ namespace ObreTo.Server
                                 || All<Prenotazione>().Any(p => p.VeicoloCliente != null && p.VeicoloCliente.Id == id);
                         answer = !usato ? store.Execute(call) : call.Name == "DeleteAnagrafica" ? -8 : call.Name == "DeleteVeicolo" ? -9 : -17;
                         return true;
+                    case "GetInfobyTarga":
+                        answer = new CEInfoTarga { Status = "-1" };
+                        return true;
                     case "GetDettagliDocumentoWithTestataFromVeicoloCliente":
                         answer = All<AbstractDocumento>().Where(d => d.Veicolo != null && d.Veicolo.Id == (int)arg(0) && d.Dettagli != null)
                             .Select(d => new { Doc = d, Tipo = d is Preventivo ? "P" : !(d is DocumentoEmesso) ? null : d.Stato < 2 ? "F" : "D" })
@@ -85,7 +94,7 @@ namespace ObreTo.Server
         private static readonly Type[] References = { typeof(Anagrafica), typeof(Veicolo), typeof(VeicoloCliente) };
 
         /// <summary>An entity of an answer completed: an Anagrafica with its main billing record and its other invoice addresses,
-        /// an AnagraficaFattura with the code, name and type of its anagrafica</summary>
+        /// an AnagraficaFattura with its address and the code, name and type of its anagrafica</summary>
         private void Completa(object entity)
         {
             var a = entity as Anagrafica;
@@ -93,14 +102,17 @@ namespace ObreTo.Server
             {
                 a.AnagraficaPrincipale = new AnagraficaFattura
                 {
-                    AnaId = a.Id, IdTipo = a.IdTipo, RagioneSociale = a.RagioneSociale, CodiceFiscale = a.CodiceFiscale, PartitaIva = a.PartitaIva,
+                    AnaId = a.Id, IdTipo = a.IdTipo, RagioneSociale = a.RagioneSociale, Cognome = a.Cognome, Nome = a.Nome,
+                    CodiceFiscale = a.CodiceFiscale, PartitaIva = a.PartitaIva,
                     Indirizzo = new IndirizzoGeografico { Indirizzo = a.Indirizzo, Comune = ComuneDi(a) }
                 };
                 if (a.Cliente == null) a.Cliente = new Cliente();
                 if (a.Id > 0) a.Cliente.AnagraficheFatture = All<AnagraficaFattura>().Where(f => f.AnaId == a.Id).ToList();
             }
             var fattura = entity as AnagraficaFattura;
-            Anagrafica di = fattura == null || fattura.AnaId <= 0 ? null : All<Anagrafica>().FirstOrDefault(x => x.Id == fattura.AnaId);
+            if (fattura == null) return;
+            if (fattura.Indirizzo == null) fattura.Indirizzo = new IndirizzoGeografico();
+            Anagrafica di = All<Anagrafica>().FirstOrDefault(x => x.Id == fattura.AnaId && x.Id > 0);
             if (di == null) return;
             fattura.CodiceAna = di.Codice;
             fattura.RagioneSocialeAna = di.RagioneSociale;

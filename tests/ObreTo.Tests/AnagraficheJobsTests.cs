@@ -33,11 +33,18 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UCAnagrafica_CreaModificaEliminaConGliIndirizziDiFatturazione()
+        public void UCAnagrafica_CreaModificaEliminaConCondizioniVeicoliEIndirizziDiFatturazione()
         {
-            Anagrafica a = Anagrafica("Carrozzeria Ardesia"), b = Anagrafica("Ricambi Ardesia", false);
+            Anagrafica b = Anagrafica("Ricambi Ardesia", false);
             using (var model = new AnagraficaModel())
             {
+                // UCAnagraficaViewModel.SaveOperation: what the card's fields and combos set
+                Anagrafica a = model.InsertAnagrafica(new Anagrafica { RagioneSociale = "Ardesia Mario", Cognome = "Ardesia", Nome = "Mario", IdTipo = 2,
+                    Comune = "Lecco", Cap = "23900", Provincia = "LC", IsCliente = true, IsAttivo = true, Cliente = new Cliente
+                    {
+                        ModalitaPagamento = new ModalitaPagamento { IdRec = 7, PagDesc = "Bonifico" }, Banca = new DatiBanca { IdBanca = 3, BancaDesc = "Banca Ardesia" },
+                        Manodopera = new Manodopera { Code = TipoManodopera.Manodopera2 }
+                    } });
                 Func<int, Anagrafica> leggi = id => Wait.For<Anagrafica>(done =>
                 {
                     AnagraficaModel.AnagraficaEventHandler h = null;
@@ -46,13 +53,32 @@ namespace ObreTo.Tests
                 });
                 a.Email = "ardesia@example.com";
                 Assert.True(model.UpdateAnagrafica(a) >= 0);
-                Assert.Equal("ardesia@example.com", leggi(a.Id).Email);
+                Anagrafica letta = leggi(a.Id);
+                Assert.Equal("ardesia@example.com Ardesia Mario 2 23900 Lecco (LC) Bonifico Banca Ardesia Manodopera2", string.Join(" ", letta.Email, letta.Cognome, letta.Nome,
+                    letta.IdTipo, letta.IndirizzoPostale.Trim('|'), letta.Cliente.ModalitaPagamento.PagDesc, letta.Cliente.Banca.BancaDesc, letta.Cliente.Manodopera.Code));
 
+                // the vehicles grid: the customer's vehicles only
+                Associa(Veicolo("AR100AA"), a);
+                Associa(Veicolo("AR200AA"), Anagrafica("Altro Ardesia"));
+                Assert.Equal(new[] { "AR100AA" }, Wait.For<List<VeicoloCliente>>(done =>
+                {
+                    model.OnGetVeicoliClienteAttiviFromAnagCompleted += (s, e) => done(e.List);
+                    model.GetVeicoliClienteAttiviFromAnagAsync(new List<int> { a.Id });
+                }).Select(v => v.Targa));
+
+                // UCAnagraficaIndirizziFatture: saved without street, read back with its address object and its customer
                 AnagraficaFattura sede = model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Sede" }, a.Id);
                 model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Filiale" }, a.Id);
                 model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Altra" }, b.Id);
                 sede.PartitaIva = "01234567897";
                 Assert.True(model.UpdateAnagraficaFattura(sede) >= 0);
+                AnagraficaFattura riletta = Wait.For<AnagraficaFattura>(done =>
+                {
+                    model.OnGetAnagraficaFatturaCompleted += (s, e) => done(e.Data);
+                    model.GetAnagraficaFatturaAsync(sede.Id);
+                });
+                Assert.NotNull(riletta.Indirizzo);
+                Assert.Equal("Ardesia Mario 2", riletta.RagioneSocialeAna + " " + riletta.IdTipologiaAnaPrincipale);
                 var indirizzi = Wait.For<List<AnagraficaFattura>>(done =>
                 {
                     model.OnGetElencoAnagraficheFattureCompleted += (s, e) => done(e.Elenco);
@@ -197,6 +223,11 @@ namespace ObreTo.Tests
             {
                 Assert.Equal(new[] { v.Id, 0 }, new[] { model.CheckTarga("CO222YY"), model.CheckTarga("CO222") });
                 Assert.True(Wait.For<bool>(done => { model.OnGetVeicoloNotFound += (s, e) => done(true); model.GetVeicoloByTargaAsync("CO222"); }));
+                // "Cerca targa": a plate unknown here is asked to the plate registry, which answers not found (found is "0")
+                using (var ce = new CEModel())
+                    Assert.NotEqual("0", Wait.For<CEInfoTarga>(done => { ce.OnGetInfobyTargaCompleted += (s, e) => done(e.Info); ce.GetInfobyTarga("CO222"); }).Status);
+                // CheckRevisione: without a registration date there is no next revision, so none expired
+                Assert.True(StoreProcedureImplentation.CalculateNext(0, 0, 0, 0, false) > DateTime.Today);
                 altro.NumeroTelaio = "ZFA000111";
                 Assert.Equal(altro.Id, model.UpdateRecord(altro));
                 Assert.Equal("ZFA000111", Wait.For<Veicolo>(done => { model.OnGetVeicoloCompleted += (s, e) => done(e.Vc); model.GetVeicolo(altro.Id); }).NumeroTelaio);

@@ -762,7 +762,7 @@ namespace ObreTo.ViewModel
         protected override void LoadDataFromInput()
         {
 
-            if ((State.Equals(ViewModelState.Selected) && InputArguments.ContainsKey(REF_FATT_ID)) || State.Equals(ViewModelState.New))
+            if ((State.Equals(ViewModelState.Selected) || State.Equals(ViewModelState.New)) && InputArguments.ContainsKey(REF_FATT_ID))
             {
                 var idFatt = (int)InputArguments[REF_FATT_ID];
                 var idAnag = (int)InputArguments[REF_ANA_ID];

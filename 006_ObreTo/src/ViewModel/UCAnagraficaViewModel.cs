@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using Mivora.Common.CommonObject;
@@ -13,8 +14,8 @@ using ObreTo.View;
 namespace ObreTo.ViewModel
 {
     /// <summary>
-    /// Scheda di un'anagrafica (cliente e/o fornitore) con il controllo delle anagrafiche gia' presenti
-    /// con la stessa ragione sociale, partita iva o codice fiscale
+    /// Scheda di un'anagrafica (cliente e/o fornitore) con il controllo delle anagrafiche già presenti
+    /// con la stessa ragione sociale, partita iva o codice fiscale, le condizioni del cliente e i suoi veicoli
     /// </summary>
     public class UCAnagraficaViewModel : UserControlAbstractViewModel
     {
@@ -28,7 +29,20 @@ namespace ObreTo.ViewModel
 
         #region Fields
         private AnagraficaModel _anagraficaModel;
-        private Anagrafica anagrafica = new Anagrafica { IsAttivo = true, IsCliente = true };
+        private TipiAnagrModel _tipiAnagrModel;
+        private ComuniModel _comuniModel;
+        private PagamentiModel _pagamentiModel;
+        private BancheModel _bancheModel;
+        private ManodoperaModel _manodoperaModel;
+        private VeicoloClienteModel _veicoloClienteModel;
+        private Anagrafica anagrafica = new Anagrafica { IsAttivo = true, IsCliente = true, Cliente = new Cliente() };
+        private List<TipologiaAnagraf> tipologie;
+        private List<Comune> comuni;
+        private List<ModalitaPagamento> pagamenti;
+        private List<DatiBanca> banche;
+        private List<Manodopera> manodopere;
+        private List<VeicoloCliente> veicoli;
+        private VeicoloCliente veicoloSel;
         private List<Anagrafica> anagraficheAttive;
         private List<Anagrafica> pbListaClientiGrid;
         private bool existAnagWithPartitaIva;
@@ -44,10 +58,20 @@ namespace ObreTo.ViewModel
             DeleteCommand = new DelegateCommand(o => DeleteOperation(), o => CanDelete);
             NuovoIndirizzoFatturaCommand = new DelegateCommand(o => OpenIndirizzoFattura(0, ViewModelState.New), o => anagrafica.Id > 0);
             ModificaIndirizzoFatturaCommand = new DelegateCommand(o => OpenIndirizzoFattura(pbIndirizzoFatturaSel.Id, ViewModelState.Selected), o => pbIndirizzoFatturaSel != null);
+            OpenUCTabPagamentiCommand = new DelegateCommand(o => OpenUCTabPagamenti(), o => !IsBusy);
+            OpenUCTabBancheCommand = new DelegateCommand(o => OpenUCTabBanche(), o => !IsBusy);
+            DismettiVeicoloCommand = new DelegateCommand(o => CessioneVeicolo(true), o => CanCessione && veicoloSel.DataDismissione == null);
+            RiacquisitoVeicoloCommand = new DelegateCommand(o => CessioneVeicolo(false), o => CanCessione && veicoloSel.DataDismissione != null);
+            DeleteVeicoloClienteCommand = new DelegateCommand(o => DeleteVeicoloCliente(), o => CanCessione);
         }
 
         public DelegateCommand NuovoIndirizzoFatturaCommand { get; set; }
         public DelegateCommand ModificaIndirizzoFatturaCommand { get; set; }
+        public DelegateCommand OpenUCTabPagamentiCommand { get; set; }
+        public DelegateCommand OpenUCTabBancheCommand { get; set; }
+        public DelegateCommand DismettiVeicoloCommand { get; set; }
+        public DelegateCommand RiacquisitoVeicoloCommand { get; set; }
+        public DelegateCommand DeleteVeicoloClienteCommand { get; set; }
 
         #region Base Implementation
         public override void InitModels()
@@ -55,7 +79,25 @@ namespace ObreTo.ViewModel
             _anagraficaModel = new AnagraficaModel();
             _anagraficaModel.OnGetAnagraficaCompleted += _anagraficaModel_OnGetAnagraficaCompleted;
             _anagraficaModel.OnGetElencoAnagraficheFattureCompleted += _anagraficaModel_OnGetElencoAnagraficheFattureCompleted;
+            _anagraficaModel.OnGetVeicoliClienteAttiviFromAnagCompleted += _anagraficaModel_OnGetVeicoliClienteAttiviFromAnagCompleted;
+            _tipiAnagrModel = new TipiAnagrModel();
+            _tipiAnagrModel.OnGetElencoCompleted += _tipiAnagrModel_OnGetElencoCompleted;
+            _comuniModel = new ComuniModel();
+            _comuniModel.OnGetElencoCompleted += _comuniModel_OnGetElencoCompleted;
+            _pagamentiModel = new PagamentiModel();
+            _pagamentiModel.OnGetElencoCompleted += _pagamentiModel_OnGetElencoCompleted;
+            _bancheModel = new BancheModel();
+            _bancheModel.OnGetElencoCompleted += _bancheModel_OnGetElencoCompleted;
+            _manodoperaModel = new ManodoperaModel();
+            _manodoperaModel.OnGetElencoCompleted += _manodoperaModel_OnGetElencoCompleted;
+            _veicoloClienteModel = new VeicoloClienteModel();
             AddBaseModel(_anagraficaModel);
+            AddBaseModel(_tipiAnagrModel);
+            AddBaseModel(_comuniModel);
+            AddBaseModel(_pagamentiModel);
+            AddBaseModel(_bancheModel);
+            AddBaseModel(_manodoperaModel);
+            AddBaseModel(_veicoloClienteModel);
             base.InitModels();
         }
 
@@ -63,6 +105,12 @@ namespace ObreTo.ViewModel
         {
             _anagraficaModel.OnGetAnagraficaCompleted -= _anagraficaModel_OnGetAnagraficaCompleted;
             _anagraficaModel.OnGetElencoAnagraficheFattureCompleted -= _anagraficaModel_OnGetElencoAnagraficheFattureCompleted;
+            _anagraficaModel.OnGetVeicoliClienteAttiviFromAnagCompleted -= _anagraficaModel_OnGetVeicoliClienteAttiviFromAnagCompleted;
+            _tipiAnagrModel.OnGetElencoCompleted -= _tipiAnagrModel_OnGetElencoCompleted;
+            _comuniModel.OnGetElencoCompleted -= _comuniModel_OnGetElencoCompleted;
+            _pagamentiModel.OnGetElencoCompleted -= _pagamentiModel_OnGetElencoCompleted;
+            _bancheModel.OnGetElencoCompleted -= _bancheModel_OnGetElencoCompleted;
+            _manodoperaModel.OnGetElencoCompleted -= _manodoperaModel_OnGetElencoCompleted;
             base.DestroyModels();
         }
 
@@ -71,6 +119,19 @@ namespace ObreTo.ViewModel
             if (InputArguments.ContainsKey(UCAnagraficaIndirizziFattureViewModel.REF_FATT_SELECTED))
             {
                 _anagraficaModel.GetAnagraficheFatturaAsync(anagrafica.Id);
+                return;
+            }
+            if (InputArguments.ContainsKey(UCTabPagamentiViewModel.REF_MODALITA_SELECTED))
+            {
+                // dalla tabella dei pagamenti: il suo elenco e la modalità scelta per il cliente
+                bdPagamentiList = ((IEnumerable<ModalitaPagamento>)InputArguments[UCTabPagamentiViewModel.REF_MODALITA_LIST]).ToList();
+                bdPagamentoSel = (ModalitaPagamento)InputArguments[UCTabPagamentiViewModel.REF_MODALITA_SELECTED];
+                return;
+            }
+            if (InputArguments.ContainsKey(UCTabBancheViewModel.REF_BANCA_SELECTED))
+            {
+                bdBancheList = ((IEnumerable<DatiBanca>)InputArguments[UCTabBancheViewModel.REF_BANCHE_LIST]).ToList();
+                bdBancaSel = (DatiBanca)InputArguments[UCTabBancheViewModel.REF_BANCA_SELECTED];
                 return;
             }
             if (InputArguments.ContainsKey(REF_ANAGRAFICA_TYPE) && (UCAnagraficheModalitaExclusive)InputArguments[REF_ANAGRAFICA_TYPE] == UCAnagraficheModalitaExclusive.tabFornitori)
@@ -82,20 +143,32 @@ namespace ObreTo.ViewModel
             Init();
         }
 
+        /// <summary>
+        /// Carica le tabelle delle combo (tipologie, comuni, pagamenti, banche, manodopere) e l'anagrafica in scheda
+        /// </summary>
         public override void Init()
         {
             anagraficheAttive = null;
+            IsBusy = true;
+            semaforo = anagrafica.Id > 0 ? 6 : 5;
+            _tipiAnagrModel.GetElencoAsync(string.Empty);
+            _comuniModel.GetElencoAsync("", "", "");
+            _pagamentiModel.GetElencoAsync(null);
+            _bancheModel.GetElencoAsync("", "", "", "", "");
+            _manodoperaModel.GetElencoAsync();
             if (anagrafica.Id > 0)
-            {
-                IsBusy = true;
                 _anagraficaModel.GetAnagraficaAsync(anagrafica.Id);
-            }
-            else
-            {
-                if (ResetComuneText != null) ResetComuneText(null);
-                IsChanged = false;
-                RefreshBinding("bd");
-            }
+            else if (ResetComuneText != null)
+                ResetComuneText(null);
+        }
+
+        protected override void CheckInitCompleted()
+        {
+            if (Interlocked.Decrement(ref semaforo) != 0) return;
+            RefreshBinding("bd");
+            SetLabelNavBar();
+            IsChanged = false;
+            IsBusy = false;
         }
 
         private void _anagraficaModel_OnGetAnagraficaCompleted(object sender, AnagraficaEventArgs ae)
@@ -103,18 +176,47 @@ namespace ObreTo.ViewModel
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 if (ae.Data != null) anagrafica = ae.Data;
+                if (anagrafica.Cliente == null) anagrafica.Cliente = new Cliente();
                 _anagraficaModel.GetAnagraficheFatturaAsync(anagrafica.Id);
+                _anagraficaModel.GetVeicoliClienteAttiviFromAnagAsync(new List<int> { anagrafica.Id });
                 State = ViewModelState.Selected;
-                RefreshBinding("bd");
-                SetLabelNavBar();
-                IsChanged = false;
-                IsBusy = false;
+                CheckInitCompleted();
             }), DispatcherPriority.Send);
         }
 
         private void _anagraficaModel_OnGetElencoAnagraficheFattureCompleted(object sender, AnagraficheFattureEventArgs ae)
         {
             Dispatcher.BeginInvoke(new Action(() => PbIndirizziFatture = ae.Elenco), DispatcherPriority.Send);
+        }
+
+        private void _anagraficaModel_OnGetVeicoliClienteAttiviFromAnagCompleted(object sender, VeicoliClientiEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => bdVeicoliList = ae.List), DispatcherPriority.Send);
+        }
+
+        private void _tipiAnagrModel_OnGetElencoCompleted(object sender, TipiAnagrEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => { tipologie = ae.Elenco; CheckInitCompleted(); }), DispatcherPriority.Send);
+        }
+
+        private void _comuniModel_OnGetElencoCompleted(object sender, ComuneEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => { comuni = ae.Elenco; CheckInitCompleted(); }), DispatcherPriority.Send);
+        }
+
+        private void _pagamentiModel_OnGetElencoCompleted(object sender, ModalitaPagamentoEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => { pagamenti = ae.Elenco; CheckInitCompleted(); }), DispatcherPriority.Send);
+        }
+
+        private void _bancheModel_OnGetElencoCompleted(object sender, DatiBancaEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => { banche = ae.Elenco; CheckInitCompleted(); }), DispatcherPriority.Send);
+        }
+
+        private void _manodoperaModel_OnGetElencoCompleted(object sender, ManodoperaEventArgs ae)
+        {
+            Dispatcher.BeginInvoke(new Action(() => { manodopere = ae.Elenco; CheckInitCompleted(); }), DispatcherPriority.Send);
         }
 
         public override string GetLabel()
@@ -136,6 +238,11 @@ namespace ObreTo.ViewModel
         {
             RaiseCanExecuteForCommand(NuovoIndirizzoFatturaCommand);
             RaiseCanExecuteForCommand(ModificaIndirizzoFatturaCommand);
+            RaiseCanExecuteForCommand(OpenUCTabPagamentiCommand);
+            RaiseCanExecuteForCommand(OpenUCTabBancheCommand);
+            RaiseCanExecuteForCommand(DismettiVeicoloCommand);
+            RaiseCanExecuteForCommand(RiacquisitoVeicoloCommand);
+            RaiseCanExecuteForCommand(DeleteVeicoloClienteCommand);
         }
 
         protected override void RefreshViewModelCommandsUnConditioned()
@@ -148,6 +255,120 @@ namespace ObreTo.ViewModel
         {
             get { return anagrafica.RagioneSociale; }
             set { anagrafica.RagioneSociale = value; Modificato("bdRagSoc"); }
+        }
+
+        public string bdCognome
+        {
+            get { return anagrafica.Cognome; }
+            set { anagrafica.Cognome = value; Modificato("bdCognome"); ComponiRagioneSociale(); }
+        }
+
+        public string bdNome
+        {
+            get { return anagrafica.Nome; }
+            set { anagrafica.Nome = value; Modificato("bdNome"); ComponiRagioneSociale(); }
+        }
+
+        /// <summary>
+        /// Per le tipologie con nome e cognome la ragione sociale è "cognome nome"
+        /// </summary>
+        private void ComponiRagioneSociale()
+        {
+            TipologiaAnagraf tipologia = bdTipologiaSel;
+            if (tipologia != null && tipologia.UseNomeCognome)
+                bdRagSoc = ((anagrafica.Cognome ?? string.Empty) + " " + (anagrafica.Nome ?? string.Empty)).Trim();
+        }
+
+        public List<TipologiaAnagraf> bdTipologiaList
+        {
+            get { return tipologie; }
+        }
+
+        public TipologiaAnagraf bdTipologiaSel
+        {
+            get { return tipologie == null ? null : tipologie.FirstOrDefault(t => t.IdTipoAn == anagrafica.IdTipo); }
+            set { anagrafica.IdTipo = value != null ? value.IdTipoAn : 0; Modificato("bdTipologiaSel"); ComponiRagioneSociale(); }
+        }
+
+        public List<Comune> bdComuniList
+        {
+            get { return comuni; }
+        }
+
+        /// <summary>
+        /// Il comune dell'anagrafica (nome e CAP) tra quelli della tabella; sceglierlo ne imposta comune, CAP e provincia
+        /// </summary>
+        public Comune bdComuneSel
+        {
+            get
+            {
+                return comuni == null || string.IsNullOrWhiteSpace(anagrafica.Comune) ? null
+                    : comuni.FirstOrDefault(c => anagrafica.Comune.Equals(c.ComuneCitta, StringComparison.OrdinalIgnoreCase)
+                        && (string.IsNullOrEmpty(anagrafica.Cap) || anagrafica.Cap == c.CodicePostale));
+            }
+            set
+            {
+                anagrafica.Comune = value != null ? value.ComuneCitta : null;
+                anagrafica.Cap = value != null ? value.CodicePostale : null;
+                anagrafica.Provincia = value == null ? null : value.ComuneEstero ? value.ComuneEsteroSiglaProvincia
+                    : value.ComuneProv != null ? value.ComuneProv.Sigla : null;
+                Modificato("bdComuneSel");
+            }
+        }
+
+        public List<ModalitaPagamento> bdPagamentiList
+        {
+            get { return pagamenti; }
+            set { pagamenti = value; OnPropertyChanged("bdPagamentiList"); }
+        }
+
+        public ModalitaPagamento bdPagamentoSel
+        {
+            get { return pagamenti == null || anagrafica.Cliente.ModalitaPagamento == null ? null : pagamenti.FirstOrDefault(p => p.IdRec == anagrafica.Cliente.ModalitaPagamento.IdRec); }
+            set { anagrafica.Cliente.ModalitaPagamento = value; Modificato("bdPagamentoSel"); }
+        }
+
+        public List<DatiBanca> bdBancheList
+        {
+            get { return banche; }
+            set { banche = value; OnPropertyChanged("bdBancheList"); }
+        }
+
+        public DatiBanca bdBancaSel
+        {
+            get { return banche == null || anagrafica.Cliente.Banca == null ? null : banche.FirstOrDefault(b => b.IdBanca == anagrafica.Cliente.Banca.IdBanca); }
+            set { anagrafica.Cliente.Banca = value; Modificato("bdBancaSel"); }
+        }
+
+        public List<Manodopera> bdManodopereList
+        {
+            get { return manodopere; }
+        }
+
+        public Manodopera bdManodoperaSel
+        {
+            get { return manodopere == null || anagrafica.Cliente.Manodopera == null ? null : manodopere.FirstOrDefault(m => m.Code == anagrafica.Cliente.Manodopera.Code); }
+            set { anagrafica.Cliente.Manodopera = value; Modificato("bdManodoperaSel"); }
+        }
+
+        /// <summary>
+        /// Veicoli del cliente (anche dismessi)
+        /// </summary>
+        public List<VeicoloCliente> bdVeicoliList
+        {
+            get { return veicoli; }
+            set { veicoli = value; OnPropertyChanged("bdVeicoliList"); }
+        }
+
+        public VeicoloCliente bdVeicoloSel
+        {
+            get { return veicoloSel; }
+            set { veicoloSel = value; OnPropertyChanged("bdVeicoloSel"); RefreshDelegateCommand(); }
+        }
+
+        private bool CanCessione
+        {
+            get { return UserCanUpdate && !IsBusy && veicoloSel != null; }
         }
 
         public string bdPartitaIva
@@ -199,7 +420,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Anagrafiche gia' presenti simili a quella in scheda
+        /// Anagrafiche già presenti simili a quella in scheda
         /// </summary>
         public List<Anagrafica> PbListaClientiGrid
         {
@@ -324,7 +545,50 @@ namespace ObreTo.ViewModel
             }
             IsChanged = false;
             SetLabelNavBar();
-            CloseUserControl(new Dictionary<string, object> { { REF_ID, anagrafica.Id } });
+            // l'anagrafica salvata, come la restituisce la ricerca (UCVeicoli, UCDocumentoTrasporto la leggono così)
+            CloseUserControl(new Dictionary<string, object> { { UCAnagraficheViewModel.REF_ID, anagrafica } });
+        }
+
+        private void OpenUCTabPagamenti()
+        {
+            InstanceIUserControlByClassNameWithParam(typeof(UCTabPagamenti).FullName, new Dictionary<string, object> { { UCTabPagamentiViewModel.REF_IS_CLIENTE, true } },
+                ViewModelState.Wait, ViewModelState.Filtered);
+        }
+
+        private void OpenUCTabBanche()
+        {
+            var parametri = new Dictionary<string, object> { { UCTabBancheViewModel.REF_IS_CLIENTE, true } };
+            if (anagrafica.Cliente.Banca != null) parametri.Add(UCTabBancheViewModel.REF_ID_BANCA_SELECTED, anagrafica.Cliente.Banca.IdBanca);
+            InstanceIUserControlByClassNameWithParam(typeof(UCTabBanche).FullName, parametri, ViewModelState.Wait, ViewModelState.Filtered);
+        }
+
+        /// <summary>
+        /// Dismette (ceduto) o riacquisisce il veicolo selezionato, come UCVeicoli
+        /// </summary>
+        private void CessioneVeicolo(bool ceduto)
+        {
+            DialogService.Show(LocRM.GetString("Cessione"), LocRM.GetString(ceduto ? "ERR_UC_CONFIRM_CESSIONE" : "ERR_UC_CONFIRM_ABILITAZIONE"),
+                MessageBoxButton.YesNo, MessageBoxImage.Question, result =>
+                {
+                    if (!result.Equals(MessageBoxResult.Yes)) return;
+                    if (!_veicoloClienteModel.UpdateVeicoloClienteCessione(veicoloSel.Id, DateTime.Now, ceduto))
+                        ShowMessage(LocRM.GetString("ERR_CESSIONE"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                    else
+                        _anagraficaModel.GetVeicoliClienteAttiviFromAnagAsync(new List<int> { anagrafica.Id });
+                });
+        }
+
+        private void DeleteVeicoloCliente()
+        {
+            DialogService.Show(LocRM.GetString("Elimina"), LocRM.GetString("ERR_UC_CONFIRM_DELETE"), MessageBoxButton.YesNo, MessageBoxImage.Question, result =>
+            {
+                if (!result.Equals(MessageBoxResult.Yes)) return;
+                int res = _veicoloClienteModel.DeleteRecord(veicoloSel.Id);
+                if (res < 0)
+                    ShowMessage(LocRM.GetString(Utils.GetErrorMessage(res)).Replace("|", Environment.NewLine), MessageBoxButton.OK, MessageBoxImage.Hand);
+                else
+                    _anagraficaModel.GetVeicoliClienteAttiviFromAnagAsync(new List<int> { anagrafica.Id });
+            });
         }
 
         private void OpenIndirizzoFattura(int idFattura, ViewModelState stato)

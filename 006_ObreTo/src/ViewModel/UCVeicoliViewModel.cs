@@ -622,9 +622,9 @@ namespace ObreTo.ViewModel
 
         private void _veicoloModel_OnGetVeicoliClienteCompleted(object sender, VeicoliClienteEventArgs ae)
         {
+            this.Associazioni = new ObservableCollection<VeicoloCliente>(ae.List);
             if (ae.List.Count > 0)
             {
-                this.Associazioni = new ObservableCollection<VeicoloCliente>(ae.List);
                 LoadAssistenzaStradale();
             }
 
