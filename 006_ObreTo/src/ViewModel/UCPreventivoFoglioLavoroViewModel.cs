@@ -42,6 +42,7 @@ namespace ObreTo.ViewModel
         private ManodoperaModel _manodoperaModel;
         private ArubaModel _smsModel;
         private AutoDataModel _autoDataModel;
+        private VeicoloModel _veicoloModel;
         private AuthTagliando tagliando;
         private Articolo[] articoliTagliando;
         private VeicoloClienteComponentEasyViewModel veicoloClienteViewModel;
@@ -59,6 +60,7 @@ namespace ObreTo.ViewModel
         public DelegateCommand VividCommand { get; set; }
         public DelegateCommand OrdineRicambistaCommand { get; set; }
         public DelegateCommand CercaVeicoloClienteCommand { get; set; }
+        public DelegateCommand RicambiCommand { get; set; }
         #endregion
 
         #region Constructor
@@ -72,6 +74,7 @@ namespace ObreTo.ViewModel
             VividCommand = new DelegateCommand(o => OpenUcVividOperation(), o => CanAddNewDettaglioLibero && IsVeicoloScelto);
             OrdineRicambistaCommand = new DelegateCommand(o => OpenUcOrdineRicambistaOperation(), o => !IsBusy && PartiDiDocumentoInComune is DocumentoEmesso);
             CercaVeicoloClienteCommand = new DelegateCommand(o => CercaVeicoloClienteOperation(), o => !IsBusy && VeicoloClienteViewModel != null && VeicoloClienteViewModel.cbdVeicoliClientiList != null);
+            RicambiCommand = new DelegateCommand(o => OpenUcRicambiOperation(), o => CanAddNewDettaglioLibero && IsVeicoloScelto);
         }
         #endregion
 
@@ -107,11 +110,13 @@ namespace ObreTo.ViewModel
             _autoDataModel.OnEndGetTokenTagliandoCompleted += _autoDataModel_OnEndGetTokenTagliandoCompleted;
             _autoDataModel.OnEndGetArticlesCompleted += _autoDataModel_OnEndGetArticlesCompleted;
             _autoDataModel.OnEndGetOperationsCompleted += _autoDataModel_OnEndGetOperationsCompleted;
+            _veicoloModel = new VeicoloModel();
 
             AddBaseModel(_ivaModel);
             AddBaseModel(_manodoperaModel);
             AddBaseModel(_smsModel);
             AddBaseModel(_autoDataModel);
+            AddBaseModel(_veicoloModel);
             base.InitModels();
         }
 
@@ -225,8 +230,11 @@ namespace ObreTo.ViewModel
             }
             else if (InputArguments.ContainsKey(UCRicambiInMagazzinoViewModel.REF_ARTICOLI_SELECTED))
             {
-                foreach (Articolo art in (List<Articolo>)InputArguments[UCRicambiInMagazzinoViewModel.REF_ARTICOLI_SELECTED])
-                    AddNewDettaglio2List(new DettaglioDocumentoDataGrid { DescArt = art.Descrizione, ArticoloAssociato = art, PrezArt = Utils.Double2DecimalConverter(art.Prezzo, 2), QtaArt = 1, ScontoArt = GetScontoCliente(), TipoRiga = (byte)TipoRigaDocEnum.Articolo, IvaList = IvaList, ClsIvaArt = defaultIvaValue });
+                AggiungiArticoli((List<Articolo>)InputArguments[UCRicambiInMagazzinoViewModel.REF_ARTICOLI_SELECTED]);
+            }
+            else if (InputArguments.ContainsKey(UCRicambiViewModel.REF_ARTICOLI_SELECTED) || InputArguments.ContainsKey(UCRicambiViewModel.REF_VERSIONE_SELECTED))
+            {
+                RicambiScelti();
             }
             else if (InputArguments.ContainsKey(UCAutodataViewModel.REF_DETTAGLI_SELECTED))
             {
@@ -415,6 +423,7 @@ namespace ObreTo.ViewModel
             RaiseCanExecuteForCommand(ClosePreventivoCommand);
             RaiseCanExecuteForCommand(TagliandoCommand);
             RaiseCanExecuteForCommand(VividCommand);
+            RaiseCanExecuteForCommand(RicambiCommand);
             RaiseCanExecuteForCommand(OrdineRicambistaCommand);
             RaiseCanExecuteForCommand(CercaVeicoloClienteCommand);
         }
@@ -491,6 +500,46 @@ namespace ObreTo.ViewModel
                     { UCAutodataViewModel.REF_ISTRUCK, IsTruckProfile }
                 }, ViewModelState.Wait, ViewModelState.New);
             }), DispatcherPriority.Send);
+        }
+
+        /// <summary>
+        /// Catalogo ricambi per la versione, la targa e il catalogo del veicolo scelto: una versione non codificata si codifica
+        /// (UCCodificaVeicoli) e torna come versioneSelezionata, gli articoli scelti tornano come artSelezionati
+        /// </summary>
+        private void OpenUcRicambiOperation()
+        {
+            Veicolo veicolo = VeicoloClienteViewModel.cbdVeicoloClienteSel.Veicolo;
+            InstanceIUserControlByClassNameWithParam(typeof(UCRicambi).FullName, new Dictionary<string, object>
+            {
+                { UCRicambiViewModel.REF_VERSIONE_SELECTED, veicolo != null ? veicolo.Versione : null },
+                { UCRicambiViewModel.REF_TARGA, veicolo != null ? veicolo.Targa : null },
+                { UCRicambiViewModel.REF_PROFILE_SELECTED, CatalogSelected }
+            }, ViewModelState.Wait, ViewModelState.Filtered);
+        }
+
+        /// <summary>
+        /// Ritorno dal catalogo ricambi: la versione codificata diventa quella del veicolo, gli articoli righe del documento
+        /// </summary>
+        private void RicambiScelti()
+        {
+            Veicolo veicolo = IsVeicoloScelto ? VeicoloClienteViewModel.cbdVeicoloClienteSel.Veicolo : null;
+            var versione = InputArguments.ContainsKey(UCRicambiViewModel.REF_VERSIONE_SELECTED) ? InputArguments[UCRicambiViewModel.REF_VERSIONE_SELECTED] as Versione : null;
+            if (veicolo != null && veicolo.Id > 0 && versione != null)
+            {
+                veicolo.Versione = versione;
+                _veicoloModel.UpdateRecord(veicolo);
+            }
+            if (InputArguments.ContainsKey(UCRicambiViewModel.REF_ARTICOLI_SELECTED))
+                AggiungiArticoli((List<Articolo>)InputArguments[UCRicambiViewModel.REF_ARTICOLI_SELECTED]);
+        }
+
+        /// <summary>
+        /// Gli articoli scelti (in magazzino o dal catalogo) come righe del documento
+        /// </summary>
+        private void AggiungiArticoli(List<Articolo> articoli)
+        {
+            foreach (Articolo art in articoli)
+                AddNewDettaglio2List(new DettaglioDocumentoDataGrid { DescArt = art.Descrizione, ArticoloAssociato = art, PrezArt = Utils.Double2DecimalConverter(art.Prezzo, 2), QtaArt = 1, ScontoArt = GetScontoCliente(), TipoRiga = (byte)TipoRigaDocEnum.Articolo, IvaList = IvaList, ClsIvaArt = defaultIvaValue });
         }
 
         /// <summary>
