@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 
@@ -25,32 +26,123 @@ namespace ObreTo.Model
 
         public void GetMarche()
         {
-            StartAsync(() =>
+            try
             {
-                Marca[] elenco = CatalogProxy.GetListaMarche();
-                if (OnGetMarcheCompleted != null)
-                    OnGetMarcheCompleted(this, new MarcheEventArgs(elenco != null ? elenco.ToList() : new List<Marca>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = CatalogProxy;
+                            OnEndGetMarche(channel.GetListaMarche());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetModelli(int idMarca)
         {
-            StartAsync(() =>
+            try
             {
-                Modello[] elenco = CatalogProxy.GetModelliDaMarca(idMarca);
-                if (OnGetModelliCompleted != null)
-                    OnGetModelliCompleted(this, new ModelliEventArgs(elenco != null ? elenco.ToList() : new List<Modello>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = CatalogProxy;
+                            OnEndGetModelli(channel.GetModelliDaMarca(idMarca));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetVersioni(int idMarca, int idModello)
         {
-            StartAsync(() =>
+            try
             {
-                Versione[] elenco = CatalogProxy.GetVersioniDaModelloMarca(idMarca, idModello);
-                if (OnGetVersioniCompleted != null)
-                    OnGetVersioniCompleted(this, new VersioniEventArgs(elenco != null ? elenco.ToList() : new List<Versione>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = CatalogProxy;
+                            OnEndGetVersioni(channel.GetVersioniDaModelloMarca(idMarca, idModello));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
+
+        #region callBack
+
+        private void OnEndGetMarche(Marca[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetMarcheCompleted != null)
+                    OnGetMarcheCompleted(this, new MarcheEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<Marca>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetModelli(Modello[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetModelliCompleted != null)
+                    OnGetModelliCompleted(this, new ModelliEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<Modello>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetVersioni(Versione[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetVersioniCompleted != null)
+                    OnGetVersioniCompleted(this, new VersioniEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<Versione>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        #endregion callBack
     }
 }
