@@ -93,37 +93,44 @@ namespace ObreTo.Server
         /// <summary>The types whose instances nested in a row are the stored ones (see Store.cs)</summary>
         private static readonly Type[] References = { typeof(Anagrafica), typeof(Veicolo), typeof(VeicoloCliente) };
 
-        /// <summary>An entity of an answer completed: an Anagrafica with its main billing record and its other invoice addresses,
-        /// an AnagraficaFattura with its address and the code, name and type of its anagrafica</summary>
-        private void Completa(object entity)
+        /// <summary>Completes the entities of an answer: an Anagrafica with its main billing record and its other invoice
+        /// addresses, an AnagraficaFattura with its address and the code, name and type of its anagrafica (the stored
+        /// addresses, anagrafiche and towns read once an answer)</summary>
+        private Action<object> Completa()
         {
-            var a = entity as Anagrafica;
-            if (a != null)
+            var fatture = new Lazy<List<AnagraficaFattura>>(() => All<AnagraficaFattura>().ToList());
+            var anagrafiche = new Lazy<List<Anagrafica>>(() => All<Anagrafica>().Where(x => x.Id > 0).ToList());
+            var comuni = new Lazy<List<Comune>>(() => All<Comune>().ToList());
+            return entity =>
             {
-                a.AnagraficaPrincipale = new AnagraficaFattura
+                var a = entity as Anagrafica;
+                if (a != null)
                 {
-                    AnaId = a.Id, IdTipo = a.IdTipo, RagioneSociale = a.RagioneSociale, Cognome = a.Cognome, Nome = a.Nome,
-                    CodiceFiscale = a.CodiceFiscale, PartitaIva = a.PartitaIva,
-                    Indirizzo = new IndirizzoGeografico { Indirizzo = a.Indirizzo, Comune = ComuneDi(a) }
-                };
-                if (a.Cliente == null) a.Cliente = new Cliente();
-                if (a.Id > 0) a.Cliente.AnagraficheFatture = All<AnagraficaFattura>().Where(f => f.AnaId == a.Id).ToList();
-            }
-            var fattura = entity as AnagraficaFattura;
-            if (fattura == null) return;
-            if (fattura.Indirizzo == null) fattura.Indirizzo = new IndirizzoGeografico();
-            Anagrafica di = All<Anagrafica>().FirstOrDefault(x => x.Id == fattura.AnaId && x.Id > 0);
-            if (di == null) return;
-            fattura.CodiceAna = di.Codice;
-            fattura.RagioneSocialeAna = di.RagioneSociale;
-            fattura.IdTipologiaAnaPrincipale = di.IdTipo;
+                    a.AnagraficaPrincipale = new AnagraficaFattura
+                    {
+                        AnaId = a.Id, IdTipo = a.IdTipo, RagioneSociale = a.RagioneSociale, Cognome = a.Cognome, Nome = a.Nome,
+                        CodiceFiscale = a.CodiceFiscale, PartitaIva = a.PartitaIva,
+                        Indirizzo = new IndirizzoGeografico { Indirizzo = a.Indirizzo, Comune = ComuneDi(a, comuni) }
+                    };
+                    if (a.Cliente == null) a.Cliente = new Cliente();
+                    if (a.Id > 0) a.Cliente.AnagraficheFatture = fatture.Value.Where(f => f.AnaId == a.Id).ToList();
+                }
+                var fattura = entity as AnagraficaFattura;
+                if (fattura == null) return;
+                if (fattura.Indirizzo == null) fattura.Indirizzo = new IndirizzoGeografico();
+                Anagrafica di = anagrafiche.Value.FirstOrDefault(x => x.Id == fattura.AnaId);
+                if (di == null) return;
+                fattura.CodiceAna = di.Codice;
+                fattura.RagioneSocialeAna = di.RagioneSociale;
+                fattura.IdTipologiaAnaPrincipale = di.IdTipo;
+            };
         }
 
         /// <summary>The town of the anagrafica: the stored one with its name (and CAP), else one made from the card's town, CAP and province</summary>
-        private Comune ComuneDi(Anagrafica a)
+        private static Comune ComuneDi(Anagrafica a, Lazy<List<Comune>> comuni)
         {
             if (string.IsNullOrWhiteSpace(a.Comune)) return null;
-            return All<Comune>().FirstOrDefault(c => string.Equals(c.ComuneCitta, a.Comune, StringComparison.OrdinalIgnoreCase)
+            return comuni.Value.FirstOrDefault(c => string.Equals(c.ComuneCitta, a.Comune, StringComparison.OrdinalIgnoreCase)
                     && (string.IsNullOrEmpty(a.Cap) || c.CodicePostale == a.Cap))
                 ?? new Comune { ComuneCitta = a.Comune, ComuneCAP = a.Cap, ComuneProv = new Provincia { Sigla = a.Provincia } };
         }

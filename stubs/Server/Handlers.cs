@@ -38,7 +38,7 @@ namespace ObreTo.Server
         public object Execute(Call call)
         {
             object answer = Answer(call);
-            lock (store) Store.Visit(answer, Completa);
+            lock (store) Store.Visit(answer, Completa());
             return answer;
         }
 
