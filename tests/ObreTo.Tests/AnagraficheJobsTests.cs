@@ -33,11 +33,18 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UCAnagrafica_CreaModificaEliminaConGliIndirizziDiFatturazione()
+        public void UCAnagrafica_CreaModificaEliminaConCondizioniVeicoliEIndirizziDiFatturazione()
         {
-            Anagrafica a = Anagrafica("Carrozzeria Ardesia"), b = Anagrafica("Ricambi Ardesia", false);
+            Anagrafica b = Anagrafica("Ricambi Ardesia", false);
             using (var model = new AnagraficaModel())
             {
+                // UCAnagraficaViewModel.SaveOperation: what the card's fields and combos set
+                Anagrafica a = model.InsertAnagrafica(new Anagrafica { RagioneSociale = "Ardesia Mario", Cognome = "Ardesia", Nome = "Mario", IdTipo = 2,
+                    Comune = "Lecco", Cap = "23900", Provincia = "LC", IsCliente = true, IsAttivo = true, Cliente = new Cliente
+                    {
+                        ModalitaPagamento = new ModalitaPagamento { IdRec = 7, PagDesc = "Bonifico" }, Banca = new DatiBanca { IdBanca = 3, BancaDesc = "Banca Ardesia" },
+                        Manodopera = new Manodopera { Code = TipoManodopera.Manodopera2 }
+                    } });
                 Func<int, Anagrafica> leggi = id => Wait.For<Anagrafica>(done =>
                 {
                     AnagraficaModel.AnagraficaEventHandler h = null;
@@ -46,13 +53,32 @@ namespace ObreTo.Tests
                 });
                 a.Email = "ardesia@example.com";
                 Assert.True(model.UpdateAnagrafica(a) >= 0);
-                Assert.Equal("ardesia@example.com", leggi(a.Id).Email);
+                Anagrafica letta = leggi(a.Id);
+                Assert.Equal("ardesia@example.com Ardesia Mario 2 23900 Lecco (LC) Bonifico Banca Ardesia Manodopera2", string.Join(" ", letta.Email, letta.Cognome, letta.Nome,
+                    letta.IdTipo, letta.IndirizzoPostale.Trim('|'), letta.Cliente.ModalitaPagamento.PagDesc, letta.Cliente.Banca.BancaDesc, letta.Cliente.Manodopera.Code));
 
+                // the vehicles grid: the customer's vehicles only
+                Associa(Veicolo("AR100AA"), a);
+                Associa(Veicolo("AR200AA"), Anagrafica("Altro Ardesia"));
+                Assert.Equal(new[] { "AR100AA" }, Wait.For<List<VeicoloCliente>>(done =>
+                {
+                    model.OnGetVeicoliClienteAttiviFromAnagCompleted += (s, e) => done(e.List);
+                    model.GetVeicoliClienteAttiviFromAnagAsync(new List<int> { a.Id });
+                }).Select(v => v.Targa));
+
+                // UCAnagraficaIndirizziFatture: saved without street, read back with its address object and its customer
                 AnagraficaFattura sede = model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Sede" }, a.Id);
                 model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Filiale" }, a.Id);
                 model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Altra" }, b.Id);
                 sede.PartitaIva = "01234567897";
                 Assert.True(model.UpdateAnagraficaFattura(sede) >= 0);
+                AnagraficaFattura riletta = Wait.For<AnagraficaFattura>(done =>
+                {
+                    model.OnGetAnagraficaFatturaCompleted += (s, e) => done(e.Data);
+                    model.GetAnagraficaFatturaAsync(sede.Id);
+                });
+                Assert.NotNull(riletta.Indirizzo);
+                Assert.Equal("Ardesia Mario 2", riletta.RagioneSocialeAna + " " + riletta.IdTipologiaAnaPrincipale);
                 var indirizzi = Wait.For<List<AnagraficaFattura>>(done =>
                 {
                     model.OnGetElencoAnagraficheFattureCompleted += (s, e) => done(e.Elenco);
@@ -63,6 +89,105 @@ namespace ObreTo.Tests
 
                 Assert.Equal(1, model.DeleteAnagrafica(b.Id));
                 Assert.Null(leggi(b.Id));
+            }
+        }
+
+        private static readonly List<Iva> IvaList = new List<Iva> { new Iva(1, "22%", 22) };
+
+        /// <summary>A work sheet of the vehicle-customer, with one row</summary>
+        private static DocumentoEmesso Foglio(DocumentiModel model, VeicoloCliente vc, DateTime data)
+        {
+            return model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = data, Veicolo = vc,
+                Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { DescArt = "Tagliando", QtaArt = 1, PrezArt = 100m, ClsIvaArt = IvaList[0] } } }, IvaList);
+        }
+
+        [Fact]
+        public void AnagraficaPrincipale_IlClienteDellaSchedaLaPortaInFatturaBollaEScadenza()
+        {
+            Anagrafica a;
+            using (var model = new AnagraficaModel())
+            {
+                a = model.InsertAnagrafica(new Anagrafica { RagioneSociale = "Officina Quarzo", PartitaIva = "01234567897", Indirizzo = "Via Roma 1",
+                    Comune = "Bergamo", Cap = "24100", Provincia = "BG", IsCliente = true, IsAttivo = true });
+                model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Quarzo Filiale" }, a.Id);
+            }
+            VeicoloCliente vc = Associa(Veicolo("QU123AA"), a);
+            using (var model = new DocumentiModel())
+            using (var scadenze = new ScadenziarioModel())
+            {
+                DocumentoEmesso fl = Wait.For<DocumentoEmesso>(done =>
+                {
+                    model.OnGetFoglioDiLavoroCompleted += (s, e) => done(e.Data);
+                    model.GetFoglioDiLavoroAsync(Foglio(model, vc, new DateTime(2041, 3, 1)).IdTestata);
+                });
+                // UCStampaViewModel.LoadListe: the main billing record first, then the customer's other invoice addresses
+                var indirizzi = new[] { fl.Veicolo.Cliente.AnagraficaPrincipale }.Concat(fl.Veicolo.Cliente.Cliente.AnagraficheFatture).ToList();
+                Assert.Equal(new[] { "Officina Quarzo", "Quarzo Filiale" }, indirizzi.Select(f => f.RagioneSociale));
+                Assert.Equal("Officina Quarzo|Via Roma 1|24100 Bergamo (BG)|P.IVA 01234567897", indirizzi[0].IntestazioneIndirizzoForReport);
+                Assert.Equal("Officina Quarzo", indirizzi[1].RagioneSocialeAna);
+                // UCPreventivoFoglioLavoroViewModel: the date chosen in UCStampa, then UpdateDocumentoEmessoToStato with its address
+                fl.SetCodiceDataForTipoDoc(TipoDocumentoEmesso.FT, null, new DateTime(2041, 3, 5));
+                DocumentoEmesso fattura = model.UpgradeStatus2DocumentoEmesso(fl, StatoAbstractDocumento.Fattura, indirizzi[0], null, IvaList);
+                Assert.True(fattura.IsFattura && fattura.DocFattNum == "1");
+                Assert.Equal("Officina Quarzo", fattura.IntestatarioDocumentoEmesso.Denominazione);
+
+                // UCDocumentoTrasportoViewModel.CompleteLoad and UCScadenzeViewModel.CheckInitCompleted read the main billing record
+                var ddt = model.InsertDocumentoTrasporto(new DocumentoTrasporto { TipoDDT = (byte)TipoDocumentoTrasporto.DDT, Destinatario = vc.Cliente,
+                    IdDestinatario = a.Id, DataInsertDoc = new DateTime(2041, 3, 2) });
+                Assert.Equal("Officina Quarzo", Wait.For<DocumentoTrasporto>(done =>
+                {
+                    model.OnGetDocumentoTrasportoCompleted += (s, e) => done(e.Data);
+                    model.GetDocumentoTrasportoAsync(ddt.IdTestata);
+                }).Destinatario.AnagraficaPrincipale.RagioneSociale);
+                var scadenza = new Scadenziario { Anag = vc.Cliente, ScaNrDoc = "Q1", ScaDtDoc = new DateTime(2041, 3, 1), ScaDtScadenza = new DateTime(2041, 4, 30), ScaImpTotale = 122m };
+                StandIn.Data.Insert(scadenza);
+                Assert.Equal("Officina Quarzo", Wait.For<Scadenziario>(done =>
+                {
+                    scadenze.OnGetScadenziarioCompleted += (s, e) => done(e.Scad);
+                    scadenze.GetScadenziarioAsync(scadenza.ScaId);
+                }).Anag.AnagraficaPrincipale.RagioneSociale);
+                DateTime dal = new DateTime(2041, 1, 1), al = new DateTime(2041, 12, 31);
+                Assert.Equal(new[] { "Officina Quarzo" }, Wait.For<IEnumerable<Scadenziario>>(done =>
+                {
+                    scadenze.OnGetElencoClientiCompleted += (s, e) => done(e.Elenco);
+                    scadenze.GetAnagraficheClientiAsync(dal, al, dal, al);
+                }).Select(s => s.RagioneSociale));
+            }
+        }
+
+        [Fact]
+        public void ClientiEVeicoliNeiDocumenti_SiLeggonoComeSonoOraENonSiEliminanoFinchéUsati()
+        {
+            Anagrafica a = Anagrafica("Autoscuola Topazio");
+            Veicolo v = Veicolo("TO456BB");
+            VeicoloCliente vc = Associa(v, a);
+            using (var anagrafiche = new AnagraficaModel())
+            using (var veicoli = new VeicoloModel())
+            using (var documenti = new DocumentiModel())
+            {
+                DocumentoEmesso fl = Foglio(documenti, vc, new DateTime(2042, 5, 1));
+                // the customer renamed and the plate corrected after the association and the document
+                a.RagioneSociale = "Autoscuola Topazio Srl";
+                Assert.True(anagrafiche.UpdateAnagrafica(a) >= 0);
+                v.Targa = "TO456BC";
+                Assert.Equal(v.Id, veicoli.UpdateRecord(v));
+                Assert.Equal("Autoscuola Topazio Srl TO456BC", Wait.For<List<VeicoloCliente>>(done =>
+                {
+                    veicoli.OnGetVeicoliClienteCompleted += (s, e) => done(e.List);
+                    veicoli.GetVeicoliClienteFromVeicolo(v.Id);
+                }).Select(x => x.RagioneSociale + " " + x.Targa).Single());
+                DocumentoEmesso letto = Wait.For<DocumentoEmesso>(done =>
+                {
+                    documenti.OnGetFoglioDiLavoroCompleted += (s, e) => done(e.Data);
+                    documenti.GetFoglioDiLavoroAsync(fl.IdTestata);
+                });
+                Assert.Equal("Autoscuola Topazio Srl TO456BC", letto.Veicolo.RagioneSociale + " " + letto.Veicolo.Targa);
+
+                // UCAnagraficheViewModel.DeleteRecord, UCVeicoliViewModel.DeleteRecord / DeleteVeicoloClienteOperation: the refusal's message
+                Assert.Equal(new[] { "ERR_DB_DELETE_FOREIGN_KEY_ANAGRAFICA_ERROR", "ERR_DB_DELETE_FOREIGN_KEY_VEICOLO_ERROR", "ERR_DB_DELETE_FOREIGN_KEY_GO_VEICLI" },
+                    new[] { anagrafiche.DeleteAnagrafica(a.Id), veicoli.DeleteRecord(v.Id), veicoli.DeleteVeicoloCliente(vc.Id) }.Select(Utils.GetErrorMessage));
+                Assert.Equal(1, documenti.DeleteFoglioDiLavoro(fl.IdTestata));
+                Assert.Equal(new[] { 1, 1, 1 }, new[] { veicoli.DeleteVeicoloCliente(vc.Id), veicoli.DeleteRecord(v.Id), anagrafiche.DeleteAnagrafica(a.Id) });
             }
         }
 
@@ -98,6 +223,11 @@ namespace ObreTo.Tests
             {
                 Assert.Equal(new[] { v.Id, 0 }, new[] { model.CheckTarga("CO222YY"), model.CheckTarga("CO222") });
                 Assert.True(Wait.For<bool>(done => { model.OnGetVeicoloNotFound += (s, e) => done(true); model.GetVeicoloByTargaAsync("CO222"); }));
+                // "Cerca targa": a plate unknown here is asked to the plate registry, which answers not found (found is "0")
+                using (var ce = new CEModel())
+                    Assert.NotEqual("0", Wait.For<CEInfoTarga>(done => { ce.OnGetInfobyTargaCompleted += (s, e) => done(e.Info); ce.GetInfobyTarga("CO222"); }).Status);
+                // CheckRevisione: without a registration date there is no next revision, so none expired
+                Assert.True(StoreProcedureImplentation.CalculateNext(0, 0, 0, 0, false) > DateTime.Today);
                 altro.NumeroTelaio = "ZFA000111";
                 Assert.Equal(altro.Id, model.UpdateRecord(altro));
                 Assert.Equal("ZFA000111", Wait.For<Veicolo>(done => { model.OnGetVeicoloCompleted += (s, e) => done(e.Vc); model.GetVeicolo(altro.Id); }).NumeroTelaio);
