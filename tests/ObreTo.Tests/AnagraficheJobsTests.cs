@@ -139,19 +139,19 @@ namespace ObreTo.Tests
                     model.OnGetDocumentoTrasportoCompleted += (s, e) => done(e.Data);
                     model.GetDocumentoTrasportoAsync(ddt.IdTestata);
                 }).Destinatario.AnagraficaPrincipale.RagioneSociale);
-                var scadenza = new Scadenziario { Anag = vc.Cliente, ScaNrDoc = "Q1", ScaDtDoc = new DateTime(2041, 3, 1), ScaDtScadenza = new DateTime(2041, 4, 30), ScaImpTotale = 122m };
-                StandIn.Data.Insert(scadenza);
+                // the invoice's deadline, in the customers' deadline list and reopened
+                DateTime dal = new DateTime(2041, 1, 1), al = new DateTime(2041, 12, 31);
+                Scadenziario scadenza = Wait.For<IEnumerable<Scadenziario>>(done =>
+                {
+                    scadenze.OnGetElencoClientiCompleted += (s, e) => done(e.Elenco);
+                    scadenze.GetAnagraficheClientiAsync(dal, al, dal, al);
+                }).Single();
+                Assert.Equal("Officina Quarzo", scadenza.RagioneSociale);
                 Assert.Equal("Officina Quarzo", Wait.For<Scadenziario>(done =>
                 {
                     scadenze.OnGetScadenziarioCompleted += (s, e) => done(e.Scad);
                     scadenze.GetScadenziarioAsync(scadenza.ScaId);
                 }).Anag.AnagraficaPrincipale.RagioneSociale);
-                DateTime dal = new DateTime(2041, 1, 1), al = new DateTime(2041, 12, 31);
-                Assert.Equal(new[] { "Officina Quarzo" }, Wait.For<IEnumerable<Scadenziario>>(done =>
-                {
-                    scadenze.OnGetElencoClientiCompleted += (s, e) => done(e.Elenco);
-                    scadenze.GetAnagraficheClientiAsync(dal, al, dal, al);
-                }).Select(s => s.RagioneSociale));
             }
         }
 
