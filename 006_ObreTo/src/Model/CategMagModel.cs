@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
+using ObreTo.Utilities;
 
 namespace ObreTo.Model
 {
@@ -16,27 +18,103 @@ namespace ObreTo.Model
 
         public void GetElencoAsync(String pCod, String pDesc)
         {
-            StartAsync(() =>
+            try
             {
-                Categoria[] elenco = GoProxy.GetCategorieMag(pCod, pDesc);
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetCategorieMag(channel.GetCategorieMag(pCod, pDesc));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetCategorieMag(Categoria[] elencoTmp)
+        {
+            try
+            {
+                var elenco = elencoTmp != null ? elencoTmp.OrderBy(c => c.CatDesc).ToList() : new List<Categoria>();
+
                 if (OnGetElencoCompleted != null)
-                    OnGetElencoCompleted(this, new Utilities.CategMagEventArgs(elenco != null ? elenco.OrderBy(c => c.CatDesc).ToList() : new List<Categoria>()));
-            });
+                    OnGetElencoCompleted(this, new Utilities.CategMagEventArgs(elenco));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public int AddNew(Categoria recNuovo)
         {
-            return Esegui(() => GoProxy.InsertCategoriaMag(recNuovo), -3);
+            var esito = (int)ProxyErrorCode.ErrUpdateData;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.InsertCategoriaMag(recNuovo);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
 
         public int Update(Categoria recToModify)
         {
-            return Esegui(() => GoProxy.UpdateCategoriaMag(recToModify), -97);
+            var esito = (int)ProxyErrorCode.ErrSistem;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.UpdateCategoriaMag(recToModify);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
 
         public int DeleteRecord(int idToDelete)
         {
-            return Esegui(() => GoProxy.DeleteCategoriaMag(idToDelete), -2);
+            var esito = (int)ProxyErrorCode.ErrDeleteNoData;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.DeleteCategoriaMag(idToDelete);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 
@@ -34,58 +35,179 @@ namespace ObreTo.Model
         #region Numerazioni
         public void GetElencoAsync()
         {
-            StartAsync(() =>
+            try
             {
-                NumerazioneDoc[] elenco = GoProxy.GetNumerazioniDoc();
-                if (OnGetElencoCompleted != null)
-                    OnGetElencoCompleted(this, new NumerazioniEventArgs(elenco != null ? elenco.ToList() : new List<NumerazioneDoc>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetNumerazioniDoc(channel.GetNumerazioniDoc());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetDettNumerazAsync(string codice)
         {
-            StartAsync(() =>
+            try
             {
-                NumerazioneDoc[] elenco = GoProxy.GetDettagliNumerazione(codice);
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetDettagliNumerazione(channel.GetDettagliNumerazione(codice));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetNumerazioniDoc(NumerazioneDoc[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetElencoCompleted != null)
+                    OnGetElencoCompleted(this, new NumerazioniEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<NumerazioneDoc>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetDettagliNumerazione(NumerazioneDoc[] elencoTmp)
+        {
+            try
+            {
                 if (OnGetElencoDettCompleted != null)
-                    OnGetElencoDettCompleted(this, new DettNumerazEventArgs(elenco != null ? elenco.ToList() : new List<NumerazioneDoc>()));
-            });
+                    OnGetElencoDettCompleted(this, new DettNumerazEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<NumerazioneDoc>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public int AddNewDett(NumerazioneDoc recNuovo)
         {
-            return Esegui(() => GoProxy.InsertRangeNumerazione(recNuovo), -3);
+            var esito = (int)ProxyErrorCode.ErrUpdateData;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.InsertRangeNumerazione(recNuovo);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
 
         public int UpdateDett(NumerazioneDoc recToModify)
         {
-            return Esegui(() => GoProxy.UpdateRangeNumerazione(recToModify), -97);
+            var esito = (int)ProxyErrorCode.ErrSistem;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.UpdateRangeNumerazione(recToModify);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
 
         public int DeleteDett(int idToDelete)
         {
-            return Esegui(() => GoProxy.DeleteRangeNumerazione(idToDelete), -2);
+            var esito = (int)ProxyErrorCode.ErrDeleteNoData;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.DeleteRangeNumerazione(idToDelete);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
         #endregion
 
         #region Numeri cancellati
         public void GetNumerazioniDeletedAsync(StatoAbstractDocumento statoDoc, int anno, bool isDocElettronico, bool isVendita, bool isDocumentoTrasporto, byte tipoFattElettronica)
         {
-            StartAsync(() =>
+            try
             {
-                Pair[] elenco;
-                if (isDocumentoTrasporto)
-                    elenco = GoProxy.GetListNumerazioniDeletedDdt((int)statoDoc, anno);
-                else if (isDocElettronico)
-                    elenco = GoProxy.GetListNumerazioniDeletedDocElettronici((int)statoDoc, anno, tipoFattElettronica);
-                else if (isVendita)
-                    elenco = GoProxy.GetListNumerazioniDeletedVendita((int)statoDoc, anno);
-                else
-                    elenco = GoProxy.GetListNumerazioniDeleted((int)statoDoc, anno);
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            Pair[] elenco;
+                            if (isDocumentoTrasporto)
+                                elenco = channel.GetListNumerazioniDeletedDdt((int)statoDoc, anno);
+                            else if (isDocElettronico)
+                                elenco = channel.GetListNumerazioniDeletedDocElettronici((int)statoDoc, anno, tipoFattElettronica);
+                            else if (isVendita)
+                                elenco = channel.GetListNumerazioniDeletedVendita((int)statoDoc, anno);
+                            else
+                                elenco = channel.GetListNumerazioniDeleted((int)statoDoc, anno);
 
-                if (OnGetNumerazioniDeletedCompleted != null)
-                    OnGetNumerazioniDeletedCompleted(elenco);
-            });
+                            if (OnGetNumerazioniDeletedCompleted != null)
+                                OnGetNumerazioniDeletedCompleted(elenco);
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         /// <summary>
@@ -93,15 +215,33 @@ namespace ObreTo.Model
         /// </summary>
         public void GetDatesRangeForDocumentCodeAsync(int statoDoc, Pair numero, DateTime dataRiferimento, bool isDocElettronico, bool isVendita, byte tipoFattElettronica)
         {
-            StartAsync(() =>
+            try
             {
-                DateTime?[] range = GoProxy.GetRangeOfDatesForDocumentCode(statoDoc,
-                                                                            numero != null ? Convert.ToInt32(numero.Key) : 0,
-                                                                            numero != null ? numero.Value : null,
-                                                                            dataRiferimento, isDocElettronico, isVendita, tipoFattElettronica);
-                if (OnGetDatesRangeForDocumentCodeCompleted != null)
-                    OnGetDatesRangeForDocumentCodeCompleted(range, EventArgs.Empty);
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            DateTime?[] range = channel.GetRangeOfDatesForDocumentCode(statoDoc,
+                                                                                        numero != null ? Convert.ToInt32(numero.Key) : 0,
+                                                                                        numero != null ? numero.Value : null,
+                                                                                        dataRiferimento, isDocElettronico, isVendita, tipoFattElettronica);
+                            if (OnGetDatesRangeForDocumentCodeCompleted != null)
+                                OnGetDatesRangeForDocumentCodeCompleted(range, EventArgs.Empty);
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
         #endregion
     }

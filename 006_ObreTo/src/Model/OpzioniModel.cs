@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 
@@ -29,22 +30,80 @@ namespace ObreTo.Model
 
         public void GetElencoAsync()
         {
-            StartAsync(() =>
+            try
             {
-                Opzione[] elenco = GoProxy.GetOpzioni();
-                if (OnGetElencoCompleted != null)
-                    OnGetElencoCompleted(this, new OpzioniEventArgs(elenco != null ? elenco.ToList() : new List<Opzione>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetOpzioni(channel.GetOpzioni());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetRegimeFiscaleListAsync()
         {
-            StartAsync(() =>
+            try
             {
-                Pair[] elenco = GoProxy.GetRegimeFiscaleList();
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetRegimeFiscaleList(channel.GetRegimeFiscaleList());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetOpzioni(Opzione[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetElencoCompleted != null)
+                    OnGetElencoCompleted(this, new OpzioniEventArgs(elencoTmp != null ? elencoTmp.ToList() : new List<Opzione>()));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetRegimeFiscaleList(Pair[] elencoTmp)
+        {
+            try
+            {
                 if (OnGetRegimeFiscaleListCompleted != null)
-                    OnGetRegimeFiscaleListCompleted(elenco != null ? elenco.ToList() : new List<Pair>(), new StringEventArgs(string.Empty));
-            });
+                    OnGetRegimeFiscaleListCompleted(elencoTmp != null ? elencoTmp.ToList() : new List<Pair>(), new StringEventArgs(string.Empty));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         /// <summary>
@@ -60,18 +119,22 @@ namespace ObreTo.Model
 
         public bool UpdateArray(Opzione[] opzioni)
         {
-            if (IsDisposed)
-                return false;
+            var esito = false;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
 
             try
             {
-                return GoProxy.UpdateOpzioni(opzioni);
+                channel = GoProxy;
+                esito = channel.UpdateOpzioni(opzioni);
             }
             catch (Exception ex)
             {
                 ManageException(ex);
                 return false;
             }
+            return esito;
         }
     }
 }

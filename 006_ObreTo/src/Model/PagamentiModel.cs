@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Mivora.Common.CommonObject;
 using ObreTo.Utilities;
 
@@ -27,47 +28,183 @@ namespace ObreTo.Model
 
         public void GetElencoAsync(String pDesc)
         {
-            StartAsync(() =>
+            try
             {
-                ModalitaPagamento[] elenco = GoProxy.GetModalitaPagamento(pDesc);
-                if (OnGetElencoCompleted != null)
-                    OnGetElencoCompleted(this, new ModalitaPagamentoEventArgs(elenco != null ? elenco.OrderBy(p => p.PagDesc).ToList() : new List<ModalitaPagamento>()));
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetModalitaPagamento(channel.GetModalitaPagamento(pDesc));
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetElencoFattElettrAsync()
         {
-            StartAsync(() =>
+            try
             {
-                Pair[] elenco = GoProxy.GetPagamentoFattElettronicaList();
-                if (OnGetElencoFattElettrCompleted != null)
-                    OnGetElencoFattElettrCompleted(elenco != null ? elenco.ToList() : new List<Pair>(), EventArgs.Empty);
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetPagamentoFattElettronica(channel.GetPagamentoFattElettronicaList());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         public void GetElencoRTAsync()
         {
-            StartAsync(() =>
+            try
             {
-                ModalitaPagamentoRT[] elenco = GoProxy.GetPagamentiRTList();
-                if (OnGetElencoRTCompleted != null)
-                    OnGetElencoRTCompleted(elenco != null ? elenco.ToList() : new List<ModalitaPagamentoRT>(), EventArgs.Empty);
-            });
+                if (!IsDisposed)
+                {
+                    Task.Factory.StartNew(() =>
+                    {
+                        try
+                        {
+                            var channel = GoProxy;
+                            OnEndGetPagamentiRT(channel.GetPagamentiRTList());
+                        }
+                        catch (Exception ex)
+                        {
+                            ManageException(ex);
+                        }
+                    });
+                }
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
+
+        #region callBack
+        private void OnEndGetModalitaPagamento(ModalitaPagamento[] elencoTmp)
+        {
+            try
+            {
+                var elenco = elencoTmp != null ? elencoTmp.OrderBy(p => p.PagDesc).ToList() : new List<ModalitaPagamento>();
+
+                if (OnGetElencoCompleted != null)
+                    OnGetElencoCompleted(this, new ModalitaPagamentoEventArgs(elenco));
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetPagamentoFattElettronica(Pair[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetElencoFattElettrCompleted != null)
+                    OnGetElencoFattElettrCompleted(elencoTmp != null ? elencoTmp.ToList() : new List<Pair>(), EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+
+        private void OnEndGetPagamentiRT(ModalitaPagamentoRT[] elencoTmp)
+        {
+            try
+            {
+                if (OnGetElencoRTCompleted != null)
+                    OnGetElencoRTCompleted(elencoTmp != null ? elencoTmp.ToList() : new List<ModalitaPagamentoRT>(), EventArgs.Empty);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
+        }
+        #endregion callBack
 
         public int AddNew(ModalitaPagamento recNuovo)
         {
-            return Esegui(() => GoProxy.InsertPagamento(recNuovo), -3);
+            var esito = (int)ProxyErrorCode.ErrUpdateData;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.InsertPagamento(recNuovo);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
 
         public int Update(ModalitaPagamento recToModify)
         {
-            return Esegui(() => GoProxy.UpdatePagamento(recToModify), -97);
+            var esito = (int)ProxyErrorCode.ErrSistem;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.UpdatePagamento(recToModify);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
 
         public int DeleteRecord(int idToDelete)
         {
-            return Esegui(() => GoProxy.DeletePagamento(idToDelete), -2);
+            var esito = (int)ProxyErrorCode.ErrDeleteNoData;
+            IGoManagementChannel channel = null;
+
+            if (IsDisposed) return esito;
+
+            try
+            {
+                channel = GoProxy;
+                esito = channel.DeletePagamento(idToDelete);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+                return -1;
+            }
+            return esito;
         }
     }
 }
