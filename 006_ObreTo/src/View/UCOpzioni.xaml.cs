@@ -18,7 +18,12 @@ namespace ObreTo.View
             ucboViewModel = new UCOpzioniViewModel();
             ucboViewModel.ShowUserControl += ShowUserControl;
             DataContext = ucboViewModel;
-            TreeView1.SelectedItemChanged += (s, e) => ucboViewModel.SelectedItemCommand.Execute(e.NewValue);
+            TreeView1.SelectedItemChanged += TreeView1_SelectedItemChanged;
+        }
+
+        private void TreeView1_SelectedItemChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e)
+        {
+            ucboViewModel.SelectedItemCommand.Execute(e.NewValue);
         }
 
         private void ShowUserControl(object sender, UserControlEventArgs uce)
@@ -31,6 +36,7 @@ namespace ObreTo.View
         public override void Close()
         {
             ucboViewModel.ShowUserControl -= ShowUserControl;
+            TreeView1.SelectedItemChanged -= TreeView1_SelectedItemChanged;
             var oldContent = Container.Content as IUserControl;
             if (oldContent != null) oldContent.Close();
             base.Close();

@@ -2,6 +2,7 @@ using Mivora.Common.CommonObject;
 using ObreTo.ViewModel;
 using System;
 using System.Collections.Generic;
+using System.Windows.Controls;
 
 namespace ObreTo.View
 {
@@ -19,24 +20,36 @@ namespace ObreTo.View
         }
 
 
+        private UCOpzioniViewModel ucboViewModel;
+
+        // il registratore telematico scelto: un radio button per tipo
+        private Dictionary<RadioButton, TipoRegistratoreTelematico> tipiRegistratore;
+
         public override void SetInArguments(Dictionary<String, Object> input)
         {
             if (input.ContainsKey("UCOpzioniViewModel"))
             {
-                var vm = (UCOpzioniViewModel)input["UCOpzioniViewModel"];
-                this.DataContext = vm;
-                // il registratore telematico scelto: un radio button per tipo
-                var tipi = new Dictionary<System.Windows.Controls.RadioButton, TipoRegistratoreTelematico> { { rbRTNessuno, TipoRegistratoreTelematico.Nessuno }, { rbRTDitron, TipoRegistratoreTelematico.DITRON }, { rbRTRtsWPos1, TipoRegistratoreTelematico.RtsWPos1 } };
-                foreach (var t in tipi)
+                ucboViewModel = (UCOpzioniViewModel)input["UCOpzioniViewModel"];
+                this.DataContext = ucboViewModel;
+                tipiRegistratore = new Dictionary<RadioButton, TipoRegistratoreTelematico> { { rbRTNessuno, TipoRegistratoreTelematico.Nessuno }, { rbRTDitron, TipoRegistratoreTelematico.DITRON }, { rbRTRtsWPos1, TipoRegistratoreTelematico.RtsWPos1 } };
+                foreach (var t in tipiRegistratore)
                 {
-                    t.Key.IsChecked = vm.bdTipoRegistratoreTelematico == t.Value;
-                    t.Key.Checked += (s, e) => vm.bdTipoRegistratoreTelematico = tipi[(System.Windows.Controls.RadioButton)s];
+                    t.Key.IsChecked = ucboViewModel.bdTipoRegistratoreTelematico == t.Value;
+                    t.Key.Checked += rbRT_Checked;
                 }
             }
         }
 
+        private void rbRT_Checked(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ucboViewModel.bdTipoRegistratoreTelematico = tipiRegistratore[(RadioButton)sender];
+        }
+
         public override void Close()
         {
+            if (tipiRegistratore != null)
+                foreach (RadioButton rb in tipiRegistratore.Keys)
+                    rb.Checked -= rbRT_Checked;
         }
     }
 }

@@ -16,7 +16,18 @@ namespace ObreTo.View
             InitializeComponent();
             ucrvm = new UCRuoliViewModel();
             DataContext = ucrvm;
-            CmbRuoli.SelectionChanged += (s, e) => ((System.Windows.Input.ICommand)ucrvm.SelectedRuoloCommand).Execute(CmbRuoli.SelectedItem);
+            CmbRuoli.SelectionChanged += CmbRuoli_SelectionChanged;
+        }
+
+        private void CmbRuoli_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((System.Windows.Input.ICommand)ucrvm.SelectedRuoloCommand).Execute(CmbRuoli.SelectedItem);
+        }
+
+        public override void Close()
+        {
+            CmbRuoli.SelectionChanged -= CmbRuoli_SelectionChanged;
+            base.Close();
         }
     }
 }
