@@ -19,5 +19,13 @@ namespace ObreTo.View
       ucbViewModel = new UCTabOperazLavViewModel();
       DataContext = ucbViewModel;
     }
+
+    public override void SetInArguments(System.Collections.Generic.Dictionary<string, object> input)
+    {
+      base.SetInArguments(input);
+      // in selezione (chiamata in attesa) la colonna delle operazioni scelte col doppio clic
+      if (ucbViewModel.ShowSelectionColumn)
+        colSelect.Visibility = Visibility.Visible;
+    }
   }
 }

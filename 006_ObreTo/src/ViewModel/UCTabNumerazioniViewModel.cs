@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Threading;
 using Mivora.Common.CommonObject;
 using ObreTo.Command;
@@ -17,9 +18,15 @@ namespace ObreTo.ViewModel
     {
         public const string MODULE_CODE = "mnuNumerazioni";
 
+        /// <summary>
+        /// Tipo (NumTipoDoc) delle numerazioni dei documenti elettronici, mostrate nella seconda griglia (lblTipoNumerazioneE)
+        /// </summary>
+        public const string TIPO_DOC_ELETTRONICO = "E";
+
         #region Fields
         private NumerazioniModel model;
         private ObservableCollection<NumerazioneDoc> pbListaGrid;
+        private ObservableCollection<NumerazioneDoc> pbListaGridDocElettronici;
         private NumerazioneDoc pbRecScelto;
         #endregion
 
@@ -55,7 +62,9 @@ namespace ObreTo.ViewModel
         {
             Dispatcher.BeginInvoke(new Action(() =>
             {
-                PbListaGrid = new ObservableCollection<NumerazioneDoc>(pe.Elenco ?? new List<NumerazioneDoc>());
+                var elenco = pe.Elenco ?? new List<NumerazioneDoc>();
+                PbListaGrid = new ObservableCollection<NumerazioneDoc>(elenco.Where(n => n.NumTipoDoc != TIPO_DOC_ELETTRONICO));
+                PbListaGridDocElettronici = new ObservableCollection<NumerazioneDoc>(elenco.Where(n => n.NumTipoDoc == TIPO_DOC_ELETTRONICO));
                 IsBusy = false;
             }), DispatcherPriority.Send);
         }
@@ -92,6 +101,16 @@ namespace ObreTo.ViewModel
             {
                 pbListaGrid = value;
                 OnPropertyChanged("PbListaGrid");
+            }
+        }
+
+        public ObservableCollection<NumerazioneDoc> PbListaGridDocElettronici
+        {
+            get { return pbListaGridDocElettronici; }
+            set
+            {
+                pbListaGridDocElettronici = value;
+                OnPropertyChanged("PbListaGridDocElettronici");
             }
         }
 
