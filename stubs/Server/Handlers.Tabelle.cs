@@ -1,8 +1,14 @@
 // Stand-in for the maker's WCF server: the named handlers of tables, options and user data (the others: Handlers.cs).
-//  - tables, options and user data: UpdateOpzioni (by Name: the stored option's value replaced, a new one stored),
-//    DeleteDescInterv (the IdMess given), DeleteTipoAnagr (the noun names no type), ExistDettaglioConIva (a document
-//    row with that VAT rate), GetNumerazioniDoc (the numberings' heads: NumerazioneDoc without a validity
-//    date) and GetDettagliNumerazione (the ranges of that code); the back-up: InitializeBackup (the stored tables),
+//  - tables, options and user data: the option rows of a new database (OpzioniIniziali: the names UCOpzioniViewModel
+//    expects, no values; the rows it creates itself are left out), UpdateOpzioni (by Name: the stored option's value
+//    replaced, a new one stored), InsertDescInterv (a text whose IdMess and language are stored already: refused with
+//    -5, duplicate key), DeleteDescInterv (the IdMess given), DeleteTipoAnagr (the noun names no type),
+//    ExistDettaglioConIva (a document row with that VAT rate), GetNumerazioniDoc (the numberings' heads: NumerazioneDoc
+//    without a validity date) and GetDettagliNumerazione (the ranges of that code); the code lists: GetNaturaFatt-
+//    ElettronicaList, GetPagamentoFattElettronicaList (FatturaPA natures N1..N7 and payment methods MP01..MP23: Key the
+//    description, Value the code), GetRegimeFiscaleList (RF01..RF19: Key the code, Value code and description),
+//    GetRepartiRTList (the telematic register's departments: Key the description, Value the number), GetPagamentiRTList
+//    (the register's payment codes); the back-up: InitializeBackup (the stored tables),
 //    GenerateFilesExportForSingleTable, DownloadExportZip (an XML archive of those tables, DataContract-serialized),
 //    SetImportZip (kept, its name back), ProcessBackup (its tables replace the stored ones); GetExcelExport (the tables
 //    as tab-separated text); SiglaExportDataStatistics (VAT rates, payments, documents of the year, articles,
@@ -38,6 +44,11 @@ namespace ObreTo.Server
                         }
                         answer = true;
                         return true;
+                    case "InsertDescInterv":
+                        var descrizione = (DescInterv)arg(0);
+                        if (!All<DescInterv>().Any(d => d.IdMess == descrizione.IdMess && d.MessLang == descrizione.MessLang)) return false;
+                        answer = -5;
+                        return true;
                     case "DeleteDescInterv":
                         answer = Elimina(All<DescInterv>().Where(d => d.IdMess == (string)arg(0)));
                         return true;
@@ -52,6 +63,21 @@ namespace ObreTo.Server
                         return true;
                     case "GetDettagliNumerazione":
                         answer = All<NumerazioneDoc>().Where(n => n.NumerDtValidIniz != null && n.NumerCodi == (string)arg(0)).ToArray();
+                        return true;
+                    case "GetNaturaFattElettronicaList":
+                        answer = Coppie(nature, true);
+                        return true;
+                    case "GetPagamentoFattElettronicaList":
+                        answer = Coppie(pagamentiFE, true);
+                        return true;
+                    case "GetRegimeFiscaleList":
+                        answer = Coppie(regimiFiscali, false);
+                        return true;
+                    case "GetRepartiRTList":
+                        answer = Enumerable.Range(1, 10).Select(n => new Pair { Key = "Reparto " + n, Value = n.ToString() }).ToArray();
+                        return true;
+                    case "GetPagamentiRTList":
+                        answer = pagamentiRT.Select(c => new ModalitaPagamentoRT { PagRTCode = c }).ToArray();
                         return true;
                     case "InitializeBackup":
                         tabelleBackup.Clear();
@@ -90,6 +116,61 @@ namespace ObreTo.Server
                         return true;
                 }
             return false;
+        }
+
+        /// <summary>The option names that UCOpzioniViewModel's setters expect to find (the others it adds itself)</summary>
+        private const string nomiOpzioni = "AnnotFatt AnnotFoglioLav AnnotPrevent AnnotRicFisc AutoSave Banca Cap CF Citta civico cntAnagraf " +
+            "cntBolle cntDiagnosi cntDocumenti cntFattVend cntLavoraz cntMagazz cntNC cntOrdRic cntPreventivi cntRF CodCliObb CodOff CodSia " +
+            "ConnEcat CostoOraMano1 cUAttivato DescIva DicituraPrivacy ECat ECatConn email ExecECat ExecTecnoT ExecVivid Fax FlagPrnImpFoglioLav " +
+            "FlagPrnIntest FlagRicFisc FlagSanMarino GarGGVerifica GarUltimoInvio Iban1 Iban2 Iban3 IDAliqIVA Indirizzo IntestRiba Logo " +
+            "MailingUseWord OraFine OraFinePausa OraInizio OraInizioPausa PercIVA PercMatCons PIva Printer1 Printer2 Printer3 Printer4 prov " +
+            "RagSoc SchedStep SendGar SendMail SendRic ServerAuth ServerECat TecnoT Tel updateServerDir UserType VisColonnaSconto Vivid Web";
+
+        /// <summary>The option rows of a new database: the names, no values</summary>
+        private void OpzioniIniziali()
+        {
+            foreach (string nome in nomiOpzioni.Split(' ')) store.Insert(new Opzione { Name = nome });
+        }
+
+        private static readonly string[] nature =
+        {
+            "N1|Escluse ex art. 15", "N2.1|Non soggette, artt. da 7 a 7-septies DPR 633/72", "N2.2|Non soggette, altri casi",
+            "N3.1|Non imponibili, esportazioni", "N3.2|Non imponibili, cessioni intracomunitarie", "N3.3|Non imponibili, cessioni verso San Marino",
+            "N3.4|Non imponibili, operazioni assimilate alle esportazioni", "N3.5|Non imponibili, a seguito di dichiarazioni d'intento",
+            "N3.6|Non imponibili, altre operazioni che non concorrono al plafond", "N4|Esenti", "N5|Regime del margine / IVA non esposta",
+            "N6.1|Inversione contabile, rottami e materiali di recupero", "N6.2|Inversione contabile, oro e argento",
+            "N6.3|Inversione contabile, subappalto nel settore edile", "N6.4|Inversione contabile, cessione di fabbricati",
+            "N6.5|Inversione contabile, telefoni cellulari", "N6.6|Inversione contabile, prodotti elettronici",
+            "N6.7|Inversione contabile, comparto edile e settori connessi", "N6.8|Inversione contabile, settore energetico",
+            "N6.9|Inversione contabile, altri casi", "N7|IVA assolta in altro stato UE"
+        };
+
+        private static readonly string[] pagamentiFE =
+        {
+            "MP01|Contanti", "MP02|Assegno", "MP03|Assegno circolare", "MP04|Contanti presso Tesoreria", "MP05|Bonifico", "MP06|Vaglia cambiario",
+            "MP07|Bollettino bancario", "MP08|Carta di pagamento", "MP09|RID", "MP10|RID utenze", "MP11|RID veloce", "MP12|RiBa", "MP13|MAV",
+            "MP14|Quietanza erario", "MP15|Giroconto su conti di contabilità speciale", "MP16|Domiciliazione bancaria",
+            "MP17|Domiciliazione postale", "MP18|Bollettino di c/c postale", "MP19|SEPA Direct Debit", "MP20|SEPA Direct Debit CORE",
+            "MP21|SEPA Direct Debit B2B", "MP22|Trattenuta su somme già riscosse", "MP23|PagoPA"
+        };
+
+        private static readonly string[] regimiFiscali =
+        {
+            "RF01|Ordinario", "RF02|Contribuenti minimi", "RF04|Agricoltura e attività connesse e pesca", "RF05|Vendita sali e tabacchi",
+            "RF06|Commercio fiammiferi", "RF07|Editoria", "RF08|Gestione servizi telefonia pubblica",
+            "RF09|Rivendita documenti di trasporto pubblico e di sosta", "RF10|Intrattenimenti, giochi e altre attività (DPR 640/72)",
+            "RF11|Agenzie viaggi e turismo", "RF12|Agriturismo", "RF13|Vendite a domicilio", "RF14|Rivendita beni usati, oggetti d'arte e da collezione",
+            "RF15|Agenzie di vendite all'asta di oggetti d'arte e da collezione", "RF16|IVA per cassa P.A.", "RF17|IVA per cassa", "RF18|Altro",
+            "RF19|Regime forfettario"
+        };
+
+        private static readonly string[] pagamentiRT = { "CONTANTI", "ELETTRONICO", "TICKET", "NON RISCOSSO" };
+
+        /// <summary>The "code|description" items as Pairs: Key the description and Value the code, or Key the code and Value both</summary>
+        private static Pair[] Coppie(string[] voci, bool chiaveDescrizione)
+        {
+            return voci.Select(v => v.Split('|')).Select(v => chiaveDescrizione ? new Pair { Key = v[1], Value = v[0] }
+                : new Pair { Key = v[0], Value = v[0] + " - " + v[1] }).ToArray();
         }
 
         /// <summary>Deletes the entities as a Delete with the entity does: the count removed</summary>

@@ -32,6 +32,7 @@ namespace ObreTo.Server
         {
             this.updateFolder = Path.GetFullPath(updateFolder);
             this.logFile = logFile;
+            OpzioniIniziali();
         }
 
         public object Execute(Call call)

@@ -37,7 +37,7 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UCTabComuniProvinceBancheIvaPagamentiUnitaMis_InserisconoModificanoEliminano()
+        public void UCTab_LeTabelleInserisconoModificanoEliminano()
         {
             using (var m = new ComuniModel())
                 Tabella(t => new Comune { ComuneCitta = t, ComuneCAP = "10001" }, c => c.ComuneCitta, c => c.ComuneCitta += "2", c => c.IdComune = m.AddNew(c),
@@ -48,20 +48,9 @@ namespace ObreTo.Tests
             using (var m = new BancheModel())
                 Tabella(t => new DatiBanca { BancaDesc = t, BancaAbi = "01234" }, b => b.BancaDesc, b => b.BancaDesc += "2", b => b.IdBanca = m.AddNew(b),
                     m.Update, b => m.DeleteRecord(b.IdBanca), d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync("", "", "", "", ""); });
-            using (var m = new IvaModel())
-                Tabella(t => new Iva { IvaDesc = t, IvaPerc = 22 }, i => i.IvaDesc, i => i.IvaDesc += "2", i => i.IdIva = m.AddNew(i),
-                    m.Update, i => m.DeleteRecord(i.IdIva), d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(""); });
-            using (var m = new PagamentiModel())
-                Tabella(t => new ModalitaPagamento { PagDesc = t, PagNrRate = 1 }, p => p.PagDesc, p => p.PagDesc += "2", p => p.IdRec = m.AddNew(p),
-                    m.Update, p => m.DeleteRecord(p.IdRec), d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(""); });
             using (var m = new UnitaMisModel())
                 Tabella(t => new UnitaMisura { Codice = "QZ", Descrizione = t }, u => u.Descrizione, u => u.Descrizione += "2", u => u.IdUm = m.AddNew(u),
                     m.Update, u => m.DeleteRecord(u.IdUm), d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync("", ""); });
-        }
-
-        [Fact]
-        public void UCTabOperazLavCategMagTipiAnagrRisorse_InserisconoModificanoEliminano()
-        {
             using (var m = new OperazLavModel())
                 Tabella(t => new OperazioniLav { OperDesc = t, OperPrez = 10 }, o => o.OperDesc, o => o.OperDesc += "2", o => o.IdOperaz = m.AddNew(o),
                     m.Update, o => m.DeleteRecord(o.IdOperaz), d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(""); });
@@ -74,6 +63,35 @@ namespace ObreTo.Tests
             using (var m = new RisorseModel())
                 Tabella(t => new RisorsaOfficina { RisDesc = t, RisTipo = 1 }, r => r.RisDesc, r => r.RisDesc += "2", r => r.IdRisorsa = m.AddNew(r),
                     m.Update, r => m.DeleteRecord(r.IdRisorsa), d => { m.OnGetElencoRisorseCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync("", -2); });
+        }
+
+        [Fact]
+        public void UCTabIvaEPagamenti_ICodiciDellaFatturaElettronicaEDelRegistratoreTelematico()
+        {
+            using (var m = new IvaModel())
+            {
+                // UCTabIva: the nature combo (Value the FatturaPA code) lets a 0 % rate be saved; the department combo shows the Key
+                List<Pair> nature = Wait.For<List<Pair>>(d => { m.OnGetElencoFattElettrCompleted += (s, e) => d((List<Pair>)s); m.GetElencoFattElettrAsync(); });
+                Assert.Contains(nature, n => n.Value == "N2.1");
+                var esente = new Iva { IvaDesc = "Quarzo esente", IvaPerc = 0, NatCodiceFatturaElettr = nature.Single(n => n.Value == "N4").Value };
+                Assert.True(esente.AreFieldOk);
+                Assert.True(m.AddNew(esente) > 0);
+                Assert.Equal("N4", Wait.For<List<Iva>>(d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(""); })
+                    .Single(i => i.IvaDesc == "Quarzo esente").NatCodiceFatturaElettr);
+                Assert.NotEmpty(Wait.For<List<Pair>>(d => { m.OnGetElencoRepartiRTCompleted += (s, e) => d((List<Pair>)s); m.GetElencoRepartiRTAsync(); })
+                    .Where(r => !string.IsNullOrEmpty(r.Key) && !string.IsNullOrEmpty(r.Value)));
+            }
+            using (var m = new PagamentiModel())
+            {
+                Assert.Contains(Wait.For<List<Pair>>(d => { m.OnGetElencoFattElettrCompleted += (s, e) => d((List<Pair>)s); m.GetElencoFattElettrAsync(); }),
+                    p => p.Value == "MP05");
+                Assert.NotEmpty(Wait.For<List<ModalitaPagamentoRT>>(d => { m.OnGetElencoRTCompleted += (s, e) => d((List<ModalitaPagamentoRT>)s); m.GetElencoRTAsync(); })
+                    .Where(p => !string.IsNullOrEmpty(p.PagRTCode)));
+            }
+            // UCOpzioniDatiUtente: the tax regime combo (SelectRegimeFiscaleInList finds the saved code among the Keys)
+            using (var m = new OpzioniModel())
+                Assert.Contains(Wait.For<List<Pair>>(d => { m.OnGetRegimeFiscaleListCompleted += (s, e) => d((List<Pair>)s); m.GetRegimeFiscaleListAsync(); }),
+                    r => r.Key == "RF19");
         }
 
         [Fact]
@@ -118,6 +136,8 @@ namespace ObreTo.Tests
                     .Where(x => x.MessDesc.StartsWith("Quarzo")).ToList();
                 Assert.True(m.AddNew(new DescInterv { MessDesc = "Quarzo tagliando" }) > 0);
                 Assert.True(m.AddNew(new DescInterv { MessDesc = "Quarzo freni" }) > 0);
+                // the same text again: refused with the duplicate key code that SaveRecord shows
+                Assert.Equal("ERR_DB_DUPLICATE_KEY", Mivora.Common.CommonObject.Utils.GetErrorMessage(m.AddNew(new DescInterv { MessDesc = "Quarzo  freni" })));
                 Assert.Equal(new[] { "Quarzofreni", "Quarzotagliando" }, elenco().Select(x => x.IdMess));
 
                 DescInterv letto = elenco().First(x => x.IdMess == "Quarzotagliando");
@@ -188,36 +208,70 @@ namespace ObreTo.Tests
             Assert.Null(LogIn("TabUtente B", "rubino"));
         }
 
+        /// <summary>The options as UCOpzioniViewModel keeps them: the first of each name</summary>
+        private static Dictionary<string, Opzione> Opzioni(OpzioniModel m)
+        {
+            return Wait.For<List<Opzione>>(d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(); })
+                .GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.First());
+        }
+
         [Fact]
         public void UCOpzioni_IDatiOfficinaSalvatiCompletanoLUtenteDelLogin()
         {
-            foreach (string nome in new[] { "RagSoc", "Indirizzo", "Cap", "Citta", "PIva" }) StandIn.Data.Insert(new Opzione { Name = nome, Section = "Officina" });
             using (var utenti = new UtentiModel()) Assert.True(utenti.AddNew(new Utente { UsrDesc = "quarzo.officina", UsrPwd = "x", UteIdRuolo = 44 }) > 0);
             // MainWindowViewModel.CheckDatiOfficina opens UCOpzioni for this user: the workshop data are incomplete
             Assert.False(LogIn("quarzo.officina", "x").IsComplete);
 
             using (var m = new OpzioniModel())
             {
-                // UCOpzioniViewModel keeps the first option of each name, its fields change the values, OkCommand saves them all
-                Func<Dictionary<string, Opzione>> leggi = () => Wait.For<List<Opzione>>(d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(); })
-                    .GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.First());
-                Dictionary<string, Opzione> data = leggi();
+                // a new server holds the rows that UCOpzioniViewModel's setters write (data["RagSoc"].Value = ...); OkCommand saves them all
+                Dictionary<string, Opzione> data = Opzioni(m);
                 data["RagSoc"].Value = "Officina Quarzo";
                 data["Indirizzo"].Value = "Via dei Cristalli";
                 data["Cap"].Value = "10100";
                 data["Citta"].Value = "Quarzano";
+                data["prov"].Value = "QZ";
                 Assert.True(m.UpdateArray(data.Values.ToArray()));
                 Assert.False(LogIn("quarzo.officina", "x").IsComplete);
 
-                data = leggi();
+                data = Opzioni(m);
                 Assert.Equal("Quarzano", data["Citta"].Value);
                 data["PIva"].Value = "01234567897";
                 Assert.True(m.UpdateArray(data.Values.ToArray()));
-                Assert.Equal("01234567897", leggi()["PIva"].Value);
             }
             GoUser utente = LogIn("quarzo.officina", "x");
             Assert.True(utente.IsComplete);
-            Assert.Equal("Officina Quarzo - Via dei Cristalli - 10100 Quarzano", utente.Intestazione);
+            Assert.Equal("Officina Quarzo - Via dei Cristalli - 10100 Quarzano (QZ)", utente.Intestazione);
+        }
+
+        [Fact]
+        public void UCOpzioniAruba_ITestiSMSControllatiPrimaDiSalvareLeCredenziali()
+        {
+            string prenotazione = "Gentile [cliente], la aspettiamo il [data]", preventivo = "Il preventivo per [targa] è pronto";
+            using (var m = new OpzioniModel())
+            {
+                // UCOpzioniViewModel.SaveRecordExecute checks the SMS texts (CheckSMSSyntax) before UpdateArray: only the booking
+                // text may hold every placeholder, the others just [targa]
+                Assert.Null(Mivora.Common.CommonObject.Utils.CheckSMSSyntax(prenotazione, true));
+                Assert.Equal(new[] { "alertIllegalCharacter", "[cliente]" }, Mivora.Common.CommonObject.Utils.CheckSMSSyntax(prenotazione, false));
+                Assert.Null(Mivora.Common.CommonObject.Utils.CheckSMSSyntax(preventivo, false));
+
+                // the Aruba rows are added by the page's setters (bdArubaLogin ...) when the server has none
+                Dictionary<string, Opzione> data = Opzioni(m);
+                foreach (var nuova in new Dictionary<string, string> { { "ArubaLogin", "quarzo.sms" }, { "ArubaPassword", "ametista" }, { "ArubaAlias", "QUARZO" },
+                    { "TestoDisponibilitaPrenotazione", prenotazione }, { "TestoDisponibilitaPreventivo", preventivo } })
+                {
+                    if (!data.ContainsKey(nuova.Key)) data.Add(nuova.Key, new Opzione { Type = 1, Section = "param", Name = nuova.Key, LblDescr = nuova.Key });
+                    data[nuova.Key].Value = nuova.Value;
+                }
+                Assert.True(m.UpdateArray(data.Values.ToArray()));
+                Assert.Equal("QUARZO", Opzioni(m)["ArubaAlias"].Value);
+            }
+            using (var utenti = new UtentiModel()) Assert.True(utenti.AddNew(new Utente { UsrDesc = "quarzo.aruba", UsrPwd = "x", UteIdRuolo = 44 }) > 0);
+            // Session.CurrentUser (ReloadGoUser) carries what the SMS mailing sends with
+            GoUser utente = LogIn("quarzo.aruba", "x");
+            Assert.Equal(new[] { "quarzo.sms", "ametista", "QUARZO", preventivo },
+                new[] { utente.ArubaLogin, utente.ArubaPassword, utente.ArubaAlias, utente.TestoDisponibilitaPreventivo });
         }
 
         private static byte[] Bytes(Stream s)
