@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows;
 using ObreTo.ViewModel;
 
 namespace ObreTo.View
@@ -24,11 +25,20 @@ namespace ObreTo.View
             {
                 ucboViewModel = (UCOpzioniViewModel)input["UCOpzioniViewModel"];
                 DataContext = ucboViewModel;
+                // la password non si lega: la casella la passa al ViewModel a ogni modifica
+                pwdAruba.Password = ucboViewModel.bdArubaPassword;
+                pwdAruba.PasswordChanged += pwdAruba_PasswordChanged;
             }
+        }
+
+        private void pwdAruba_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ucboViewModel.bdArubaPassword = pwdAruba.Password;
         }
 
         public override void Close()
         {
+            pwdAruba.PasswordChanged -= pwdAruba_PasswordChanged;
         }
     }
 }
