@@ -1,18 +1,18 @@
 // Stand-in for the maker's WCF server: the named handlers of tables, options and user data (the others: Handlers.cs).
-//  - tables, options and user data: the option rows of a new database (OpzioniIniziali: the names UCOpzioniViewModel
-//    expects, no values; the rows it creates itself are left out), UpdateOpzioni (by Name: the stored option's value
-//    replaced, a new one stored), InsertDescInterv (a text whose IdMess and language are stored already: refused with
-//    -5, duplicate key), DeleteDescInterv (the IdMess given), DeleteTipoAnagr (the noun names no type),
-//    ExistDettaglioConIva (a document row with that VAT rate), GetNumerazioniDoc (the numberings' heads: NumerazioneDoc
-//    without a validity date) and GetDettagliNumerazione (the ranges of that code); the code lists: GetNaturaFatt-
-//    ElettronicaList, GetPagamentoFattElettronicaList (FatturaPA natures N1..N7 and payment methods MP01..MP23: Key the
-//    description, Value the code), GetRegimeFiscaleList (RF01..RF19: Key the code, Value code and description),
-//    GetRepartiRTList (the telematic register's departments: Key the description, Value the number), GetPagamentiRTList
-//    (the register's payment codes); the back-up: InitializeBackup (the stored tables),
-//    GenerateFilesExportForSingleTable, DownloadExportZip (an XML archive of those tables, DataContract-serialized),
-//    SetImportZip (kept, its name back), ProcessBackup (its tables replace the stored ones); GetExcelExport (the tables
-//    as tab-separated text); SiglaExportDataStatistics (VAT rates, payments, documents of the year, articles,
-//    customers/suppliers), SiglaExportData (true when any).
+//  - the option rows of a new database (OpzioniIniziali: the names UCOpzioniViewModel expects, no values; the rows it
+//    creates itself are left out); UpdateOpzioni (by Name: the stored option's value replaced, a new one stored);
+//  - tables: InsertDescInterv (a text whose IdMess and language are stored already: refused with -5, duplicate key),
+//    DeleteDescInterv (the IdMess given), DeleteTipoAnagr (the noun names no type), ExistDettaglioConIva (a document
+//    row with that VAT rate), GetNumerazioniDoc (the numberings' heads: NumerazioneDoc without a validity date) and
+//    GetDettagliNumerazione (the ranges of that code);
+//  - code lists: GetNaturaFattElettronicaList and GetPagamentoFattElettronicaList (FatturaPA natures N1..N7 with their
+//    sub-codes, payment methods MP01..MP23: Key the description, Value the code), GetRegimeFiscaleList (RF01..RF19:
+//    Key the code, Value code and description), GetRepartiRTList (the telematic register's departments: Key the
+//    description, Value the number), GetPagamentiRTList (the register's payment codes);
+//  - user data: InitializeBackup (the stored tables), GenerateFilesExportForSingleTable, DownloadExportZip (an XML
+//    archive of those tables, DataContract-serialized), SetImportZip (kept, its name back), ProcessBackup (its tables
+//    replace the stored ones); GetExcelExport (the tables as tab-separated text); SiglaExportDataStatistics (VAT rates,
+//    payments, documents of the year, articles, customers/suppliers), SiglaExportData (true when any).
 using System;
 using System.Collections.Generic;
 using System.IO;
