@@ -247,7 +247,7 @@ namespace ObreTo.Tests
         [Fact]
         public void UCOpzioniAruba_ITestiSMSControllatiPrimaDiSalvareLeCredenziali()
         {
-            string prenotazione = "Gentile [cliente], la aspettiamo il [data]", preventivo = "Il preventivo per [targa] è pronto";
+            string prenotazione = "Gentile [cliente], la aspettiamo il [data]", preventivo = "Preventivo pronto per [targa]";
             using (var m = new OpzioniModel())
             {
                 // UCOpzioniViewModel.SaveRecordExecute checks the SMS texts (CheckSMSSyntax) before UpdateArray: only the booking
