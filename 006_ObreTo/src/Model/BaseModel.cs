@@ -161,59 +161,6 @@ namespace ObreTo.Model
             IsDisposed = true;
         }
 
-        /// <summary>
-        /// Esegue in un task l'operazione verso il server; le eccezioni vanno a ManageException
-        /// </summary>
-        protected void StartAsync(Action operazione)
-        {
-            if (IsDisposed) return;
-            System.Threading.Tasks.Task.Factory.StartNew(() =>
-            {
-                try
-                {
-                    operazione();
-                }
-                catch (Exception ex)
-                {
-                    ManageException(ex);
-                }
-            });
-        }
-
-        /// <summary>
-        /// Esegue un'operazione sincrona che restituisce un esito: esitoSeChiuso se il model è chiuso, -1 se fallisce
-        /// </summary>
-        protected int Esegui(Func<int> operazione, int esitoSeChiuso)
-        {
-            if (IsDisposed) return esitoSeChiuso;
-            try
-            {
-                return operazione();
-            }
-            catch (Exception ex)
-            {
-                ManageException(ex);
-                return -1;
-            }
-        }
-
-        /// <summary>
-        /// Esegue la chiamata al server; null se il model è chiuso o in errore
-        /// </summary>
-        protected T Esegui<T>(Func<T> operazione) where T : class
-        {
-            if (IsDisposed) return null;
-            try
-            {
-                return operazione();
-            }
-            catch (Exception ex)
-            {
-                ManageException(ex);
-                return null;
-            }
-        }
-
         //this is used by subclasses
         internal void ManageException(Exception ex)
         {
