@@ -4,7 +4,7 @@ using System.Windows;
 namespace ObreTo.Utilities
 {
     /// <summary>
-    /// Classe che contiene l'elenco dei punti del certificato di conformita'
+    /// Classe che contiene l'elenco dei punti del certificato di conformità
     /// </summary>
     public class CertificatoConformitaPointsEventArgs
     {

@@ -12,7 +12,7 @@ using ObreTo.Utilities;
 namespace ObreTo.ViewModel
 {
     /// <summary>
-    /// Certificato di conformita' del veicolo del documento: i punti segnati sull'immagine del veicolo,
+    /// Certificato di conformità del veicolo del documento: i punti segnati sull'immagine del veicolo,
     /// salvati come dettagli del certificato e come immagine
     /// </summary>
     public class UCCertificatoWizardViewModel : UserControlAbstractViewModel

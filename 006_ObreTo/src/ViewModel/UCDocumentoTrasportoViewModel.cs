@@ -847,7 +847,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Il documento di trasporto non si invia per SMS ne' per mail
+        /// Il documento di trasporto non si invia per SMS né per mail
         /// </summary>
         protected override bool CanSendSMS { get { return false; } }
 

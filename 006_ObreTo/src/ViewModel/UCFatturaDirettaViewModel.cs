@@ -7,7 +7,7 @@ using ObreTo.Utilities;
 namespace ObreTo.ViewModel
 {
     /// <summary>
-    /// Documento diretto: documento emesso intestato a un cliente, senza veicolo ne' lavorazione
+    /// Documento diretto: documento emesso intestato a un cliente, senza veicolo né lavorazione
     /// </summary>
     public class UCFatturaDirettaViewModel : UCFoglioLavoroViewModel
     {
@@ -81,7 +81,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Righe libere aggiungibili al documento nuovo del cliente, senza targa ne' km
+        /// Righe libere aggiungibili al documento nuovo del cliente, senza targa né km
         /// </summary>
         protected override bool CanAddLibero
         {

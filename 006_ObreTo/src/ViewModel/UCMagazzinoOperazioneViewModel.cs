@@ -27,7 +27,7 @@ namespace ObreTo.ViewModel
         public event EventHandler FocusOnFirstCellEvent;
 
         /// <summary>
-        /// Chiede alla view il focus sulla quantita' dell'ultima riga
+        /// Chiede alla view il focus sulla quantità dell'ultima riga
         /// </summary>
         public event EventHandler FocusOnCellEvent;
         #endregion
@@ -260,7 +260,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Scelto l'articolo della riga il focus passa alla quantita'
+        /// Scelto l'articolo della riga il focus passa alla quantità
         /// </summary>
         private void dettaglio_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
@@ -297,7 +297,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Un articolo va nella riga; piu' articoli: si sceglie dall'elenco; nessuno: si crea l'articolo con il codice
+        /// Un articolo va nella riga; più articoli: si sceglie dall'elenco; nessuno: si crea l'articolo con il codice
         /// </summary>
         private void _magazzinoModel_OnGetArticoliFromCodCompleted(object sender, ArticoliEventArgs ae)
         {

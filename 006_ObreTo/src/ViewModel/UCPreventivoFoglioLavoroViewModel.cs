@@ -27,7 +27,7 @@ namespace ObreTo.ViewModel
 
         #region Events
         /// <summary>
-        /// Blocca l'applicazione mentre e' aperta una finestra esterna
+        /// Blocca l'applicazione mentre è aperta una finestra esterna
         /// </summary>
         public event EventHandler LockApplication;
 
@@ -455,7 +455,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Pagina del tagliando pronta: la apre nel browser e blocca l'applicazione finche' non si chiude il tagliando
+        /// Pagina del tagliando pronta: la apre nel browser e blocca l'applicazione finché non si chiude il tagliando
         /// </summary>
         private void _autoDataModel_OnEndGetTokenTagliandoCompleted(object sender, EventArgs e)
         {
@@ -599,7 +599,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// SMS gia' inviato per il documento: chiede se inviarlo di nuovo
+        /// SMS già inviato per il documento: chiede se inviarlo di nuovo
         /// </summary>
         protected void QuestionOnPreviousSMSMailing(string bodySMS)
         {

@@ -65,7 +65,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Le anteprime si aprono quando questa user control e' gia' nello stack (eventi collegati)
+        /// Le anteprime si aprono quando questa user control è già nello stack (eventi collegati)
         /// </summary>
         protected override void LoadDataFromInput()
         {

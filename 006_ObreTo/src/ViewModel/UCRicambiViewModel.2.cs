@@ -6,7 +6,7 @@ using ObreTo.Utilities;
 namespace ObreTo.ViewModel
 {
     /// <summary>
-    /// Navigazione del catalogo esterno: l'applicazione resta bloccata finche' il catalogo e' aperto
+    /// Navigazione del catalogo esterno: l'applicazione resta bloccata finché il catalogo è aperto
     /// </summary>
     public partial class UCRicambiViewModel
     {

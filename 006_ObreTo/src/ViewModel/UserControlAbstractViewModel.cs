@@ -259,7 +259,7 @@ namespace ObreTo.ViewModel
         }
 
         /// <summary>
-        /// Autorizzazione dell'utente sul modulo ("codice|lettura|scrittura|modifica|cancellazione"): senza voce e' concesso
+        /// Autorizzazione dell'utente sul modulo ("codice|lettura|scrittura|modifica|cancellazione"): senza voce è concesso
         /// </summary>
         private bool UserCan(int index)
         {
