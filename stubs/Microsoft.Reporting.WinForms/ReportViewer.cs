@@ -27,6 +27,13 @@ namespace Microsoft.Reporting.WinForms
         private readonly PrinterSettings printerSettings = new PrinterSettings();
         private readonly TextBox testo = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill, WordWrap = false };
 
+        static ReportViewer()
+        {
+            // the control doesn't take over the caller's thread: no WinForms synchronization context there (under Mono the
+            // caller's next WCF calls would wait for a message loop that nobody runs)
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+        }
+
         public ReportViewer()
         {
             Controls.Add(testo);
