@@ -3,10 +3,7 @@
 //  - GetRisorseOfficina(tipo): the resources of a TipoRisorsa name: Tutto all of them, Disponibili the available
 //    ones, Meccanico / Macchinario those of that type (RisTipo).
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.ServiceModel;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server

@@ -15,9 +15,7 @@
 //    (IndirizzoGeografico) even when saved without street nor town, as a stored row has one.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.ServiceModel;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server

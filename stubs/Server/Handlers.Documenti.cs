@@ -20,7 +20,6 @@
 //    UpdateImpPagato (the paid amount and "settled" as given).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Mivora.Common.CommonObject;
@@ -256,7 +255,7 @@ namespace ObreTo.Server
             List<DettaglioDocumento> righe = d.DettagliInNC;
             if (righe.Count == 0) return d;
             var officina = new GoUser();
-            officina.SetValue(All<Opzione>().Where(o => o.Name != null).GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.Last()));
+            officina.SetValue(Opzioni());
             DocumentoEmesso nc = d.CloneForNotaDiCredito(righe, d.IncludiManodoperaInNC, d.IncludiMatConsInNC, officina.PercentualeMaterialeConsumo);
             if (d.IncludiArrotondamentoInNC) nc.Arrotondamento = d.Arrotondamento;
             List<SubIva> ive = nc.ElaboraCastellettoIVA(righe, officina.PercIva, "", "", "", "", "", false);

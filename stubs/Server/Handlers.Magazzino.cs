@@ -14,9 +14,7 @@
 //  and the article's code; the quantity returned goes to the load's rows of that article in their order.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.ServiceModel;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server

@@ -16,10 +16,8 @@
 //    saved as "<id>.png" (SaveCertificatoConformitaIMG).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.ServiceModel;
 using System.Text;
 using System.Text.RegularExpressions;
 using Mivora.Common.CommonObject;
@@ -123,10 +121,9 @@ namespace ObreTo.Server
         /// <summary>The SMS as the real service takes them: the stored credentials, phone numbers and texts; the mailings stamped</summary>
         private bool InviaSms(string login, string password, string[] numeri, string[] testi, Mailing[] mailings)
         {
-            var opzioni = All<Opzione>().Where(o => o.Name != null).GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.Last().Value);
-            string utente, chiave;
-            opzioni.TryGetValue("ArubaLogin", out utente);
-            opzioni.TryGetValue("ArubaPassword", out chiave);
+            var opzioni = Opzioni();
+            string utente = opzioni.ContainsKey("ArubaLogin") ? opzioni["ArubaLogin"].Value : null;
+            string chiave = opzioni.ContainsKey("ArubaPassword") ? opzioni["ArubaPassword"].Value : null;
             if (string.IsNullOrEmpty(utente) || login != utente || password != chiave || numeri.Length == 0 || numeri.Length != testi.Length
                 || numeri.Any(n => !Regex.IsMatch(n ?? "", @"^\+?[0-9]{6,15}$")) || testi.Any(string.IsNullOrWhiteSpace))
                 return false;

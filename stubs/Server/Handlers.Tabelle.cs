@@ -17,7 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.ServiceModel;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server

@@ -106,9 +106,14 @@ namespace ObreTo.Server
             // the permissions of the user's role, and the workshop data saved as options
             user.Authorizations = store.Query(typeof(Autorizazzione), false).Select(h => (Autorizazzione)h.Entity)
                 .Where(a => a.IdRuolo == utente.UteIdRuolo).Select(a => a.Authorization).ToList();
-            user.SetValue(store.Query(typeof(Opzione), false).Select(h => (Opzione)h.Entity).Where(o => o.Name != null)
-                .GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.Last()));
+            user.SetValue(Opzioni());
             return user;
+        }
+
+        /// <summary>The stored options by name (the last stored of a name)</summary>
+        private Dictionary<string, Opzione> Opzioni()
+        {
+            return All<Opzione>().Where(o => o.Name != null).GroupBy(o => o.Name).ToDictionary(g => g.Key, g => g.Last());
         }
 
         /// <summary>The password as the client encodes it (ObreTo's Crypt)</summary>
