@@ -9,7 +9,8 @@ namespace ObreTo.Tests
     [Collection("Server")]
     public class StartTests
     {
-        private static GoUser LogIn(string username, string password)
+        /// <summary>The start's log-in (SplashWindowViewModel -> AuthenticationModel.GetUserAsync)</summary>
+        internal static GoUser LogIn(string username, string password)
         {
             using (var model = new AuthenticationModel())
                 return Wait.For<GoUser>(done =>

@@ -175,12 +175,6 @@ namespace ObreTo.Tests
             }
         }
 
-        private static GoUser LogIn(string username, string password)
-        {
-            using (var model = new AuthenticationModel())
-                return Wait.For<GoUser>(done => { model.OnGetUserCompleted += (s, e) => done(e.Data); model.GetUserAsync(username, password); });
-        }
-
         [Fact]
         public void UCTabUtentiEUCRuoli_UtentiConIlRuoloELeAutorizzazioniCheAbilitanoIlMenu()
         {
@@ -203,9 +197,9 @@ namespace ObreTo.Tests
                     u => { u.UsrPwd = "zaffiro"; u.UteIdRuolo = capo.IdRuolo; u.UteClsRuolo = capo; }, u => u.IdUsr = m.AddNew(u), m.Update, u => m.DeleteRecord(u.IdUsr), elenco);
                 Assert.Equal("zaffiro", Crypt.DecodeVarChar(Wait.For(elenco).Single(u => u.UsrDesc == "TabUtente A").UsrPwd));
             }
-            Assert.Equal(autorizzazioni, LogIn("TabUtente A", "zaffiro").Authorizations);
-            Assert.Null(LogIn("TabUtente A", "rubino"));
-            Assert.Null(LogIn("TabUtente B", "rubino"));
+            Assert.Equal(autorizzazioni, StartTests.LogIn("TabUtente A", "zaffiro").Authorizations);
+            Assert.Null(StartTests.LogIn("TabUtente A", "rubino"));
+            Assert.Null(StartTests.LogIn("TabUtente B", "rubino"));
         }
 
         /// <summary>The options as UCOpzioniViewModel keeps them: the first of each name</summary>
@@ -220,7 +214,7 @@ namespace ObreTo.Tests
         {
             using (var utenti = new UtentiModel()) Assert.True(utenti.AddNew(new Utente { UsrDesc = "quarzo.officina", UsrPwd = "x", UteIdRuolo = 44 }) > 0);
             // MainWindowViewModel.CheckDatiOfficina opens UCOpzioni for this user: the workshop data are incomplete
-            Assert.False(LogIn("quarzo.officina", "x").IsComplete);
+            Assert.False(StartTests.LogIn("quarzo.officina", "x").IsComplete);
 
             using (var m = new OpzioniModel())
             {
@@ -232,14 +226,14 @@ namespace ObreTo.Tests
                 data["Citta"].Value = "Quarzano";
                 data["prov"].Value = "QZ";
                 Assert.True(m.UpdateArray(data.Values.ToArray()));
-                Assert.False(LogIn("quarzo.officina", "x").IsComplete);
+                Assert.False(StartTests.LogIn("quarzo.officina", "x").IsComplete);
 
                 data = Opzioni(m);
                 Assert.Equal("Quarzano", data["Citta"].Value);
                 data["PIva"].Value = "01234567897";
                 Assert.True(m.UpdateArray(data.Values.ToArray()));
             }
-            GoUser utente = LogIn("quarzo.officina", "x");
+            GoUser utente = StartTests.LogIn("quarzo.officina", "x");
             Assert.True(utente.IsComplete);
             Assert.Equal("Officina Quarzo - Via dei Cristalli - 10100 Quarzano (QZ)", utente.Intestazione);
         }
@@ -269,7 +263,7 @@ namespace ObreTo.Tests
             }
             using (var utenti = new UtentiModel()) Assert.True(utenti.AddNew(new Utente { UsrDesc = "quarzo.aruba", UsrPwd = "x", UteIdRuolo = 44 }) > 0);
             // Session.CurrentUser (ReloadGoUser) carries what the SMS mailing sends with
-            GoUser utente = LogIn("quarzo.aruba", "x");
+            GoUser utente = StartTests.LogIn("quarzo.aruba", "x");
             Assert.Equal(new[] { "quarzo.sms", "ametista", "QUARZO", preventivo },
                 new[] { utente.ArubaLogin, utente.ArubaPassword, utente.ArubaAlias, utente.TestoDisponibilitaPreventivo });
         }
