@@ -324,10 +324,15 @@ namespace ObreTo.Server
         /// entity become the stored ones with their key; an entity of a reference type takes the place of its key's in the rows</summary>
         private void Refer(object entity)
         {
-            var stored = new Dictionary<string, object>();
-            foreach (object e in tables.Values.SelectMany(t => t).Where(IsReference)) stored[Reference(e)] = e;
+            // the stored ones by key, read only when the entity nests one
+            var stored = new Lazy<Dictionary<string, object>>(() =>
+            {
+                var byKey = new Dictionary<string, object>();
+                foreach (object e in tables.Values.SelectMany(t => t).Where(IsReference)) byKey[Reference(e)] = e;
+                return byKey;
+            });
             object found;
-            Repoint(entity, n => stored.TryGetValue(Reference(n), out found) ? found : null, new HashSet<object>(new SameInstance()));
+            Repoint(entity, n => stored.Value.TryGetValue(Reference(n), out found) ? found : null, new HashSet<object>(new SameInstance()));
             if (!IsReference(entity)) return;
             string key = Reference(entity);
             var seen = new HashSet<object>(new SameInstance()) { entity };
