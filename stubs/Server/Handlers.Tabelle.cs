@@ -1,6 +1,12 @@
 // Stand-in for the maker's WCF server: the named handlers of tables, options and user data (the others: Handlers.cs).
-//  - the option rows of a new database (OpzioniIniziali: the names UCOpzioniViewModel expects, no values; the rows it
-//    creates itself are left out); UpdateOpzioni (by Name: the stored option's value replaced, a new one stored);
+//  - the rows of a new database (DatiIniziali): the option rows (the names UCOpzioniViewModel expects, no values; the rows
+//    it creates itself are left out); the visible role 1 with no authorization rows (every menu opens) and its user
+//    "admin", password "admin"; a numbering head without range for each series the numbering reads (Preventivo, FL, FT,
+//    RF, RF_NP, NC, DT, BolleReso) and for the electronic documents (NumTipoDoc "E": FT_PA, NC_PA, FT_PRIVATI,
+//    NC_PRIVATI, FT_VENDITAPRIVATI, NC_VENDITAPRIVATI, FT_VE, NC_VE); the labour types Manodopera1, Manodopera2 (not
+//    editable) and Personalizzata (editable);
+//  - UpdateOpzioni (by Name: the stored option's value replaced, a new one stored); GetManodoperaList (the labour types,
+//    the hourly costs of Manodopera1 and Manodopera2 from the options CostoOraMano and CostoOraMano1);
 //  - tables: InsertDescInterv (a text whose IdMess and language are stored already: refused with -5, duplicate key),
 //    DeleteDescInterv (the IdMess given), DeleteTipoAnagr (the noun names no type), ExistDettaglioConIva (a document
 //    row with that VAT rate), GetNumerazioniDoc (the numberings' heads: NumerazioneDoc without a validity date) and
@@ -42,6 +48,12 @@ namespace ObreTo.Server
                             if (stored != null) stored.Value = o.Value; else store.Insert(o);
                         }
                         answer = true;
+                        return true;
+                    case "GetManodoperaList":
+                        var manodopere = All<Manodopera>().ToArray();
+                        foreach (Manodopera m in manodopere.Where(m => m.Code != TipoManodopera.Personalizzata))
+                            m.DefaultValue = CostoOrario(m.Code == TipoManodopera.Manodopera1 ? "CostoOraMano" : "CostoOraMano1");
+                        answer = manodopere;
                         return true;
                     case "InsertDescInterv":
                         var descrizione = (DescInterv)arg(0);
@@ -125,10 +137,39 @@ namespace ObreTo.Server
             "MailingUseWord OraFine OraFinePausa OraInizio OraInizioPausa PercIVA PercMatCons PIva Printer1 Printer2 Printer3 Printer4 prov " +
             "RagSoc SchedStep SendGar SendMail SendRic ServerAuth ServerECat TecnoT Tel updateServerDir UserType VisColonnaSconto Vivid Web";
 
-        /// <summary>The option rows of a new database: the names, no values</summary>
-        private void OpzioniIniziali()
+        /// <summary>The numbering heads of a new database: code|description|NumTipoDoc</summary>
+        private static readonly string[] numerazioniIniziali =
+        {
+            "Preventivo|Preventivi|", "FL|Fogli di lavoro|", "FT|Fatture|", "RF|Ricevute fiscali|", "RF_NP|Ricevute fiscali non pagate|",
+            "NC|Note di credito|", "DT|Documenti di trasporto|", "BolleReso|Bolle di reso|",
+            "FT_PA|Fatture PA|E", "NC_PA|Note di credito PA|E", "FT_PRIVATI|Fatture elettroniche privati|E",
+            "NC_PRIVATI|Note di credito elettroniche privati|E", "FT_VENDITAPRIVATI|Fatture di vendita privati|E",
+            "NC_VENDITAPRIVATI|Note di credito di vendita privati|E", "FT_VE|Fatture VE|E", "NC_VE|Note di credito VE|E"
+        };
+
+        /// <summary>The rows of a new database (see the top): options, role and user, numbering heads, labour types</summary>
+        private void DatiIniziali()
         {
             foreach (string nome in nomiOpzioni.Split(' ')) store.Insert(new Opzione { Name = nome });
+            var amministratore = new Ruolo { IdRuolo = 1, RuoloVisib = true };
+            store.Insert(amministratore);
+            store.Insert(new Utente { UsrDesc = "admin", UsrPwd = Encode("admin"), UteDisp = true, UteVisib = true, UteIdRuolo = 1, UteClsRuolo = amministratore });
+            for (int i = 0; i < numerazioniIniziali.Length; i++)
+            {
+                string[] testa = numerazioniIniziali[i].Split('|');
+                store.Insert(new NumerazioneDoc { IdNumerazTesta = i + 1, NumerCodi = testa[0], NumerDesc = testa[1], NumTipoDoc = testa[2] == "" ? null : testa[2] });
+            }
+            foreach (TipoManodopera tipo in Enum.GetValues(typeof(TipoManodopera)))
+                store.Insert(new Manodopera { Code = tipo, IsEditable = tipo == TipoManodopera.Personalizzata ? 1 : 0 });
+        }
+
+        /// <summary>The hourly cost of an option (Italian or invariant decimal), 0 without one</summary>
+        private decimal CostoOrario(string nome)
+        {
+            Opzione opzione;
+            decimal costo;
+            return Opzioni().TryGetValue(nome, out opzione) && decimal.TryParse((opzione.Value ?? "").Replace(',', '.'),
+                System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out costo) ? costo : 0m;
         }
 
         private static readonly string[] nature =

@@ -33,7 +33,7 @@ namespace ObreTo.Server
         {
             this.updateFolder = Path.GetFullPath(updateFolder);
             this.logFile = logFile;
-            OpzioniIniziali();
+            DatiIniziali();
         }
 
         public object Execute(Call call)

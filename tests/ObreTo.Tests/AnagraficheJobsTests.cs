@@ -36,6 +36,10 @@ namespace ObreTo.Tests
         public void UCAnagrafica_CreaModificaEliminaConCondizioniVeicoliEIndirizziDiFatturazione()
         {
             Anagrafica b = Anagrafica("Ricambi Ardesia", false);
+            // cmbManodopera: the labour types of a new server
+            List<Manodopera> manodopere;
+            using (var lavoro = new ManodoperaModel())
+                manodopere = Wait.For<List<Manodopera>>(done => { lavoro.OnGetElencoCompleted += (s, e) => done(e.Elenco); lavoro.GetElencoAsync(); });
             using (var model = new AnagraficaModel())
             {
                 // UCAnagraficaViewModel.SaveOperation: what the card's fields and combos set
@@ -43,7 +47,7 @@ namespace ObreTo.Tests
                     Comune = "Lecco", Cap = "23900", Provincia = "LC", IsCliente = true, IsAttivo = true, Cliente = new Cliente
                     {
                         ModalitaPagamento = new ModalitaPagamento { IdRec = 7, PagDesc = "Bonifico" }, Banca = new DatiBanca { IdBanca = 3, BancaDesc = "Banca Ardesia" },
-                        Manodopera = new Manodopera { Code = TipoManodopera.Manodopera2 }
+                        Manodopera = manodopere.Single(m => m.Code == TipoManodopera.Manodopera2)
                     } });
                 Func<int, Anagrafica> leggi = id => Wait.For<Anagrafica>(done =>
                 {

@@ -422,13 +422,16 @@ namespace ObreTo.Tests
                 DocumentoEmesso c = Emetti(model, foglio(), StatoAbstractDocumento.LavorazioneEseguita, new DateTime(2040, 1, 3));
                 Assert.Equal(new[] { "1", "2", "1" }, new[] { a.DocFattNum, b.DocFattNum, c.DocLavEsegNum });
 
-                // UCTabDettNumerazioni.SaveRecord: a range of the invoices' numbering (its head, FT, is the server's) from the 4th
-                var testa = new NumerazioneDoc { NumerCodi = "FT", NumerDesc = "Fatture" };
-                StandIn.Data.Insert(testa);
-                var range = new NumerazioneDoc { IdNumerazTesta = testa.IdNumerazTesta, NumerCodi = "FT", NumerDesc = "Fatture", NumerDtValidIniz = new DateTime(2040, 1, 4),
-                    NumerRangeIniz = "100", NumerRangeFine = "199", NumerIncremento = 2 };
+                // UCTabDettNumerazioni.SaveRecord: a range from the 4th on the invoices' head of a new server (UCTabNumerazioni's first grid)
+                NumerazioneDoc range;
                 using (var numerazioni = new NumerazioniModel())
+                {
+                    NumerazioneDoc testa = Wait.For<List<NumerazioneDoc>>(done => { numerazioni.OnGetElencoCompleted += (s, e) => done(e.Elenco); numerazioni.GetElencoAsync(); })
+                        .Single(n => n.NumerCodi == "FT");
+                    range = new NumerazioneDoc { IdNumerazTesta = testa.IdNumerazTesta, NumerCodi = testa.NumerCodi, NumerDesc = testa.NumerDesc,
+                        NumerDtValidIniz = new DateTime(2040, 1, 4), NumerRangeIniz = "100", NumerRangeFine = "199", NumerIncremento = 2 };
                     range.IdNumerazDett = numerazioni.AddNewDett(range);
+                }
 
                 // the invoice of a work sheet already done keeps that number and takes the next of the range; its credit note starts the NC series
                 c = Emetti(model, c, StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 4));

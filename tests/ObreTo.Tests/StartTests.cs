@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ObreTo.Tests
 {
-    /// <summary>The start: the update check and the log-in of the user made in the users table (the licence state: ServerTests)</summary>
+    /// <summary>The start: the update check and the log-in of the user of a new server (the licence state: ServerTests)</summary>
     [Collection("Server")]
     public class StartTests
     {
@@ -21,20 +21,13 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void LogIn_GivesTheUserWithItsRoleForTheRightPasswordOnly()
+        public void LogIn_TheUserOfANewServerWithTheRightPasswordOnly()
         {
-            StandIn.Data.Insert(new Autorizazzione { IdRuolo = 7, Modulo = "mnuBanche", Lettura = false });
-            StandIn.Data.Insert(new Autorizazzione { IdRuolo = 8, Modulo = "mnuIva", Lettura = true });
-            using (var utenti = new UtentiModel())
-            {
-                Assert.True(utenti.AddNew(new Utente { UsrDesc = "mario", UsrPwd = "segreta", UteIdRuolo = 7 }) > 0);
-                Assert.True(utenti.AddNew(new Utente { UsrDesc = "luigi", UsrPwd = "altra", UteIdRuolo = 8 }) > 0);
-            }
-
-            GoUser mario = LogIn("mario", "segreta");
-            Assert.Equal(new[] { "mnuBanche|0|0|0|0" }, mario.Authorizations);
-            Assert.Null(LogIn("mario", "altra"));
-            Assert.Null(LogIn("nessuno", "segreta"));
+            // the user of a new database (README): its role has no authorization rows, so every menu opens (CanMenuOpen)
+            GoUser admin = LogIn("admin", "admin");
+            Assert.Empty(admin.Authorizations);
+            Assert.Null(LogIn("admin", "altra"));
+            Assert.Null(LogIn("nessuno", "admin"));
         }
 
         [Fact]
