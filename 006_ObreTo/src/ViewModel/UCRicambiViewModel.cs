@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using Mivora.Common.CommonObject;
@@ -920,9 +921,46 @@ namespace ObreTo.ViewModel
             releaseIEAndUnlock();
         }
 
+        /// <summary>
+        /// Indirizzo del catalogo pronto: lo apre nel browser e blocca l'applicazione
+        /// </summary>
+        private void OnBrowseCatalogReady(BrowseCatalogEventArgs ae)
+        {
+            if (ae == null || ae.Uri == null) return;
+            if (LockApplication != null) LockApplication(this, EventArgs.Empty);
+            try
+            {
+                Process.Start(ae.Uri.ToString());
+            }
+            catch (Exception ex)
+            {
+                Session.Instance.GoLog.Trace(this, ex);
+                releaseIEAndUnlock();
+            }
+        }
+
+        /// <summary>
+        /// Catalogo chiuso: rilascia il browser e sblocca l'applicazione
+        /// </summary>
+        private void releaseIEAndUnlock()
+        {
+            if (ie != null)
+            {
+                InternetExplorerManager.Instance.Remove2List(ie);
+                ie = null;
+            }
+            if (UnlockApplication != null) UnlockApplication(this, EventArgs.Empty);
+        }
+
         #endregion Free e Car Model
 
         public delegate void HandlerChromiumReady(BrowseCatalogEventArgs ae);
+
+        #region Events
+        public event EventHandler LockApplication;
+
+        public event EventHandler UnlockApplication;
+        #endregion
     }
 
 }
