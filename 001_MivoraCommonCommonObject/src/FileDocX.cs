@@ -23,6 +23,9 @@ namespace Mivora.Common.CommonObject
         [DataMember()]
         public bool OnlyAnagrafica { get { return this.onlyAnagrafica; } set { this.onlyAnagrafica = value; OnPropertyChanged("OnlyAnagrafica"); } }
 
-        public string FullName { get { return string.IsNullOrEmpty(path) ? name : System.IO.Path.Combine(path, name ?? string.Empty); } }
+        /// <summary>
+        /// Nome del file da allegare: il nome del modello con l'estensione del file sul server
+        /// </summary>
+        public string FullName { get { return name + System.IO.Path.GetExtension(path ?? string.Empty); } }
     }
 }
