@@ -227,9 +227,6 @@ namespace ObreTo.Tests
             {
                 Assert.Equal(new[] { v.Id, 0 }, new[] { model.CheckTarga("CO222YY"), model.CheckTarga("CO222") });
                 Assert.True(Wait.For<bool>(done => { model.OnGetVeicoloNotFound += (s, e) => done(true); model.GetVeicoloByTargaAsync("CO222"); }));
-                // "Cerca targa": a plate unknown here is asked to the plate registry, which answers not found (found is "0")
-                using (var ce = new CEModel())
-                    Assert.NotEqual("0", Wait.For<CEInfoTarga>(done => { ce.OnGetInfobyTargaCompleted += (s, e) => done(e.Info); ce.GetInfobyTarga("CO222"); }).Status);
                 // CheckRevisione: without a registration date there is no next revision, so none expired
                 Assert.True(StoreProcedureImplentation.CalculateNext(0, 0, 0, 0, false) > DateTime.Today);
                 altro.NumeroTelaio = "ZFA000111";

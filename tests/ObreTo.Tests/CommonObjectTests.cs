@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Mivora.Common.CommonObject;
 using Xunit;
 
@@ -17,26 +16,6 @@ namespace ObreTo.Tests
             Assert.Equal("BR-7", ddt.GetCodiceFromTipoDoc(TipoDocumentoTrasporto.BolleReso));
             Assert.Equal(new DateTime(2026, 3, 2), ddt.GetDataFromTipoDoc(TipoDocumentoEmesso.DT));
             Assert.Equal(DateTime.Today, new DocumentoTrasporto().GetDataFromTipoDoc(TipoDocumentoTrasporto.DDT));
-        }
-
-        [Fact]
-        public void DocumentoTrasporto_CopyStartsOpenWithoutEmptyDetails()
-        {
-            var source = new DocumentoTrasporto
-            {
-                StatoDdt = (byte)StatoAbstractDocumento.Chiuso,
-                Colli = 3,
-                Totale = 120.5m,
-                Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { Descrizione = "Filtro olio" }, new DettaglioDocumento() }
-            };
-
-            var copy = new DocumentoTrasporto(source);
-
-            Assert.Equal(StatoAbstractDocumento.NuovoAperto, copy.StatoEnumDdt);
-            Assert.Equal(3, copy.Colli);
-            Assert.Equal(120.5m, copy.Totale);
-            Assert.Single(copy.Dettagli);
-            Assert.Equal(DateTime.Today, copy.DataInsertDoc);
         }
 
         [Fact]

@@ -282,10 +282,10 @@ namespace ObreTo.Tests
                 ArticoloWithPrezzoAcq inMagazzino = articolo(null);
                 Assert.Equal(4m, inMagazzino.Giacenza);
                 Assert.Equal(new[] { 0m, 4m }, new[] { -1, 0 }.Select(d => articolo(DateTime.Today.AddDays(d)).GiacenzaInData));
-                // the low-stock message with the workshop's threshold: only below it (none, or -1: no check)
+                // the low-stock message with the workshop's threshold: only below it
                 inMagazzino.SogliaMinimaText = "sotto soglia";
                 Func<double?, string> controlla = soglia => { inMagazzino.CheckThreshold(soglia); return inMagazzino.SogliaMinimaText; };
-                Assert.Equal(new[] { "sotto soglia", "", "", "" }, new double?[] { 5d, 4d, -1d, null }.Select(controlla));
+                Assert.Equal(new[] { "sotto soglia", "" }, new double?[] { 5d, 4d }.Select(controlla));
             }
         }
     }

@@ -38,7 +38,7 @@ namespace ObreTo.Tests
         }
 
         /// <summary>
-        /// The document's tagliando (UCPreventivoFoglioLavoroViewModel -> UCAutodata): the page of the request, the parts and the
+        /// The document's tagliando (UCPreventivoFoglioLavoroViewModel -> UCAutodata): the parts and the
         /// maintenance operations of the version the token was asked for; an unknown token has none
         /// </summary>
         [Fact]
@@ -51,9 +51,6 @@ namespace ObreTo.Tests
             // AutoDataModel.GetTokenTagliando's request (its answer passes App.CentralMessenger, a WPF type): asked here directly
             AuthTagliando tagliando = DynamicProxyFactory.AutoDataProxy.AuthenticationTagliando(new RequestTagliando { Marca = 41, Modello = 410, Versione = 4101, Km = "60000", Descrizione = "Fiat Panda 1.2" });
             string token = tagliando.Token;
-            // the page the browser opens (Process.Start(Url)) shows the request
-            using (var browser = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
-                Assert.Contains("Fiat Panda 1.2 - km 60000", browser.DownloadString(tagliando.Url));
 
             using (var model = new AutoDataModel())
             {

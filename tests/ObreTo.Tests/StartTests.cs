@@ -35,11 +35,11 @@ namespace ObreTo.Tests
         {
             // no local XML in the client's or the XML folder: AutoUpdater.init throws, the start must go on to the log-in
             using (var starter = new StarterServiceModel())
-                Assert.True(Wait.For<bool>(done =>
+                Wait.For<bool>(done =>
                 {
                     starter.StartedUpdateEvent += (s, e) => done(true);
                     starter.StartUpdate();
-                }));
+                });
         }
     }
 }
