@@ -6,7 +6,8 @@
 //    with a fault - else it is one more than the highest of the series in the year;
 //  - documents: InsertPreventivo/InsertFoglioDiLavoro (number and date, when missing: the next, today),
 //    UpgradeStatus2DocumentoEmesso(Multiple) (state s, the number and date of that document type: its own, else the next,
-//    one for all the documents; intestatario and IBAN; issued as FT, RF, RF_NP or NC, its deadlines: Scadenze),
+//    one for all the documents; intestatario and IBAN; issued as FT, RF, RF_NP or NC without a payment method, the one of
+//    its customer's card - the intestatario's, else the vehicle's customer's -, and its deadlines: Scadenze),
 //    UpgradeStatus2DocumentoTrasporto (state s, closed, the next number of its type), GetTestateDocs (the documents with a
 //    number of the chosen types - none chosen: all - dated in the period; invoices of the chosen kinds),
 //    GetDocumentoEmesso and DeleteFoglioDiLavoro (by IdTestata), DeleteDocumentoEmesso (the number of that type and day
@@ -17,11 +18,17 @@
 //    GetDocumentiPerStampaRiepilogativa / GetReprintDocs (the documents numbered as the state asked, in the period, of the
 //    invoice kind asked: a summary row each / the documents);
 //  - deadlines: GetScadenzeClienti/Fornitori (of customers / suppliers), GetScadenzePag (the payments of that deadline),
-//    UpdateImpPagato (the paid amount and "settled" as given).
+//    UpdateImpPagato (the paid amount and "settled" as given);
+//  - electronic invoices: ExtractDocumentoElettronicoNameFile (IT<workshop's VAT number>_<progressive>.xml; the document's
+//    progressive, SequenceNumFattElettr, given the first time: one more than the highest, five digits) and
+//    EsportaDocumentoPA (the FatturaPA XML of the stored document: see FatturaPA below).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Xml.Linq;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server
@@ -54,15 +61,18 @@ namespace ObreTo.Server
                         string numero = docs.Select(d => d.GetCodiceFromTipoDoc(tipo)).FirstOrDefault(c => !string.IsNullOrEmpty(c))
                             ?? Numera(tipo.ToString(), data, All<DocumentoEmesso>().Where(d => d.GetDataFromTipoDoc(tipo).Year == data.Year).Select(d => d.GetCodiceFromTipoDoc(tipo)));
                         bool emesso = docs[0].Stato != (byte)tipo;
+                        bool fiscale = new[] { TipoDocumentoEmesso.FT, TipoDocumentoEmesso.RF, TipoDocumentoEmesso.RF_NP, TipoDocumentoEmesso.NC }.Contains(tipo);
                         foreach (DocumentoEmesso d in docs)
                         {
                             d.Stato = (byte)tipo;
                             d.SetCodiceDataForTipoDoc(tipo, numero, data);
                             d.IntestatarioDocumentoEmesso = (AnagraficaFattura)arg(2) ?? d.IntestatarioDocumentoEmesso;
                             d.IbanDocumentoEmesso = (string)arg(3);
+                            ModalitaPagamento delCliente = fiscale && (d.ModPag == null || d.ModPag.ModalitaPagamento == null) ? ModalitaDelCliente(d, (AnagraficaFattura)arg(2)) : null;
+                            if (delCliente != null) d.ModPag = new Pagamento { ModalitaPagamento = delCliente };
                             store.Insert(d);
                         }
-                        if (emesso && new[] { TipoDocumentoEmesso.FT, TipoDocumentoEmesso.RF, TipoDocumentoEmesso.RF_NP, TipoDocumentoEmesso.NC }.Contains(tipo))
+                        if (emesso && fiscale)
                             Scadenze(docs, tipo, numero, data, (AnagraficaFattura)arg(2));
                         answer = call.ResultType.IsArray ? (object)docs : docs[0];
                         return true;
@@ -116,6 +126,12 @@ namespace ObreTo.Server
                         }
                         Elimina(All<Scadenziario>().Where(x => x.ScaTipoDocOrigine == tipoRipreso.ToString() && x.ScaNrDoc == codice && x.ScaDtDoc.Date == giorno));
                         answer = ripresi.Count;
+                        return true;
+                    case "ExtractDocumentoElettronicoNameFile":
+                        answer = "IT" + Officina().Piva + "_" + Progressivo(Documento((int)arg(1))) + ".xml";
+                        return true;
+                    case "EsportaDocumentoPA":
+                        answer = new MemoryStream(FatturaPA((TipoDocumentoEmesso)arg(0), Documento((int)arg(1))));
                         return true;
                     case "GetDocumentoEmesso":
                         answer = All<DocumentoEmesso>().FirstOrDefault(d => d.IdTestata == (int)arg(0));
@@ -265,6 +281,101 @@ namespace ObreTo.Server
             return nc;
         }
 
+        /// <summary>The stored document with that IdTestata; none: refused with a fault</summary>
+        private DocumentoEmesso Documento(int idTestata)
+        {
+            DocumentoEmesso doc = All<DocumentoEmesso>().FirstOrDefault(d => d.IdTestata == idTestata);
+            if (doc == null) throw new FaultException("Document not found: " + idTestata);
+            return doc;
+        }
+
+        /// <summary>The workshop as the stored options describe it</summary>
+        private GoUser Officina()
+        {
+            var officina = new GoUser();
+            officina.SetValue(Opzioni());
+            return officina;
+        }
+
+        /// <summary>The document's progressive of the electronic invoice, given the first time (one more than the highest)</summary>
+        private string Progressivo(DocumentoEmesso doc)
+        {
+            if (string.IsNullOrEmpty(doc.SequenceNumFattElettr))
+                doc.SequenceNumFattElettr = int.Parse(Prossimo(All<DocumentoEmesso>().Select(d => d.SequenceNumFattElettr))).ToString("00000");
+            return doc.SequenceNumFattElettr;
+        }
+
+        /// <summary>
+        /// The FatturaPA XML (FPA12 for the PA, else FPR12; TD04 for a credit note, with its figures: NotaDiCredito) of a document:
+        /// the workshop from the stored options, the customer's billing record (the intestatario, else the vehicle's customer's
+        /// main one), the rows with labour and consumables at the workshop's rate, the VAT summary, the payment method with
+        /// its FatturaPA code, the number, date and total
+        /// </summary>
+        private byte[] FatturaPA(TipoDocumentoEmesso t, DocumentoEmesso doc)
+        {
+            Store.Visit(doc, Completa());
+            bool nc = t == TipoDocumentoEmesso.NotaCreditoPA_XML || t == TipoDocumentoEmesso.NotaCreditoB2B_XML || t == TipoDocumentoEmesso.VenditaNotaCreditoB2B_XML;
+            string formato = t == TipoDocumentoEmesso.FatturaPA_XML || t == TipoDocumentoEmesso.NotaCreditoPA_XML ? "FPA12" : "FPR12";
+            GoUser officina = Officina();
+            Opzione regime;
+            DocumentoEmesso importi = nc ? NotaDiCredito(doc) : doc;
+            List<DettaglioDocumento> righe = (nc && doc.DettagliInNC.Count > 0 ? doc.DettagliInNC : doc.Dettagli ?? new List<DettaglioDocumento>()).Where(r => !r.IsEmpty).ToList();
+            List<SubIva> ive = importi.ElaboraCastellettoIVA(righe, officina.PercIva, "", "", "Manodopera", "Materiale di consumo", null, false);
+            righe.AddRange(importi.DettagliSupplementari ?? new List<DettaglioDocumento>());
+            AnagraficaFattura cliente = doc.IntestatarioDocumentoEmesso ?? (doc.Veicolo != null && doc.Veicolo.Cliente != null ? doc.Veicolo.Cliente.AnagraficaPrincipale : null) ?? new AnagraficaFattura();
+            Comune comune = cliente.Indirizzo != null && cliente.Indirizzo.Comune != null ? cliente.Indirizzo.Comune : new Comune();
+            Func<decimal, string> importo = v => v.ToString("0.00", CultureInfo.InvariantCulture);
+            Func<string, object, XElement> e = (nome, valore) => valore == null || valore as string == "" ? null : new XElement(nome, valore);
+            Func<string, string, XElement> idFiscale = (nome, codice) => string.IsNullOrEmpty(codice) ? null : new XElement(nome, e("IdPaese", "IT"), e("IdCodice", codice));
+            XNamespace p = "http://ivaservizi.agenziaentrate.gov.it/docs/xsd/fatture/v1.2";
+            var fattura = new XElement(p + "FatturaElettronica", new XAttribute("versione", formato), new XAttribute(XNamespace.Xmlns + "p", p),
+                new XElement("FatturaElettronicaHeader",
+                    new XElement("DatiTrasmissione", idFiscale("IdTrasmittente", officina.Piva), e("ProgressivoInvio", Progressivo(doc)), e("FormatoTrasmissione", formato),
+                        e("CodiceDestinatario", cliente.CodDestinatario ?? (formato == "FPA12" ? "999999" : "0000000")), e("PECDestinatario", cliente.EmailPec)),
+                    new XElement("CedentePrestatore",
+                        new XElement("DatiAnagrafici", idFiscale("IdFiscaleIVA", officina.Piva), e("CodiceFiscale", officina.CodiceFiscale),
+                            new XElement("Anagrafica", e("Denominazione", officina.RagioneSociale)),
+                            e("RegimeFiscale", Opzioni().TryGetValue("RegimeFiscale", out regime) && !string.IsNullOrEmpty(regime.Value) ? regime.Value : "RF01")),
+                        new XElement("Sede", e("Indirizzo", officina.Indirizzo), e("NumeroCivico", officina.Civico), e("CAP", officina.Cap), e("Comune", officina.Comune),
+                            e("Provincia", officina.Provincia), e("Nazione", "IT"))),
+                    new XElement("CessionarioCommittente",
+                        new XElement("DatiAnagrafici", idFiscale("IdFiscaleIVA", cliente.PartitaIva), e("CodiceFiscale", cliente.CodiceFiscale),
+                            new XElement("Anagrafica", e("Denominazione", cliente.Denominazione))),
+                        new XElement("Sede", e("Indirizzo", cliente.Indirizzo != null ? cliente.Indirizzo.Indirizzo : null), e("CAP", comune.CodicePostale),
+                            e("Comune", comune.ComuneCitta), e("Provincia", comune.ComuneProv != null ? comune.ComuneProv.Sigla : null), e("Nazione", "IT")))),
+                new XElement("FatturaElettronicaBody",
+                    new XElement("DatiGenerali", new XElement("DatiGeneraliDocumento", e("TipoDocumento", nc ? "TD04" : "TD01"), e("Divisa", "EUR"),
+                        e("Data", doc.GetDataFromTipoDoc(nc ? TipoDocumentoEmesso.NC : TipoDocumentoEmesso.FT).ToString("yyyy-MM-dd")),
+                        e("Numero", doc.GetCodiceFromTipoDoc(nc ? TipoDocumentoEmesso.NC : TipoDocumentoEmesso.FT)), e("ImportoTotaleDocumento", importo(importi.Totale)))),
+                    new XElement("DatiBeniServizi",
+                        righe.Select((r, i) => new XElement("DettaglioLinee", e("NumeroLinea", i + 1), e("Descrizione", r.DescArt), e("Quantita", importo(r.QtaArt)),
+                            e("PrezzoUnitario", importo(r.PrezArt)), e("PrezzoTotale", importo(r.ClsIvaArt != null ? r.TotaleImponibile : r.TotaleSupplementare)),
+                            e("AliquotaIVA", importo(r.ClsIvaArt != null ? r.PercIvaArt : officina.PercIva)),
+                            e("Natura", r.ClsIvaArt != null && r.PercIvaArt == 0 ? r.ClsIvaArt.NatCodiceFatturaElettr : null))),
+                        ive.Select(x => new XElement("DatiRiepilogo", e("AliquotaIVA", importo(x.PercIva)), e("Natura", x.PercIva == 0 ? x.NatCodiceFatturaElettr : null),
+                            e("ImponibileImporto", importo(x.Importo)), e("Imposta", importo(x.IvaConScostamento)), e("EsigibilitaIVA", "I")))),
+                    doc.EsportaDatiPagamento && doc.ModPag != null && !string.IsNullOrEmpty(doc.ModPag.PagCodiceFatturaElettr)
+                        ? new XElement("DatiPagamento", e("CondizioniPagamento", "TP02"), new XElement("DettaglioPagamento",
+                            e("ModalitaPagamento", doc.ModPag.PagCodiceFatturaElettr), e("ImportoPagamento", importo(importi.Totale))))
+                        : null));
+            var xml = new MemoryStream();
+            new XDocument(new XDeclaration("1.0", "UTF-8", null), fattura).Save(xml);
+            return xml.ToArray();
+        }
+
+        /// <summary>The document's customers: the intestatario's (AnaId), then the vehicle's</summary>
+        private IEnumerable<Anagrafica> Clienti(DocumentoEmesso doc, AnagraficaFattura intestatario)
+        {
+            return new[] { intestatario != null && intestatario.AnaId > 0 ? All<Anagrafica>().FirstOrDefault(a => a.Id == intestatario.AnaId) : null,
+                doc.Veicolo != null ? doc.Veicolo.Cliente : null }.Where(a => a != null);
+        }
+
+        /// <summary>The payment method of the customer's card (Cliente.ModalitaPagamento): the intestatario's, else the vehicle's customer's</summary>
+        private ModalitaPagamento ModalitaDelCliente(DocumentoEmesso doc, AnagraficaFattura intestatario)
+        {
+            return Clienti(doc, intestatario).Where(a => a.Cliente != null).Select(a => a.Cliente.ModalitaPagamento).FirstOrDefault(m => m != null);
+        }
+
         /// <summary>
         /// The deadlines of the documents issued as FT, RF, RF_NP or NC under one number, from the payment method of the
         /// first: PagNrRate instalments (at least one), the first PagGgRata1 days after the date, then one every PagGgTraRate
@@ -278,8 +389,7 @@ namespace ObreTo.Server
             decimal totale = docs.Sum(d => tipo == TipoDocumentoEmesso.NC ? NotaDiCredito(d).Totale : d.Totale);
             decimal pagato = tipo == TipoDocumentoEmesso.RF ? totale : tipo == TipoDocumentoEmesso.RF_NP ? docs.Sum(d => d.DocImpCorrispPag) : 0;
             ModalitaPagamento modalita = (doc.ModPag != null ? doc.ModPag.ModalitaPagamento : null) ?? new ModalitaPagamento();
-            Anagrafica cliente = (intestatario != null && intestatario.AnaId > 0 ? All<Anagrafica>().FirstOrDefault(a => a.Id == intestatario.AnaId) : null)
-                ?? (doc.Veicolo != null ? doc.Veicolo.Cliente : null);
+            Anagrafica cliente = Clienti(doc, intestatario).FirstOrDefault();
             int rate = Math.Max(modalita.PagNrRate, 1);
             decimal rata = decimal.Round(totale / rate, 2, MidpointRounding.AwayFromZero);
             for (int i = 0; i < rate; i++)

@@ -155,6 +155,36 @@ namespace ObreTo.Tests
             }
         }
 
+        /// <summary>AbstractFatturaElettronicaViewModel.EsportaFatturaElettronicaFinal: the file's name, then the FatturaPA XML that SaveAs writes</summary>
+        [Fact]
+        public void FatturaElettronica_OgniFatturaNelSuoFileConIlSuoNumeroEIlSuoTotale()
+        {
+            Session.Instance.CurrentUser = StartTests.LogIn("admin", "admin");
+            var nomi = new List<string>();
+            var file = new List<string>();
+            using (var model = new DocumentiModel())
+                foreach (decimal prezzo in new[] { 100m, 250m })
+                {
+                    DocumentoEmesso fattura = Emetti(model, model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2048, 6, 1), Veicolo = Veicolo("FE" + prezzo, "Elettrica Srl"),
+                        TipoFattura = (byte)TipoNumFattura.NumB2B, Totale = prezzo * 1.22m, Dettagli = new List<DettaglioDocumento> { Riga("Revisione", 1, prezzo, Iva22) } }, IvaList),
+                        StatoAbstractDocumento.Fattura, new DateTime(2048, 6, 2));
+                    using (var pa = new SalvaDatiPAModel())
+                    {
+                        nomi.Add(pa.ExtractDocumentoPANameFile(TipoDocumentoEmesso.FatturaB2B_XML, fattura.IdTestata, fattura.SequenceNumFattElettr));
+                        var xml = System.Xml.Linq.XDocument.Parse(Wait.For<string>(done =>
+                        {
+                            pa.OnGetExportDataPACompleted += (s, e) => done(new System.IO.StreamReader(e.Data).ReadToEnd());
+                            pa.EsportaDocumentoPA(TipoDocumentoEmesso.FatturaB2B_XML, fattura.IdTestata);
+                        }));
+                        Assert.Equal("FatturaElettronica", xml.Root.Name.LocalName);
+                        file.Add(string.Join(" ", new[] { "Numero", "ImportoTotaleDocumento", "ImponibileImporto", "Imposta" }.Select(n => xml.Descendants(n).Single().Value)));
+                    }
+                }
+            Assert.Equal(new[] { "1 122.00 100.00 22.00", "2 305.00 250.00 55.00" }, file);
+            Assert.All(nomi, n => Assert.Matches(@"^IT\d*_\d{5}\.xml$", n));
+            Assert.NotEqual(nomi[0], nomi[1]);
+        }
+
         [Fact]
         public void UCDocumentoTrasporto_DdtEBollaResoSiCercanoPerTipoSiNumeranoSiEliminano()
         {
@@ -222,10 +252,14 @@ namespace ObreTo.Tests
             using (var documenti = new DocumentiModel())
             using (var model = new ScadenziarioModel())
             {
-                // UCFoglioLavoroViewModel.StampaEseguita: the invoice of a work sheet paid in three instalments
+                // UCFoglioLavoroViewModel.StampaEseguita: the invoice of a work sheet for a customer paying in three instalments (its card's cmbPagamentiCliente)
+                VeicoloCliente rossi = Veicolo("JJ123JJ", "Rossi");
+                rossi.Cliente.Cliente = new Cliente { ModalitaPagamento = treRate };
+                StandIn.Data.Insert(rossi.Cliente);
                 DocumentoEmesso fattura = Emetti(documenti, documenti.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2036, 1, 9),
-                    Veicolo = Veicolo("JJ123JJ", "Rossi"), ModPag = new Pagamento { ModalitaPagamento = treRate }, Totale = 300.01m,
-                    Dettagli = new List<DettaglioDocumento> { Riga("Distribuzione", 1, 245.91m, Iva22) } }, IvaList), StatoAbstractDocumento.Fattura, new DateTime(2036, 1, 10));
+                    Veicolo = rossi, Totale = 300.01m, Dettagli = new List<DettaglioDocumento> { Riga("Distribuzione", 1, 245.91m, Iva22) } }, IvaList),
+                    StatoAbstractDocumento.Fattura, new DateTime(2036, 1, 10));
+                Assert.Equal("30/60/90", fattura.ModPag.PagDesc);
 
                 // UCScadenzeElencoViewModel: tab 0 customers, tab 1 suppliers
                 DateTime dal = new DateTime(2036, 1, 1), al = new DateTime(2036, 12, 31);
