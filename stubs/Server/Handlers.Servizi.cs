@@ -8,7 +8,10 @@
 //    version that Vivid links to an operation (VividIdPar);
 //  - Aruba SMS: SendSMS / SendMultipleSMS / SendMultipleTextSMS are refused (false) unless login and password are the
 //    stored options ArubaLogin / ArubaPassword, every number is a phone number and every text is not empty; a sent SMS
-//    stores its mailings stamped with DataInvio (now) and Tipo "SMS";
+//    stores its mailings stamped with DataInvio (now) and Tipo "SMS"; VerifyCredit: -1 unless login and password are the
+//    stored ones, else the credit of the stand-in data (SmsPlan, below; none: 0) less the SMS sent;
+//  - mail: SendMailing keeps the mails and stores, for each one sent for an estimate or a document, its mailing (IdPreventivo
+//    and Tipo "IMAP", IdDocumento and Tipo "E") stamped with DataInvio (now), as ExistPreviousMailing reads them;
 //  - road assistance: the limit of contracts and its reset date kept as stand-in data (RoadAssistancePlan, below; none:
 //    limit 0, no date); CanCreateContract: the contracts issued since the reset date are fewer than the limit, else
 //    CreateContract answers nothing;
@@ -39,9 +42,16 @@ namespace ObreTo.Server
         public DateTime Reset { get; set; }
     }
 
+    /// <summary>Stand-in data of the Aruba SMS account: the credit bought</summary>
+    public class SmsPlan
+    {
+        public decimal Credit { get; set; }
+    }
+
     public partial class Handlers
     {
         #region Servizi esterni
+        private int smsInviati;
         private readonly Dictionary<string, RequestTagliando> tagliandi = new Dictionary<string, RequestTagliando>();
         private HttpListener pagine;
 
@@ -90,6 +100,18 @@ namespace ObreTo.Server
                     case "SendMultipleTextSMS":
                         answer = InviaSms((string)arg(0), (string)arg(1), (string[])arg(2) ?? new string[0], (string[])arg(3) ?? new string[0], (Mailing[])arg(6));
                         return true;
+                    case "VerifyCredit":
+                        answer = Credenziali((string)arg(0), (string)arg(1))
+                            ? (All<SmsPlan>().Any() ? All<SmsPlan>().Last().Credit : 0m) - smsInviati : -1m;
+                        return true;
+                    case "SendMailing":
+                        answer = store.Execute(call);
+                        foreach (Mail mail in (Mail[])arg(0) ?? new Mail[0])
+                        {
+                            if (mail.IdPreventivo > 0) store.Insert(new Mailing { IdPreventivo = mail.IdPreventivo, Tipo = TipoMailing.IMAP.ToString(), DataInvio = DateTime.Now });
+                            if (mail.IdDocumento > 0) store.Insert(new Mailing { IdDocumento = mail.IdDocumento, Tipo = TipoMailing.E.ToString(), DataInvio = DateTime.Now });
+                        }
+                        return true;
                     case "GetLimitOfContracts":
                         answer = Piano() != null ? Piano().Limit : 0;
                         return true;
@@ -121,12 +143,10 @@ namespace ObreTo.Server
         /// <summary>The SMS as the real service takes them: the stored credentials, phone numbers and texts; the mailings stamped</summary>
         private bool InviaSms(string login, string password, string[] numeri, string[] testi, Mailing[] mailings)
         {
-            var opzioni = Opzioni();
-            string utente = opzioni.ContainsKey("ArubaLogin") ? opzioni["ArubaLogin"].Value : null;
-            string chiave = opzioni.ContainsKey("ArubaPassword") ? opzioni["ArubaPassword"].Value : null;
-            if (string.IsNullOrEmpty(utente) || login != utente || password != chiave || numeri.Length == 0 || numeri.Length != testi.Length
+            if (!Credenziali(login, password) || numeri.Length == 0 || numeri.Length != testi.Length
                 || numeri.Any(n => !Regex.IsMatch(n ?? "", @"^\+?[0-9]{6,15}$")) || testi.Any(string.IsNullOrWhiteSpace))
                 return false;
+            smsInviati += numeri.Length;
             foreach (Mailing mailing in (mailings ?? new Mailing[0]).Where(m => m != null))
             {
                 mailing.DataInvio = DateTime.Now;
@@ -134,6 +154,15 @@ namespace ObreTo.Server
                 store.Insert(mailing);
             }
             return true;
+        }
+
+        /// <summary>The login and password are the stored options ArubaLogin / ArubaPassword</summary>
+        private bool Credenziali(string login, string password)
+        {
+            var opzioni = Opzioni();
+            string utente = opzioni.ContainsKey("ArubaLogin") ? opzioni["ArubaLogin"].Value : null;
+            string chiave = opzioni.ContainsKey("ArubaPassword") ? opzioni["ArubaPassword"].Value : null;
+            return !string.IsNullOrEmpty(utente) && login == utente && password == chiave;
         }
 
         private RoadAssistancePlan Piano()

@@ -17,12 +17,16 @@
 //    description, Value the number), GetPagamentiRTList (the register's payment codes);
 //  - user data: InitializeBackup (the stored tables), GenerateFilesExportForSingleTable, DownloadExportZip (an XML
 //    archive of those tables, DataContract-serialized), SetImportZip (kept, its name back), ProcessBackup (its tables
-//    replace the stored ones); GetExcelExport (the tables as tab-separated text); SiglaExportDataStatistics (VAT rates,
-//    payments, documents of the year, articles, customers/suppliers), SiglaExportData (true when any).
+//    replace the stored ones); GetExcelExport (an Excel workbook, one sheet a stored table, written with the Open XML
+//    SDK); SendBcpFile (the old program's file kept, its name back; the old bcp format is not known here: ProcessOldBackup
+//    restores nothing); SiglaExportDataStatistics (VAT rates, payments, documents of the year, articles,
+//    customers/suppliers), SiglaExportData (true when any).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using Mivora.Common.CommonObject;
 
 namespace ObreTo.Server
@@ -109,14 +113,11 @@ namespace ObreTo.Server
                         Ripristina(backupRicevuti[(string)arg(0)]);
                         return true;
                     case "GetExcelExport":
-                        var testo = new System.Text.StringBuilder();
-                        foreach (var t in store.Tables.Where(t => t.Value.Count > 0))
-                        {
-                            var colonne = t.Key.GetProperties().Where(q => q.IsDefined(typeof(System.Runtime.Serialization.DataMemberAttribute), true)).ToList();
-                            testo.AppendLine(t.Key.Name).AppendLine(string.Join("\t", colonne.Select(q => q.Name)));
-                            foreach (object e in t.Value) testo.AppendLine(string.Join("\t", colonne.Select(q => Convert.ToString(q.GetValue(e, null)))));
-                        }
-                        answer = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(testo.ToString()));
+                        answer = new MemoryStream(Excel(store.Tables.Where(t => t.Value.Count > 0)));
+                        return true;
+                    case "SendBcpFile":
+                        store.Execute(call);
+                        answer = arg(0);
                         return true;
                     case "SiglaExportDataStatistics":
                     case "SiglaExportData":
@@ -236,6 +237,30 @@ namespace ObreTo.Server
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
+            }
+            return flusso.ToArray();
+        }
+
+        /// <summary>The tables as an Excel workbook: a sheet a table (its type's name), its data members as columns, a row an entity</summary>
+        private static byte[] Excel(IEnumerable<KeyValuePair<Type, List<object>>> tabelle)
+        {
+            var flusso = new MemoryStream();
+            using (var documento = SpreadsheetDocument.Create(flusso, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart libro = documento.AddWorkbookPart();
+                libro.Workbook = new Workbook(new Sheets());
+                Func<object, Cell> cella = v => new Cell { DataType = CellValues.InlineString, InlineString = new InlineString(new Text(Convert.ToString(v) ?? "")) };
+                foreach (var t in tabelle)
+                {
+                    var colonne = t.Key.GetProperties().Where(q => q.IsDefined(typeof(System.Runtime.Serialization.DataMemberAttribute), true)).ToList();
+                    var dati = new SheetData(new Row(colonne.Select(q => cella(q.Name))));
+                    foreach (object e in t.Value) dati.AppendChild(new Row(colonne.Select(q => cella(q.GetValue(e, null)))));
+                    WorksheetPart foglio = libro.AddNewPart<WorksheetPart>();
+                    foglio.Worksheet = new Worksheet(dati);
+                    uint numero = (uint)libro.Workbook.Sheets.ChildElements.Count + 1;
+                    libro.Workbook.Sheets.AppendChild(new Sheet { Id = libro.GetIdOfPart(foglio), SheetId = numero,
+                        Name = numero + " " + t.Key.Name.Substring(0, Math.Min(t.Key.Name.Length, 26)) });
+                }
             }
             return flusso.ToArray();
         }

@@ -283,7 +283,7 @@ namespace ObreTo.Tests
                     new Mail { From = "officina@example.com", To = new[] { "luca@example.com" }, Subject = oggetto, Body = "Sconto" },
                     new Mail { From = "officina@example.com", To = new[] { "anna@example.com" }, Subject = oggetto, AttachFiles = new[] { "JVBERi0=" }, AttachFileNames = new[] { "Preventivo_7.pdf" }, IdPreventivo = 7 }
                 });
-            Func<List<Mail>> ricevute = () => StandIn.Data.Query(typeof(Mail), false).Select(h => (Mail)h.Entity).Where(m => m.Subject == oggetto).ToList();
+            Func<List<Mail>> ricevute = () => { lock (StandIn.Data) return StandIn.Data.Query(typeof(Mail), false).Select(h => (Mail)h.Entity).Where(m => m.Subject == oggetto).ToList(); };
             Assert.NotNull(Until(() => ricevute().Count == 2 ? "" : null));
             Assert.Equal(new[] { "anna@example.com", "luca@example.com" }, ricevute().SelectMany(m => m.To).OrderBy(t => t));
             Assert.Equal("Preventivo_7.pdf", ricevute().Single(m => m.IdPreventivo == 7).AttachFileNames.Single());

@@ -266,11 +266,14 @@ namespace ObreTo.Tests
                 DynamicProxyFactory.PrinterProxy.ProcessBackup(DynamicProxyFactory.PrinterProxy.SetImportZip(zip), false);
                 Assert.Contains("Gemmabanca Salvata", elenco());
 
-                Assert.Contains("Gemmabanca Salvata", Encoding.UTF8.GetString(Wait.For<byte[]>(d =>
+                // MainWindowViewModel.SaveAs writes it as an .xlsx: a workbook with the banks' sheet
+                byte[] excel = Wait.For<byte[]>(d =>
                 {
                     export.OnGetExportExcelCompleted += (s, e) => d(Bytes(e.Data));
                     export.ExportExcel();
-                })));
+                });
+                using (var xlsx = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(new MemoryStream(excel), false))
+                    Assert.Contains("Gemmabanca Salvata", xlsx.WorkbookPart.WorksheetParts.SelectMany(w => w.Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Text>()).Select(t => t.Text));
             }
         }
 
