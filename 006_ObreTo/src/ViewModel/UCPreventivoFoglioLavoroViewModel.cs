@@ -622,7 +622,7 @@ namespace ObreTo.ViewModel
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 IsBusy = false;
-                ShowMessage(LocRM.GetString("lblSendSMS"), inviato ? LocRM.GetString("SendMultipleSMSOk") : LocRM.GetString("SendMultipleSMSKo") + Environment.NewLine + se.Message,
+                ShowMessage(LocRM.GetString("lblSendSMS"), inviato ? LocRM.GetString("SendMultipleSMSOk") : string.Format(LocRM.GetString("SendMultipleSMSKo"), se.Message),
                     MessageBoxButton.OK, inviato ? MessageBoxImage.Information : MessageBoxImage.Error);
                 if (inviato) LoadPreviousMailing();
             }), DispatcherPriority.Send);

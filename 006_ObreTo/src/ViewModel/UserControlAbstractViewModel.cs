@@ -231,7 +231,7 @@ namespace ObreTo.ViewModel
         /// </summary>
         protected string InfoCanSendSms
         {
-            get { return LocRM.GetString(CheckAccountAruba ? "MsgSendSMSWithoutAlias" : "paramArubaCredenzialiInfo").Replace("|", Environment.NewLine); }
+            get { return (CheckAccountAruba ? LocRM.GetString("MsgSendSMSWithoutAlias") : string.Format(LocRM.GetString("paramArubaCredenzialiInfo"), string.Empty)).Replace("|", Environment.NewLine); }
         }
 
         #endregion
