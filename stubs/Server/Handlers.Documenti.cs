@@ -270,8 +270,7 @@ namespace ObreTo.Server
         {
             List<DettaglioDocumento> righe = d.DettagliInNC;
             if (righe.Count == 0) return d;
-            var officina = new GoUser();
-            officina.SetValue(Opzioni());
+            GoUser officina = Officina();
             DocumentoEmesso nc = d.CloneForNotaDiCredito(righe, d.IncludiManodoperaInNC, d.IncludiMatConsInNC, officina.PercentualeMaterialeConsumo);
             if (d.IncludiArrotondamentoInNC) nc.Arrotondamento = d.Arrotondamento;
             List<SubIva> ive = nc.ElaboraCastellettoIVA(righe, officina.PercIva, "", "", "", "", "", false);

@@ -101,8 +101,7 @@ namespace ObreTo.Server
                         answer = InviaSms((string)arg(0), (string)arg(1), (string[])arg(2) ?? new string[0], (string[])arg(3) ?? new string[0], (Mailing[])arg(6));
                         return true;
                     case "VerifyCredit":
-                        answer = Credenziali((string)arg(0), (string)arg(1))
-                            ? (All<SmsPlan>().Any() ? All<SmsPlan>().Last().Credit : 0m) - smsInviati : -1m;
+                        answer = Credenziali((string)arg(0), (string)arg(1)) ? All<SmsPlan>().Select(s => s.Credit).LastOrDefault() - smsInviati : -1m;
                         return true;
                     case "SendMailing":
                         answer = store.Execute(call);
