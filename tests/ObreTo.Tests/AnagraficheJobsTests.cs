@@ -70,6 +70,17 @@ namespace ObreTo.Tests
                     model.GetVeicoliClienteAttiviFromAnagAsync(new List<int> { a.Id });
                 }).Select(v => v.Targa));
 
+                // txtManodoperaValore: a Personalizzata cost saved on the card (a copy of the list's row) is the one the work sheet of its vehicle prices its hours with
+                a.Cliente.Manodopera = (Manodopera)manodopere.Single(m => m.Code == TipoManodopera.Personalizzata).Clone();
+                a.Cliente.Manodopera.DefaultValue = 45m;
+                Assert.True(model.UpdateAnagrafica(a) >= 0);
+                using (var filtrati = new VeicoloClienteModel())
+                    Assert.Equal("Personalizzata 1 45", Wait.For<List<VeicoloCliente>>(done =>
+                    {
+                        filtrati.OnGetVeicoliClientiCompleted += (s, e) => done(e.List);
+                        filtrati.GetVeicoliClienteByFilterAsync(null, "AR100AA", VeicoloClienteSearch.GetByRagSoc);
+                    }).Select(v => v.Cliente.Cliente.Manodopera).Select(m => string.Join(" ", m.Code, m.IsEditable, m.DefaultValue)).Single());
+
                 // UCAnagraficaIndirizziFatture: saved without street, read back with its address object and its customer
                 AnagraficaFattura sede = model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Sede" }, a.Id);
                 model.InsertAnagraficaFattura(new AnagraficaFattura { RagioneSociale = "Filiale" }, a.Id);

@@ -348,7 +348,21 @@ namespace ObreTo.ViewModel
         public Manodopera bdManodoperaSel
         {
             get { return manodopere == null || anagrafica.Cliente.Manodopera == null ? null : manodopere.FirstOrDefault(m => m.Code == anagrafica.Cliente.Manodopera.Code); }
-            set { anagrafica.Cliente.Manodopera = value; Modificato("bdManodoperaSel"); }
+            set { anagrafica.Cliente.Manodopera = value == null ? null : (Manodopera)value.Clone(); Modificato("bdManodoperaSel"); OnPropertyChanged("bdManodoperaValore"); OnPropertyChanged("bdManodoperaEditabile"); }
+        }
+
+        /// <summary>
+        /// Costo orario della manodopera della scheda: si inserisce solo per un tipo editabile (Personalizzata)
+        /// </summary>
+        public decimal bdManodoperaValore
+        {
+            get { return anagrafica.Cliente.Manodopera == null ? 0 : anagrafica.Cliente.Manodopera.DefaultValue; }
+            set { if (anagrafica.Cliente.Manodopera != null) anagrafica.Cliente.Manodopera.DefaultValue = value; Modificato("bdManodoperaValore"); }
+        }
+
+        public bool bdManodoperaEditabile
+        {
+            get { return bdManodoperaSel != null && bdManodoperaSel.IsEditable == 1; }
         }
 
         /// <summary>
