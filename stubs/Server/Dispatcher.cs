@@ -70,19 +70,24 @@ namespace ObreTo.Server
 
         public Message Process(Message request)
         {
+            OperationDescription od = null;
             try
             {
                 KeyValuePair<string, OperationDescription> op;
                 if (!operations.TryGetValue(request.Headers.Action ?? "", out op))
                     throw new FaultException("Unknown operation " + request.Headers.Action);
-                OperationDescription od = op.Value;
+                od = op.Value;
                 object result = handlers.Execute(ReadCall(op.Key, od, request));
                 return od.IsOneWay ? null : WriteReply(request.Version, od, result);
             }
             catch (Exception ex)
             {
-                // a refusal (FaultException) or a failure: the client gets a FaultException with its message
+                // a refusal (FaultException) or a failure: the client gets a FaultException with its message; a BaseFault
+                // goes with the action of the operation's FaultContract, so that the client reads it as FaultException<BaseFault>
                 if (!(ex is FaultException)) Console.WriteLine(request.Headers.Action + ": " + ex);
+                FaultDescription contratto = od == null ? null : od.Faults.FirstOrDefault(f => f.DetailType == typeof(BaseFault));
+                if (ex is FaultException<BaseFault> && contratto != null)
+                    return Message.CreateMessage(request.Version, ((FaultException<BaseFault>)ex).CreateMessageFault(), contratto.Action);
                 return Message.CreateMessage(request.Version, MessageFault.CreateFault(FaultCode.CreateReceiverFaultCode("Fault", ""),
                     ex.Message), "http://schemas.microsoft.com/net/2005/12/windowscommunicationfoundation/dispatcher/fault");
             }

@@ -3,7 +3,7 @@
 //    NumerazioneDoc ranges of UCTabDettNumerazioni, of the head whose NumTipoDoc (else NumerCodi) names the series (the
 //    TipoDocumentoEmesso name: Preventivo, FL, BL, FT, RF, RF_NP, NC; delivery notes DT, return notes BolleReso); the
 //    latest valid on the document's date; its last number advances by its increment, past its end the number is refused
-//    with a fault - else it is one more than the highest of the series in the year;
+//    with a BaseFault DbUpdateDocumento naming the range - else it is one more than the highest of the series in the year;
 //  - documents: InsertPreventivo/InsertFoglioDiLavoro (number and date, when missing: the next, today),
 //    UpgradeStatus2DocumentoEmesso(Multiple) (state s, the number and date of that document type: its own, else the next,
 //    one for all the documents; intestatario and IBAN; issued as FT, RF, RF_NP or NC without a payment method, the one of
@@ -21,7 +21,8 @@
 //    UpdateImpPagato (the paid amount and "settled" as given);
 //  - electronic invoices: ExtractDocumentoElettronicoNameFile (IT<workshop's VAT number>_<progressive>.xml; the document's
 //    progressive, SequenceNumFattElettr, given the first time: one more than the highest, five digits) and
-//    EsportaDocumentoPA (the FatturaPA XML of the stored document: see FatturaPA below).
+//    EsportaDocumentoPA (the FatturaPA XML of the stored document: see FatturaPA below; the export stored as a Mailing
+//    of the document, TipoDoumento Fattura or NotaCredito, stamped now, that ExistPreviousMailing finds before another).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -132,6 +133,8 @@ namespace ObreTo.Server
                         return true;
                     case "EsportaDocumentoPA":
                         answer = new MemoryStream(FatturaPA((TipoDocumentoEmesso)arg(0), Documento((int)arg(1))));
+                        store.Insert(new Mailing { IdDocumento = (int)arg(1), DataInvio = DateTime.Now,
+                            TipoDoumento = (NotaCreditoXml((TipoDocumentoEmesso)arg(0)) ? TipoDocumentoEmesso.NotaCredito : TipoDocumentoEmesso.Fattura).ToString() });
                         return true;
                     case "GetDocumentoEmesso":
                         answer = All<DocumentoEmesso>().FirstOrDefault(d => d.IdTestata == (int)arg(0));
@@ -188,7 +191,8 @@ namespace ObreTo.Server
             if (range == null || !long.TryParse(range.NumerRangeIniz, out inizio) || !long.TryParse(range.NumerRangeFine, out fine))
                 return Prossimo(numeriDellAnno);
             long numero = Math.Max(inizio, long.TryParse(range.NumerLastUsed, out ultimo) ? ultimo + Math.Max(range.NumerIncremento, 1) : inizio);
-            if (numero > fine) throw new FaultException("The numbering range " + range.NumerCodi + " from " + range.NumerDtValidIniz.Value.ToShortDateString() + " is used up");
+            if (numero > fine) throw new FaultException<BaseFault>(new BaseFault { FaultType = FaultEnum.DbUpdateDocumento, FaultDescriptionKey = "MsgTroubleUpdateDocumento" },
+                "La numerazione " + range.NumerCodi + " dal " + range.NumerDtValidIniz.Value.ToString("dd/MM/yyyy") + " è esaurita");
             range.NumerLastUsed = numero.ToString();
             return range.NumerLastUsed;
         }
@@ -304,6 +308,12 @@ namespace ObreTo.Server
             return doc.SequenceNumFattElettr;
         }
 
+        /// <summary>Whether an e-invoice XML type is a credit note's</summary>
+        private static bool NotaCreditoXml(TipoDocumentoEmesso t)
+        {
+            return t == TipoDocumentoEmesso.NotaCreditoPA_XML || t == TipoDocumentoEmesso.NotaCreditoB2B_XML || t == TipoDocumentoEmesso.VenditaNotaCreditoB2B_XML;
+        }
+
         /// <summary>
         /// The FatturaPA XML (FPA12 for the PA, else FPR12; TD04 for a credit note, with its figures: NotaDiCredito) of a document:
         /// the workshop from the stored options, the customer's billing record (the intestatario, else the vehicle's customer's
@@ -313,7 +323,7 @@ namespace ObreTo.Server
         private byte[] FatturaPA(TipoDocumentoEmesso t, DocumentoEmesso doc)
         {
             Store.Visit(doc, Completa());
-            bool nc = t == TipoDocumentoEmesso.NotaCreditoPA_XML || t == TipoDocumentoEmesso.NotaCreditoB2B_XML || t == TipoDocumentoEmesso.VenditaNotaCreditoB2B_XML;
+            bool nc = NotaCreditoXml(t);
             string formato = t == TipoDocumentoEmesso.FatturaPA_XML || t == TipoDocumentoEmesso.NotaCreditoPA_XML ? "FPA12" : "FPR12";
             GoUser officina = Officina();
             Opzione regime;

@@ -1,8 +1,8 @@
 // Stand-in for the maker's WCF server: the named handlers of tables, options and user data (the others: Handlers.cs).
 //  - the rows of a new database (DatiIniziali): the option rows (the names UCOpzioniViewModel expects, no values; the rows
 //    it creates itself are left out); the visible role 1 with no authorization rows (every menu opens) and its user
-//    "admin", password "admin"; a numbering head without range for each series the numbering reads (Preventivo, FL, FT,
-//    RF, RF_NP, NC, DT, BolleReso) and for the electronic documents (NumTipoDoc "E": FT_PA, NC_PA, FT_PRIVATI,
+//    "admin", password "admin"; a numbering head without range for each series the numbering reads (Preventivo, FL, BL,
+//    FT, RF, RF_NP, NC, DT, BolleReso) and for the electronic documents (NumTipoDoc "E": FT_PA, NC_PA, FT_PRIVATI,
 //    NC_PRIVATI, FT_VENDITAPRIVATI, NC_VENDITAPRIVATI, FT_VE, NC_VE); the labour types Manodopera1, Manodopera2 (not
 //    editable) and Personalizzata (editable);
 //  - UpdateOpzioni (by Name: the stored option's value replaced, a new one stored); GetManodoperaList (the labour types,
@@ -141,7 +141,7 @@ namespace ObreTo.Server
         /// <summary>The numbering heads of a new database: code|description|NumTipoDoc</summary>
         private static readonly string[] numerazioniIniziali =
         {
-            "Preventivo|Preventivi|", "FL|Fogli di lavoro|", "FT|Fatture|", "RF|Ricevute fiscali|", "RF_NP|Ricevute fiscali non pagate|",
+            "Preventivo|Preventivi|", "FL|Fogli di lavoro|", "BL|Lavorazioni eseguite|", "FT|Fatture|", "RF|Ricevute fiscali|", "RF_NP|Ricevute fiscali non pagate|",
             "NC|Note di credito|", "DT|Documenti di trasporto|", "BolleReso|Bolle di reso|",
             "FT_PA|Fatture PA|E", "NC_PA|Note di credito PA|E", "FT_PRIVATI|Fatture elettroniche privati|E",
             "NC_PRIVATI|Note di credito elettroniche privati|E", "FT_VENDITAPRIVATI|Fatture di vendita privati|E",

@@ -7,8 +7,8 @@
 //  - CheckPartitaIva / CheckCodiceFiscale: the check digit of the Italian VAT number / fiscal code;
 //  - Utente passwords are stored encoded (the client sends them in clear to InsertUtente/UpdatetUtente and reads
 //    them encoded), with the client's Crypt.EncodeVarChar;
-//    GetGoUser(username, encryptedPassword): a GoUser made from the stored Utente with that UsrDesc and UsrPwd, with the
-//    Authorizations of its role and the workshop data of the stored options (GoUser.SetValue), else null;
+//    GetGoUser(username, encryptedPassword): a GoUser made from the stored Utente with that UsrDesc and UsrPwd, available (UteDisp),
+//    with the Authorizations of its role and the workshop data of the stored options (GoUser.SetValue), else null;
 //  - every answer's customers and invoice addresses completed (Completa, Handlers.Anagrafiche.cs);
 //  - the other areas: Handlers.Anagrafiche.cs, .Magazzino.cs, .Tabelle.cs, .Documenti.cs, .Agenda.cs, .Servizi.cs.
 using System;
@@ -100,7 +100,7 @@ namespace ObreTo.Server
         private GoUser GetGoUser(string username, string encryptedPassword)
         {
             var utente = store.Query(typeof(Utente), false).Select(h => (Utente)h.Entity)
-                .FirstOrDefault(u => u.UsrDesc == username && u.UsrPwd == encryptedPassword);
+                .FirstOrDefault(u => u.UsrDesc == username && u.UsrPwd == encryptedPassword && u.UteDisp);
             if (utente == null) return null;
             var user = (GoUser)Store.CopyMembers(utente, new GoUser());
             // the permissions of the user's role, and the workshop data saved as options

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using System.Text;
 using Mivora.Common.CommonObject;
 using ObreTo.Model;
@@ -168,6 +169,9 @@ namespace ObreTo.Tests
                     DocumentoEmesso fattura = Emetti(model, model.InsertFoglioDiLavoro(new DocumentoEmesso { DataCodice = new DateTime(2048, 6, 1), Veicolo = Veicolo("FE" + prezzo, "Elettrica Srl"),
                         TipoFattura = (byte)TipoNumFattura.NumB2B, Totale = prezzo * 1.22m, Dettagli = new List<DettaglioDocumento> { Riga("Revisione", 1, prezzo, Iva22) } }, IvaList),
                         StatoAbstractDocumento.Fattura, new DateTime(2048, 6, 2));
+                    // EsportaFatturaElettronica asks for the previous export first: none, then the one stamped now
+                    Func<Mailing> esportata = () => model.ExistPreviousMailingSync(new Mailing { IdDocumento = fattura.IdTestata, TipoDoumento = TipoDocumentoEmesso.Fattura.ToString() });
+                    Assert.Null(esportata());
                     using (var pa = new SalvaDatiPAModel())
                     {
                         nomi.Add(pa.ExtractDocumentoPANameFile(TipoDocumentoEmesso.FatturaB2B_XML, fattura.IdTestata, fattura.SequenceNumFattElettr));
@@ -179,6 +183,7 @@ namespace ObreTo.Tests
                         Assert.Equal("FatturaElettronica", xml.Root.Name.LocalName);
                         file.Add(string.Join(" ", new[] { "Numero", "ImportoTotaleDocumento", "ImponibileImporto", "Imposta" }.Select(n => xml.Descendants(n).Single().Value)));
                     }
+                    Assert.Equal(DateTime.Today, esportata().DataInvio.Date);
                 }
             Assert.Equal(new[] { "1 122.00 100.00 22.00", "2 305.00 250.00 55.00" }, file);
             Assert.All(nomi, n => Assert.Matches(@"^IT\d*_\d{5}\.xml$", n));
@@ -463,7 +468,7 @@ namespace ObreTo.Tests
                     NumerazioneDoc testa = Wait.For<List<NumerazioneDoc>>(done => { numerazioni.OnGetElencoCompleted += (s, e) => done(e.Elenco); numerazioni.GetElencoAsync(); })
                         .Single(n => n.NumerCodi == "FT");
                     range = new NumerazioneDoc { IdNumerazTesta = testa.IdNumerazTesta, NumerCodi = testa.NumerCodi, NumerDesc = testa.NumerDesc,
-                        NumerDtValidIniz = new DateTime(2040, 1, 4), NumerRangeIniz = "100", NumerRangeFine = "199", NumerIncremento = 2 };
+                        NumerDtValidIniz = new DateTime(2040, 1, 4), NumerRangeIniz = "100", NumerRangeFine = "103", NumerIncremento = 2 };
                     range.IdNumerazDett = numerazioni.AddNewDett(range);
                 }
 
@@ -471,6 +476,12 @@ namespace ObreTo.Tests
                 c = Emetti(model, c, StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 4));
                 Assert.Equal(new[] { "1", "100" }, new[] { c.DocLavEsegNum, c.DocFattNum });
                 Assert.Equal("102", Emetti(model, foglio(), StatoAbstractDocumento.Fattura, new DateTime(2040, 1, 4)).DocFattNum);
+                // the range used up: the DbUpdateDocumento fault naming it, that BaseModel.ManageException hands to the document
+                // screens' DBUpdateDocumentoErrorEvent (through WPF's Application, so here read from the Model's channel)
+                var oltre = new DocumentoEmesso { Veicolo = Veicolo("LL000LL", "Grigi") };
+                oltre.SetCodiceDataForTipoDoc(TipoDocumentoEmesso.Fattura, null, new DateTime(2040, 1, 4));
+                var esaurito = Assert.Throws<FaultException<BaseFault>>(() => model.GoProxy.UpgradeStatus2DocumentoEmesso(oltre, (int)StatoAbstractDocumento.Fattura, null, null));
+                Assert.Equal("DbUpdateDocumento La numerazione FT dal 04/01/2040 è esaurita", esaurito.Detail.FaultType + " " + esaurito.Message);
                 using (var numerazioni = new NumerazioniModel())
                 {
                     Assert.Equal("102", Wait.For<List<NumerazioneDoc>>(done =>

@@ -181,10 +181,14 @@ namespace ObreTo.Tests
                 Action<Action<List<Utente>>> elenco = d => { m.OnGetElencoUtentiCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync("", "", ""); };
                 Tabella(t => new Utente { UsrDesc = t, UsrPwd = "rubino", UteIdRuolo = 44, UteDisp = true }, u => u.UsrDesc,
                     u => { u.UsrPwd = "zaffiro"; u.UteIdRuolo = capo.IdRuolo; u.UteClsRuolo = capo; }, u => u.IdUsr = m.AddNew(u), m.Update, u => m.DeleteRecord(u.IdUsr), elenco);
-                Assert.Equal("zaffiro", Crypt.DecodeVarChar(Wait.For(elenco).Single(u => u.UsrDesc == "TabUtente A").UsrPwd));
+                Utente utente = Wait.For(elenco).Single(u => u.UsrDesc == "TabUtente A");
+                Assert.Equal("zaffiro", utente.UsrPwd = Crypt.DecodeVarChar(utente.UsrPwd));
+                // the log-in hands the user the authorizations of its role; saved as not available (EditDispon), the user logs in no more
+                Assert.Equal(autorizzazioni, StartTests.LogIn("TabUtente A", "zaffiro").Authorizations);
+                utente.UteDisp = false;
+                Assert.Equal(1, m.Update(utente));
+                Assert.Null(StartTests.LogIn("TabUtente A", "zaffiro"));
             }
-            // the log-in hands the user the authorizations of its role
-            Assert.Equal(autorizzazioni, StartTests.LogIn("TabUtente A", "zaffiro").Authorizations);
         }
 
         /// <summary>The options as UCOpzioniViewModel keeps them: the first of each name</summary>
@@ -197,7 +201,7 @@ namespace ObreTo.Tests
         [Fact]
         public void UCOpzioni_IDatiOfficinaSalvatiCompletanoLUtenteDelLogin()
         {
-            using (var utenti = new UtentiModel()) Assert.True(utenti.AddNew(new Utente { UsrDesc = "quarzo.officina", UsrPwd = "x", UteIdRuolo = 44 }) > 0);
+            using (var utenti = new UtentiModel()) Assert.True(utenti.AddNew(new Utente { UsrDesc = "quarzo.officina", UsrPwd = "x", UteIdRuolo = 44, UteDisp = true }) > 0);
             // MainWindowViewModel.CheckDatiOfficina opens UCOpzioni for this user: the workshop data are incomplete
             Assert.False(StartTests.LogIn("quarzo.officina", "x").IsComplete);
 
