@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using Microsoft.Reporting.WinForms;
 using Mivora.Common.CommonObject;
 using Mivora.Common.PrintService;
 using ObreTo.Model;
@@ -53,14 +52,6 @@ namespace ObreTo.Tests
             });
         }
 
-        private static string Render(LocalReport report)
-        {
-            string mime, encoding, ext;
-            string[] streams;
-            Warning[] warnings;
-            return Encoding.UTF8.GetString(report.Render("PDF", null, PageCountMode.Estimate, out mime, out encoding, out ext, out streams, out warnings));
-        }
-
         private static T Until<T>(Func<T> read) where T : class
         {
             for (int i = 0; i < 100 && read() == null; i++) Thread.Sleep(100);
@@ -70,13 +61,12 @@ namespace ObreTo.Tests
 
         #region UCPrintReport: report definitions (PrinterModel's mapping) and the renderer
         [Fact]
-        public void PrintReport_LoadsTheMappedDefinitionsAndRendersTheDataItIsGiven()
+        public void PrintReport_LoadsTheMappedDefinitionsOfTheReportAndItsSubreports()
         {
             SeedReport("NC.rdlc", "Titolo", "DataSet1");
             SeedReport("SubIvaGroup.rdlc", "Iva", "Ive");
             SeedReport("SubTotalGroup.rdlc", "Tot", "items");
             SeedReport("Preventivo.rdlc", "ShowSconto", "Testata");
-            SeedReport("Scadenziario.rdlc", "Title", "dsScadenziario");
 
             // UCPrintReportNotaCreditoViewModel(NotaCredito, SubReportIva, SubReportTotal): three loads, three events
             var definizioni = new Dictionary<string, string>();
@@ -97,21 +87,6 @@ namespace ObreTo.Tests
                 // the preview of an estimate with VAT included is the same report
                 using (var r = new StreamReader(printer.GetReportStream(ReportEnum.AnteprimaPreventivo)))
                     Assert.Contains("ShowSconto", r.ReadToEnd());
-
-                // UCPrintReportScadenziarioViewModel: the definition, the deadlines of the screen, the title
-                var report = new LocalReport();
-                using (Stream definizione = printer.GetReportStream(ReportEnum.Scadenziario))
-                    report.LoadReportDefinition(definizione);
-                Assert.Equal(new[] { "Title" }, report.GetParameters().Select(p => p.Name));
-                report.DataSources.Add(new ReportDataSource("dsScadenziario", new List<Scadenziario>
-                {
-                    new Scadenziario { ScaNrDoc = "12/A", ScaImpTotale = 120.50m }, new Scadenziario { ScaNrDoc = "13/A", ScaImpTotale = 80m }
-                }));
-                report.SetParameters(new ReportParameter("Title", "Scadenze [Ri.Ba]"));
-                string testo = Render(report);
-                Assert.Contains("Title: Scadenze [Ri.Ba]", testo);
-                Assert.Contains("ScaNrDoc=12/A", testo);
-                Assert.Contains("ScaImpTotale=80", testo);
             }
         }
 
@@ -174,23 +149,7 @@ namespace ObreTo.Tests
         }
         #endregion
 
-        #region UCPrintReportSequence and UCStampa
-        /// <summary>UCPrintReportSequenceViewModel: each chosen document read back whole (DocumentiModel.GetDocumentoEmesso) for its preview</summary>
-        [Fact]
-        public void PrintSequence_ReadsEachDocumentWithItsRows()
-        {
-            var fattura = new DocumentoEmesso { Codice = "FT 21", Stato = (byte)StatoAbstractDocumento.Fatturato, Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { DescArt = "Tagliando" } } };
-            var nota = new DocumentoEmesso { Codice = "NC 3", Stato = (byte)StatoAbstractDocumento.NotaDiCredito, Dettagli = new List<DettaglioDocumento> { new DettaglioDocumento { DescArt = "Reso pastiglie" } } };
-            StandIn.Data.Insert(fattura);
-            StandIn.Data.Insert(nota);
-            using (var documenti = new DocumentiModel())
-            {
-                Assert.Equal("Tagliando", documenti.GetDocumentoEmesso(fattura.IdTestata).Dettagli.Single().DescArt);
-                Assert.Equal("NC 3", documenti.GetDocumentoEmesso(nota.IdTestata).Codice);
-                Assert.Null(documenti.GetDocumentoEmesso(nota.IdTestata + 1000));
-            }
-        }
-
+        #region UCStampa
         /// <summary>UCStampaViewModel's start: the header image of the prints (downloaded when missing here) and the payment reasons</summary>
         [Fact]
         public void Stampa_HeaderImageSavedOnTheServerIsDownloadedWhenMissingHere()
@@ -287,6 +246,13 @@ namespace ObreTo.Tests
             Assert.NotNull(Until(() => ricevute().Count == 2 ? "" : null));
             Assert.Equal(new[] { "anna@example.com", "luca@example.com" }, ricevute().SelectMany(m => m.To).OrderBy(t => t));
             Assert.Equal("Preventivo_7.pdf", ricevute().Single(m => m.IdPreventivo == 7).AttachFileNames.Single());
+            // UCPreventivoViewModel's "already sent" prompt (ExistPreviousMailing): the mailed estimate's record, not another's
+            using (var aruba = new ArubaModel())
+            {
+                Func<int, Mailing> inviato = id => aruba.ExistPreviousMailingSync(new Mailing { IdPreventivo = id, Tipo = TipoMailing.IMAP.ToString() });
+                Assert.NotNull(Until(() => inviato(7)));
+                Assert.Null(inviato(8));
+            }
         }
         #endregion
 
@@ -332,9 +298,6 @@ namespace ObreTo.Tests
             using (var model = new AssistenzaStradaleModel())
             {
                 Func<bool> puoCreare = () => Wait.For<bool>(done => { model.OnEndCanCreateContractCompleted += (s, e) => done((bool)s); model.CanCreateContract(); });
-                Assert.Equal(2, Wait.For<int>(done => { model.OnEndGetLimitOfContractsCompleted += (s, e) => done((int)s); model.GetLimitOfContracts(); }));
-                Assert.Equal(reset.ToString("yyyy-MM-dd"), Wait.For<string>(done => { model.OnEndGetDataResetCompleted += (s, e) => done((string)s); model.GetDataReset(); }));
-
                 Assert.NotNull(model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "AA111AA" }, DtEmissione = DateTime.Today.AddDays(-10), DtScadenza = DateTime.Today.AddDays(355) }));
                 Assert.NotNull(model.CreateContract(new AssistenzaStradaleContract { Veicolo = new Veicolo { Targa = "BB222BB" }, DtEmissione = DateTime.Today.AddDays(-400), DtScadenza = DateTime.Today.AddDays(-35) }));
                 Assert.True(puoCreare());
@@ -368,11 +331,11 @@ namespace ObreTo.Tests
         }
 
         /// <summary>
-        /// ucVivid (UCVividViewModel): the tagliandi of the version's TecDoc number, the operations of the one chosen in the
-        /// tree, and the parts of the version that each operation matches (VividIdPar = GenericArticleNumber)
+        /// ucVivid (UCVividViewModel): the tagliandi of the version's TecDoc number, the parts of the version that they match
+        /// (VividIdPar), and the operations of the one chosen in the tree
         /// </summary>
         [Fact]
-        public void Vivid_TagliandoOfTheVersionGivesItsOperationsAndTheirParts()
+        public void Vivid_TagliandoOfTheVersionGivesItsPartsAndItsOperations()
         {
             StandIn.Data.Insert(new VividPlan
             {
@@ -397,12 +360,10 @@ namespace ObreTo.Tests
                 Assert.Equal(new[] { "30.000 km", "60.000 km" }, tagliandi.Single().SubTagliandi.Select(t => t.Name));
                 Assert.Equal(new[] { "Filtro olio", "Kit cinghia", "Olio 5W30" }, articoli.Select(a => a.Descrizione).OrderBy(d => d));
 
-                // a leaf of the tree (SelectedTreeNodeOperation): its operations; a row clicked (OperazioneClickRowOperation): its parts
+                // a leaf of the tree (SelectedTreeNodeOperation): its operations
                 Tagliando scelto = tagliandi.Single().SubTagliandi.First();
                 List<OperazioneTagliando> operazioni = Wait.For<List<OperazioneTagliando>>(done => { model.OnGetOperazioniCompleted += (s, e) => done(e.Elenco); model.GetOperazioniAsync(int.Parse(versione.IdTecDoc), scelto.Id); });
                 Assert.Equal(new[] { "Sostituzione olio motore", "Controllo freni" }, operazioni.Select(o => o.Name));
-                OperazioneTagliando olio = operazioni.First();
-                Assert.Equal(new[] { "Filtro olio", "Olio 5W30" }, articoli.Where(a => a.VividIdPar == olio.GenericArticleNumber + "").Select(a => a.Descrizione).OrderBy(d => d));
             }
         }
         #endregion

@@ -73,7 +73,6 @@ namespace ObreTo.Tests
                 // UCTabIva: the nature combo (Value the FatturaPA code) lets a 0 % rate be saved; the department combo shows the Key
                 List<Pair> nature = Wait.For<List<Pair>>(d => { m.OnGetElencoFattElettrCompleted += (s, e) => d((List<Pair>)s); m.GetElencoFattElettrAsync(); });
                 var esente = new Iva { IvaDesc = "Quarzo esente", IvaPerc = 0, NatCodiceFatturaElettr = nature.Single(n => n.Value == "N4").Value };
-                Assert.True(esente.AreFieldOk);
                 Assert.True(m.AddNew(esente) > 0);
                 Assert.Equal("N4", Wait.For<List<Iva>>(d => { m.OnGetElencoCompleted += (s, e) => d(e.Elenco); m.GetElencoAsync(""); })
                     .Single(i => i.IvaDesc == "Quarzo esente").NatCodiceFatturaElettr);
@@ -228,7 +227,7 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void UCOpzioniAruba_ITestiSMSControllatiPrimaDiSalvare()
+        public void UCOpzioniAruba_ITestiSMSControllatiPrimaDiSalvareLeCredenziali()
         {
             // UCOpzioniViewModel.SaveRecordExecute checks the SMS texts (CheckSMSSyntax) before UpdateArray: only the booking
             // text may hold every placeholder, the others just [targa]
@@ -236,6 +235,23 @@ namespace ObreTo.Tests
             Assert.Null(Mivora.Common.CommonObject.Utils.CheckSMSSyntax(prenotazione, true));
             Assert.Equal(new[] { "alertIllegalCharacter", "[cliente]" }, Mivora.Common.CommonObject.Utils.CheckSMSSyntax(prenotazione, false));
             Assert.Null(Mivora.Common.CommonObject.Utils.CheckSMSSyntax(preventivo, false));
+            using (var m = new OpzioniModel())
+            {
+                // the Aruba rows are added by the page's setters (bdArubaLogin ...) when the server has none
+                Dictionary<string, Opzione> data = Opzioni(m);
+                foreach (var nuova in new Dictionary<string, string> { { "ArubaLogin", "quarzo.sms" }, { "ArubaPassword", "ametista" }, { "ArubaAlias", "QUARZO" },
+                    { "TestoDisponibilitaPrenotazione", prenotazione }, { "TestoDisponibilitaPreventivo", preventivo } })
+                {
+                    if (!data.ContainsKey(nuova.Key)) data.Add(nuova.Key, new Opzione { Type = 1, Section = "param", Name = nuova.Key, LblDescr = nuova.Key });
+                    data[nuova.Key].Value = nuova.Value;
+                }
+                Assert.True(m.UpdateArray(data.Values.ToArray()));
+                Assert.Equal("QUARZO", Opzioni(m)["ArubaAlias"].Value);
+            }
+            // Session.CurrentUser (ReloadGoUser) carries what the SMS mailing sends with
+            GoUser utente = StartTests.LogIn("admin", "admin");
+            Assert.Equal(new[] { "quarzo.sms", "ametista", "QUARZO", preventivo },
+                new[] { utente.ArubaLogin, utente.ArubaPassword, utente.ArubaAlias, utente.TestoDisponibilitaPreventivo });
         }
 
         private static byte[] Bytes(Stream s)

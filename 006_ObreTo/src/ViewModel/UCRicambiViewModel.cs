@@ -92,6 +92,10 @@ namespace ObreTo.ViewModel
         private bool isCatalogRHSelected;
         private InternetExplorer ie;
 
+        public event EventHandler LockApplication;
+
+        public event EventHandler UnlockApplication;
+
         #endregion Dichiarazioni propietà
 
         #region Costruttore
@@ -955,12 +959,6 @@ namespace ObreTo.ViewModel
         #endregion Free e Car Model
 
         public delegate void HandlerChromiumReady(BrowseCatalogEventArgs ae);
-
-        #region Events
-        public event EventHandler LockApplication;
-
-        public event EventHandler UnlockApplication;
-        #endregion
     }
 
 }
