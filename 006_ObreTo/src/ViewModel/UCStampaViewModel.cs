@@ -2263,7 +2263,7 @@ namespace ObreTo.ViewModel
                 }
                 else
                 {
-                    ShowMessage("InfoDeleteLavEseguita", MessageBoxButton.OK, MessageBoxImage.Information);
+                    ShowMessage(LocRM.GetString("InfoDeleteLavEseguita"), MessageBoxButton.OK, MessageBoxImage.Information);
                 }
             }
         }
@@ -2277,7 +2277,7 @@ namespace ObreTo.ViewModel
             }
             else
             {
-                ShowMessage("InfoDeleteDocFiscaleWithNC", MessageBoxButton.OK, MessageBoxImage.Information);
+                ShowMessage(LocRM.GetString("InfoDeleteDocFiscaleWithNC"), MessageBoxButton.OK, MessageBoxImage.Information);
             }
         }
 
@@ -2293,7 +2293,7 @@ namespace ObreTo.ViewModel
             }
             else
             {
-                ShowMessage("InfoDeleteDocFiscaleWithNC", MessageBoxButton.OK, MessageBoxImage.Information);
+                ShowMessage(LocRM.GetString("InfoDeleteDocFiscaleWithNC"), MessageBoxButton.OK, MessageBoxImage.Information);
             }
         }
 
