@@ -85,9 +85,10 @@ namespace ObreTo.Server
                 // a refusal (FaultException) or a failure: the client gets a FaultException with its message; a BaseFault
                 // goes with the action of the operation's FaultContract, so that the client reads it as FaultException<BaseFault>
                 if (!(ex is FaultException)) Console.WriteLine(request.Headers.Action + ": " + ex);
-                FaultDescription contratto = od == null ? null : od.Faults.FirstOrDefault(f => f.DetailType == typeof(BaseFault));
-                if (ex is FaultException<BaseFault> && contratto != null)
-                    return Message.CreateMessage(request.Version, ((FaultException<BaseFault>)ex).CreateMessageFault(), contratto.Action);
+                var fault = ex as FaultException<BaseFault>;
+                FaultDescription contratto = fault == null || od == null ? null : od.Faults.FirstOrDefault(f => f.DetailType == typeof(BaseFault));
+                if (contratto != null)
+                    return Message.CreateMessage(request.Version, fault.CreateMessageFault(), contratto.Action);
                 return Message.CreateMessage(request.Version, MessageFault.CreateFault(FaultCode.CreateReceiverFaultCode("Fault", ""),
                     ex.Message), "http://schemas.microsoft.com/net/2005/12/windowscommunicationfoundation/dispatcher/fault");
             }
