@@ -62,7 +62,7 @@ namespace Mivora.Common.CommonObject
                 long iniz, fine, last;
                 if (!long.TryParse(this.numerRangeIniz, out iniz) || !long.TryParse(this.numerRangeFine, out fine))
                     return true;
-                return iniz <= fine && (string.IsNullOrWhiteSpace(this.numerLastUsed) || (long.TryParse(this.numerLastUsed, out last) && last <= fine));
+                return iniz <= fine && (string.IsNullOrWhiteSpace(this.numerLastUsed) || (long.TryParse(this.numerLastUsed, out last) && iniz <= last && last <= fine));
             }
         }
         #endregion

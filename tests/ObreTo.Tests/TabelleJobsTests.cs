@@ -94,6 +94,9 @@ namespace ObreTo.Tests
             Assert.True(range.IsValid);
             range.NumerLastUsed = "100";
             Assert.False(range.IsValid);
+            range.NumerRangeIniz = "10";
+            range.NumerLastUsed = "5";
+            Assert.False(range.IsValid);
             Assert.False(new NumerazioneDoc { NumerRangeIniz = "1", NumerRangeFine = "99", NumerIncremento = 1 }.IsValid);
 
             var estero = new Comune { ComuneCitta = "Lugano", ComuneEstero = true, ComuneEsteroNazione = "CH", ComuneEsteroCodPostale = "6900" };
