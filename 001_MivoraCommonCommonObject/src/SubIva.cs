@@ -8,12 +8,15 @@ namespace Mivora.Common.CommonObject
     [Serializable()]
     public class SubIva : BaseObject
     {
+        [DataMember]
         public decimal Importo { get; set; }
 
+        [DataMember]
         public string TipoIva { get; set; }
 
         private decimal? ivato = null;
 
+        [DataMember]
         public decimal Ivato
         {
             get
@@ -29,8 +32,10 @@ namespace Mivora.Common.CommonObject
             }
         }
 
+        [DataMember]
         public decimal PercIva { get; set; }
 
+        [DataMember]
         public decimal Scostamento { get; set; }
 
         public decimal IvaConScostamento
@@ -41,10 +46,13 @@ namespace Mivora.Common.CommonObject
             }
         }
 
+        [DataMember]
         public string NatCodiceFatturaElettr { get; set; }
 
+        [DataMember]
         public string RiferimentoNormativo { get; set; }
 
+        [DataMember]
         public string RepartoRT { get; set; }
     }
 }
