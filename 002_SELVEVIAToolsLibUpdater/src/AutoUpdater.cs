@@ -81,6 +81,7 @@ namespace SELVEVIA.Tools.LibUpdater
 
                 _localFile = localFile;
                 _baseFolder = baseFolder;
+                _baseXmlFolder = baseFolder;
                 _config = new LocalSettings(Path.Combine(_baseFolder, localFile), _baseFolder);
 
                 return LoadRemoteSettings(callerSector);
@@ -347,6 +348,7 @@ namespace SELVEVIA.Tools.LibUpdater
             catch (Exception ex)
             {
                 AULog.Trace(this, ex);
+                throw;
             }
             finally
             {
@@ -471,12 +473,13 @@ namespace SELVEVIA.Tools.LibUpdater
         {
             List<DownloadFileInfo> downloadScripts = new List<DownloadFileInfo>();
 
-            var maxScriptDbVersion = new Version(_config.DBVersion);
+            Version maxScriptDbVersion = null;
             try
             {
                 if (!string.IsNullOrWhiteSpace(_config.DBVersion) && _config.DBEnabled)
                 {
                     var localDB = new Version(_config.DBVersion);
+                    maxScriptDbVersion = localDB;
                     foreach (RemoteFile itemRemote in _remoteScripts.Values)
                     {
                         var remoteScriptDb = new Version(itemRemote.Version);
@@ -507,7 +510,7 @@ namespace SELVEVIA.Tools.LibUpdater
             var dResult = false;
             List<DownloadFileInfo> executedFiles = null;
 
-            var maxScriptDbVersion = new Version(_config.DBVersion);
+            Version maxScriptDbVersion = null;
             try
             {
                 if (downloadScripts != null && downloadScripts.Count > 0)
@@ -525,6 +528,13 @@ namespace SELVEVIA.Tools.LibUpdater
 
                     if (updateLocal)
                     {
+                        maxScriptDbVersion = new Version(_config.DBVersion);
+                        foreach (var script in executedFiles)
+                        {
+                            var scriptVersion = new Version(script.Version);
+                            if (scriptVersion > maxScriptDbVersion)
+                                maxScriptDbVersion = scriptVersion;
+                        }
                         this._config.DBVersion = maxScriptDbVersion.ToString();
                     }
 
@@ -653,11 +663,18 @@ namespace SELVEVIA.Tools.LibUpdater
             {
                 AULog.Debug(this, "Set WRITABLE");
 
-                command.CommandText = string.Format("ALTER DATABASE {0} SET READ_WRITE WITH ROLLBACK IMMEDIATE", QuoteIdentifier(_config.DBCatalog));
-                command.ExecuteNonQuery();
-
                 if (connection.State == System.Data.ConnectionState.Open)
                 {
+                    try
+                    {
+                        command.CommandText = string.Format("ALTER DATABASE {0} SET READ_WRITE WITH ROLLBACK IMMEDIATE", QuoteIdentifier(_config.DBCatalog));
+                        command.ExecuteNonQuery();
+                    }
+                    catch (Exception ex)
+                    {
+                        AULog.Add(this, ex);
+                    }
+
                     connection.Close();
                 }
             }
