@@ -74,7 +74,12 @@ namespace SELVEVIA.Tools.LibUpdater
                             }
 
                             directoryName = Path.Combine(_tempFolder, file.LocalPath);
-                            startDownload(directoryName, file);
+                            if (!startDownload(directoryName, file))
+                            {
+                                // senza il file scaricato lo spostamento dei file fallisce e l'aggiornamento non si applica
+                                AULog.Add(this, "Download failed : " + file.LocalPath);
+                                File.Delete(directoryName);
+                            }
                         }
                         _files.Remove(file);
                     }

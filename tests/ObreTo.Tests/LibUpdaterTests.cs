@@ -14,12 +14,19 @@ namespace ObreTo.Tests
         private string Xml { get { return Path.Combine(root, "xml"); } }
         private string Server { get { return Path.Combine(root, "server"); } }
 
-        /// <summary>Reads the remote XML and the files from a folder, as the server's Update service does.</summary>
+        /// <summary>Reads the remote XML and the files from a folder, as the server's Update service does;
+        /// BreaksOff: a download that stops after the first byte, as the Downloaders' stream copy does when the line drops.</summary>
         private class FolderDownloader : DownloadProgress
         {
+            public bool BreaksOff;
             public override Stream GetRemoteXmlFile(string path) { return File.OpenRead(path); }
             public override bool startDownload(string localPath, DownloadFileInfo file)
             {
+                if (BreaksOff)
+                {
+                    File.WriteAllText(localPath, File.ReadAllText(file.Path).Substring(0, 1));
+                    return false;
+                }
                 File.Copy(file.Path, localPath, true);
                 return true;
             }
@@ -34,7 +41,7 @@ namespace ObreTo.Tests
 
         public void Dispose() { Directory.Delete(root, true); }
 
-        private AutoUpdater Prepare(string localVersion, string remoteVersion)
+        private AutoUpdater Prepare(string localVersion, string remoteVersion, bool breaksOff = false)
         {
             File.WriteAllText(Path.Combine(Client, "a.dll"), "old");
             File.WriteAllText(Path.Combine(Server, "a.dll"), "new");
@@ -43,7 +50,7 @@ namespace ObreTo.Tests
                 "<LocalFile path=\"gone.dll\" version=\"1.0.0.0\" sector=\"CLIENT\"/></LocalFiles></LocalSettings>");
             File.WriteAllText(Path.Combine(Server, "AutoUpdater.remote"), "<RemoteSettings><RemoteFiles><Sector name=\"CLIENT\">" +
                 "<RemoteFile path=\"a.dll\" version=\"" + remoteVersion + "\" size=\"3\"/></Sector></RemoteFiles></RemoteSettings>");
-            var updater = new AutoUpdater(null, new FolderDownloader());
+            var updater = new AutoUpdater(null, new FolderDownloader { BreaksOff = breaksOff });
             Assert.True(updater.init("local.xml", Client, "CLIENT", Xml, "AutoUpdater.remote"));
             return updater;
         }
@@ -61,6 +68,15 @@ namespace ObreTo.Tests
             var saved = new LocalSettings(Path.Combine(Xml, "local.xml"), Client);
             Assert.Equal("1.2.0.0", saved.LocalFiles.Single().Version);
             Assert.Equal("a.dll", updater.DownloadedFiles.Single().LocalPath);
+        }
+
+        [Fact]
+        public void Update_ADownloadBrokenOffLeavesTheOldFile()
+        {
+            var updater = Prepare("1.0.0.0", "1.2.0.0", true);
+
+            Assert.False(updater.update("CLIENT", string.Empty));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(Client, "a.dll")));
         }
 
         [Fact]
