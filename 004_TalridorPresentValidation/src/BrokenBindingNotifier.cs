@@ -23,6 +23,12 @@ namespace Talridor.Present.Validation
             Initialized += (sender, e) => 
                 GetContainer().AddHandler(System.Windows.Controls.Validation.ErrorEvent, handler);
 
+            Loaded += (sender, e) =>
+            {
+                GetContainer().RemoveHandler(System.Windows.Controls.Validation.ErrorEvent, handler);
+                GetContainer().AddHandler(System.Windows.Controls.Validation.ErrorEvent, handler);
+            };
+
             Unloaded += (sender, e) => 
                 GetContainer().RemoveHandler(System.Windows.Controls.Validation.ErrorEvent, handler);
         }
