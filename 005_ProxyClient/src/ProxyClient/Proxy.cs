@@ -221,11 +221,11 @@ namespace ProxyClient
             };
             binding.ReliableSession = new OptionalReliableSession() { InactivityTimeout = TimeSpan.MaxValue, Enabled = true };
             Object client = Activator.CreateInstance(t, binding, endpointAddress);
-            if (viaUri != null)
+            if (client != null)
             {
                 if (client is GoManagementClient)
                 {
-                    ((GoManagementClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
+                    if (viaUri != null) ((GoManagementClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
                     foreach (OperationDescription oper in ((GoManagementClient)client).Endpoint.Contract.Operations)
                     {
                         // Find the serialization behavior.
@@ -240,7 +240,7 @@ namespace ProxyClient
                 }
                 else if (client is CatalogClient)
                 {
-                    ((CatalogClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
+                    if (viaUri != null) ((CatalogClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
                     foreach (OperationDescription oper in ((CatalogClient)client).Endpoint.Contract.Operations)
                     {
                         // Find the serialization behavior.
@@ -254,7 +254,7 @@ namespace ProxyClient
                 }
                 else if (client is PrinterClient)
                 {
-                    ((PrinterClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
+                    if (viaUri != null) ((PrinterClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
                     foreach (OperationDescription oper in ((PrinterClient)client).Endpoint.Contract.Operations)
                     {
                         // Find the serialization behavior.
@@ -268,7 +268,7 @@ namespace ProxyClient
                 }
                 else if (client is UpdateClient)
                 {
-                    ((UpdateClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
+                    if (viaUri != null) ((UpdateClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
                     foreach (OperationDescription oper in ((UpdateClient)client).Endpoint.Contract.Operations)
                     {
                         // Find the serialization behavior.
@@ -282,7 +282,7 @@ namespace ProxyClient
                 }
                 else if (client is VividClient)
                 {
-                    ((VividClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
+                    if (viaUri != null) ((VividClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
                     foreach (OperationDescription oper in ((VividClient)client).Endpoint.Contract.Operations)
                     {
                         // Find the serialization behavior.
@@ -296,7 +296,7 @@ namespace ProxyClient
                 }
                 else if (client is CEClient)
                 {
-                    ((CEClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
+                    if (viaUri != null) ((CEClient)client).Endpoint.Behaviors.Add(new ClientViaBehavior(viaUri));
                     foreach (OperationDescription oper in ((CEClient)client).Endpoint.Contract.Operations)
                     {
                         // Find the serialization behavior.
