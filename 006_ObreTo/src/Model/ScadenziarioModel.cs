@@ -242,7 +242,7 @@ namespace ObreTo.Model
                 if (tmp != null)
                     list = tmp.OrderBy(l => l.ScaDtScadenza).ThenBy(s => s.ScaDtDoc).ToList();
                 if (OnGetElencoClientiCompleted != null)
-                    OnGetElencoClientiCompleted(this, new ScadenziarioEventArgs(new ObservableCollection<Scadenziario>(list)));
+                    OnGetElencoClientiCompleted(this, new ScadenziarioEventArgs(new ObservableCollection<Scadenziario>(list ?? new List<Scadenziario>())));
             }
             catch (Exception e)
             {
@@ -258,7 +258,7 @@ namespace ObreTo.Model
                 if (tmp != null)
                     list = tmp.OrderBy(l => l.ScaDtScadenza).ThenBy(s => s.ScaDtDoc).ToList();
                 if (OnGetElencoFornitoriCompleted != null)
-                    OnGetElencoFornitoriCompleted(this, new ScadenziarioEventArgs(new ObservableCollection<Scadenziario>(list)));
+                    OnGetElencoFornitoriCompleted(this, new ScadenziarioEventArgs(new ObservableCollection<Scadenziario>(list ?? new List<Scadenziario>())));
             }
             catch (Exception e)
             {
@@ -287,7 +287,7 @@ namespace ObreTo.Model
                 if (tmp != null)
                     list = tmp.OrderByDescending(l => l.ScpDtPag).ToList();
                 if (OnGetElencoScadenzePagCompleted != null)
-                    OnGetElencoScadenzePagCompleted(this, new ScadenziarioPagEventArgs(new ObservableCollection<ScadenziarioPag>(list)));
+                    OnGetElencoScadenzePagCompleted(this, new ScadenziarioPagEventArgs(new ObservableCollection<ScadenziarioPag>(list ?? new List<ScadenziarioPag>())));
             }
             catch (Exception e)
             {
