@@ -364,6 +364,10 @@ namespace ObreTo.Model
             StartedCatalogEvent(this, EventArgs.Empty);
           }
         }
+        else if (ErrorConnectionEvent != null)
+        {
+          ErrorConnectionEvent(this, EventArgs.Empty);
+        }
       }
       catch (Exception ex)
       {
