@@ -198,7 +198,8 @@ namespace ObreTo.Utilities
                             {
                                 ButtonDropDown bdd = subItem as ButtonDropDown;
 
-                                bdd.Header = GetString(bdd.Tag.ToString());
+                                if (bdd.Tag != null)
+                                    bdd.Header = GetString(bdd.Tag.ToString());
 
                                 IEnumerable<ButtonDropDown> submenu = ((System.Collections.IEnumerable)bdd.Items).OfType<ButtonDropDown>();
 
@@ -320,7 +321,7 @@ namespace ObreTo.Utilities
                             {
                                 foreach (var column in (ti.Content as System.Windows.Controls.DataGrid).Columns)
                                 {
-                                    column.Header = GetString(column.Header.ToString());
+                                    if (column.Header != null) column.Header = GetString(column.Header.ToString());
                                 }
                             }
                             else if (ti.Content != null && ti.Content is System.Windows.Controls.ScrollViewer)
@@ -330,7 +331,7 @@ namespace ObreTo.Utilities
                                     System.Windows.Controls.DataGrid ucDataGrid = (System.Windows.Controls.DataGrid)(ti.Content as System.Windows.Controls.ScrollViewer).Content;
                                     foreach (var column in ucDataGrid.Columns)
                                     {
-                                        column.Header = GetString(column.Header.ToString());
+                                        if (column.Header != null) column.Header = GetString(column.Header.ToString());
                                     }
                                 }
                             }
