@@ -292,8 +292,8 @@ namespace ObreTo.Utilities
 
             int nXTotalesRegimeForfettario = 0;
             int nRisEstrForReport = 0;
-            if ((Session.Instance.CurrentUser.IsOfficinaWithRegimeForfettario && !_tipoDoc.Equals("RicevutaFiscale")) ||
-                (Session.Instance.CurrentUser.StampaImportiIvatiSuPrevOrdLav && (_tipoDoc.Equals("Preventivo") || _tipoDoc.Equals("OrdineLavoro"))))
+            if ((Session.Instance.CurrentUser.IsOfficinaWithRegimeForfettario && !"RicevutaFiscale".Equals(_tipoDoc)) ||
+                (Session.Instance.CurrentUser.StampaImportiIvatiSuPrevOrdLav && ("Preventivo".Equals(_tipoDoc) || "OrdineLavoro".Equals(_tipoDoc))))
             {
                 nXTotalesRegimeForfettario = 3;
                 nRisEstrForReport = numDettagliSupp + extraForTotals; //aggiunti i righi extra per riga su SubRepDescSupp e riga extra per totali
