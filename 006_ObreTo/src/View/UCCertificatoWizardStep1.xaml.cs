@@ -144,7 +144,8 @@ namespace ObreTo.View
                 while (hasThreadUncompled && timeout < 40)
                 {
                     timeout++;
-                    Thread.Sleep(100);
+                    Dispatcher.Invoke(DispatcherPriority.Background, new Action(delegate { }));
+                    if (hasThreadUncompled) Thread.Sleep(100);
                 }
                 hasThreadUncompled = false;
                 LocalViewModel.ReturnToDocument(null);
