@@ -63,8 +63,14 @@ namespace ObreTo.View
                 // try to get the cell but it may possibly be virtualized
                 if (presenter == null)
                 {
-                    grid.ScrollIntoView(row, grid.Columns[column]);
+                    grid.ScrollIntoView(row.Item, grid.Columns[column]);
+                    grid.UpdateLayout();
                     presenter = GetVisualChild<DataGridCellsPresenter>(row);
+                }
+
+                if (presenter == null)
+                {
+                    return null;
                 }
 
                 DataGridCell cell = (DataGridCell)presenter.ItemContainerGenerator.ContainerFromIndex(column);
