@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -13,6 +14,7 @@ namespace ObreTo.View
     {
         private readonly UCPFLState _ViewState;
         readonly UCPreventivoFoglioLavoroViewModel ucbViewModel;
+        private readonly List<DataGridColumn> _colonneBloccateGaranzia = new List<DataGridColumn>();
 
         public UCPreventivoFoglioLavoro(object param)
         {
@@ -165,8 +167,18 @@ namespace ObreTo.View
             // Se è in garanzia disabilito colonna PrxArticolo, PrezzoArticolo, ScontoArt, Famiglia e Tipo Prodotto
             if (ucbViewModel.bdIsInGaranzia && datagrid.CurrentCell.Column.DisplayIndex >= 4)
             {
+                if (!datagrid.CurrentCell.Column.IsReadOnly && !_colonneBloccateGaranzia.Contains(datagrid.CurrentCell.Column))
+                    _colonneBloccateGaranzia.Add(datagrid.CurrentCell.Column);
                 datagrid.CurrentCell.Column.IsReadOnly = true;
                 return;
+            }
+
+            // Ripristino le colonne bloccate dalla garanzia
+            if (!ucbViewModel.bdIsInGaranzia && _colonneBloccateGaranzia.Count > 0)
+            {
+                foreach (var colonna in _colonneBloccateGaranzia)
+                    colonna.IsReadOnly = false;
+                _colonneBloccateGaranzia.Clear();
             }
 
 
