@@ -14,7 +14,7 @@ namespace ObreTo.View
     #region Public Properties
 
     public static readonly DependencyProperty IsKmVisibleProperty =
-      DependencyProperty.Register("IsKmEVisible", typeof(bool), typeof(VeicoloClienteComponentEasy), new FrameworkPropertyMetadata(true));
+      DependencyProperty.Register("IsKmVisible", typeof(bool), typeof(VeicoloClienteComponentEasy), new FrameworkPropertyMetadata(true));
 
     public bool IsKmVisible
     {
@@ -23,7 +23,7 @@ namespace ObreTo.View
     }
 
     public static readonly DependencyProperty IsModalitaPagamentoVisibleProperty =
-      DependencyProperty.Register("IsModalitaPagamentoEVisible", typeof(bool), typeof(VeicoloClienteComponentEasy), new FrameworkPropertyMetadata(true));
+      DependencyProperty.Register("IsModalitaPagamentoVisible", typeof(bool), typeof(VeicoloClienteComponentEasy), new FrameworkPropertyMetadata(true));
 
     public bool IsModalitaPagamentoVisible
     {
