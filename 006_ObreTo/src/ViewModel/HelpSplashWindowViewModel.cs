@@ -207,14 +207,17 @@ namespace ObreTo.ViewModel
             Mail mm = new Mail
             {
                 From = mailHelpIndirizzo,
-                FromDisplayName = Session.Instance.CurrentUser.RagioneSociale,
                 To = new string[] { to },
                 Subject = mailHelpOggetto,
                 Body = text,
                 SelfBcc = false,
-                DeliveryNotification = false,
-                MasqueradeEmailAddress = Session.Instance.CurrentUser.MasqueradeEmailAddress
+                DeliveryNotification = false
             };
+            if (Session.Instance.CurrentUser != null)
+            {
+                mm.FromDisplayName = Session.Instance.CurrentUser.RagioneSociale;
+                mm.MasqueradeEmailAddress = Session.Instance.CurrentUser.MasqueradeEmailAddress;
+            }
             _emailModel.SenMailing(mm);
         }
 
