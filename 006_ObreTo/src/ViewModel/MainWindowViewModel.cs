@@ -938,6 +938,7 @@ namespace ObreTo.ViewModel
         {
             if (!DynamicProxyFactory.IsServerAlive && ExitFromAppCommandRequested != null)
             {
+                ExitFromAppCommandRequested(this, EventArgs.Empty);
                 return;
             }
             if (!isWaiting) InternetExplorerManager.Instance.CloseAll();
