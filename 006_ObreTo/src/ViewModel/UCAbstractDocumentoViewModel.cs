@@ -486,7 +486,7 @@ namespace ObreTo.ViewModel {
 		public virtual bool CanSaveDettagli {
 			get {
 				return dettagliDocumentiDataGrid == null ||
-					dettagliDocumentiDataGrid.Any(d => String.IsNullOrEmpty(d.DescArt) || !(d.DescArt.Length > 1000));
+					dettagliDocumentiDataGrid.All(d => String.IsNullOrEmpty(d.DescArt) || !(d.DescArt.Length > 1000));
 			}
 		}
 
