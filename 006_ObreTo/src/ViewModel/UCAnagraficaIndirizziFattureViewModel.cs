@@ -661,7 +661,7 @@ namespace ObreTo.ViewModel
 
             if (State.Equals(ViewModelState.New))
             {
-                _anagraficaModel.InsertAnagraficaFattura(anagraficaFatturaSel, anagraficaFatturaSel.AnaId);
+                if (_anagraficaModel.InsertAnagraficaFattura(anagraficaFatturaSel, anagraficaFatturaSel.AnaId) == null) return;
                 State = ViewModelState.Selected;
             }
             else if (State.Equals(ViewModelState.Selected))
@@ -672,6 +672,7 @@ namespace ObreTo.ViewModel
             {
                 ShowMessage(LocRM.GetString(Utils.GetErrorMessage(result)).Replace("|", Environment.NewLine), MessageBoxButton.OK
                              , MessageBoxImage.Hand);
+                return;
             }
             CloseUserControl( new Dictionary<string,object>
                                  {
