@@ -349,7 +349,7 @@ namespace ObreTo.ViewModel
         private void OnGetAnagraficheClientiComplete(AnagraficheEventArgs ae)
         {
             LoadListAnagrafica(ae.Elenco, ref pbListaClientiGrid, "PbListaClientiGrid");
-            pbListaClientiGrid.ForEach(c => c.NomeCognomeUncompleteMessage = LocRM.GetString("NomeCognomeUncompleteMessage"));
+            if (pbListaClientiGrid != null) pbListaClientiGrid.ForEach(c => c.NomeCognomeUncompleteMessage = LocRM.GetString("NomeCognomeUncompleteMessage"));
             CheckInitCompleted();
         }
 
