@@ -600,7 +600,7 @@ namespace ObreTo.ViewModel
                 ShowMessage(LocRM.GetString("ERR_DOC_TRASPORTO_DATE"), MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
-            SetDati();
+            CompleteDocumentoTrasporto();
             if (State == ViewModelState.New)
             {
                 _documentiModel.InsertDocumentoTrasporto(DocumentoDiTrasporto);
