@@ -78,7 +78,9 @@ namespace ObreTo.ViewModel
 
         void _modelElencoDot_OnGetStreamCompleted(System.IO.Stream res)
         {
-            var path = Path.Combine(
+            try
+            {
+                var path = Path.Combine(
                                 Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                                 "Mivora", "Documents");
                 var df = bdDotSel != null ? bdDotSel.Name : string.Empty;
@@ -90,14 +92,19 @@ namespace ObreTo.ViewModel
                     {
                         var filePath = System.IO.Path.Combine(path, bdDotSel.Name + DateTime.Now.ToString("_yyMMdd_HHmmss") + ".doc");
                         var stream = new StreamWriter(filePath).BaseStream;
-
-                        var buffer = new byte[8192];
-                        int bytesRead;
-                        while ((bytesRead = res.Read(buffer, 0, buffer.Length)) > 0)
+                        try
                         {
-                            stream.Write(buffer, 0, bytesRead);
+                            var buffer = new byte[8192];
+                            int bytesRead;
+                            while ((bytesRead = res.Read(buffer, 0, buffer.Length)) > 0)
+                            {
+                                stream.Write(buffer, 0, bytesRead);
+                            }
                         }
-                        stream.Close();
+                        finally
+                        {
+                            stream.Close();
+                        }
                         res.Close();
                         res.Dispose();
 
@@ -107,7 +114,13 @@ namespace ObreTo.ViewModel
                                 System.Windows.Threading.DispatcherPriority.Send, filePath, EventArgs.Empty);
                     }
                 }
+            }
+            finally
+            {
+                if (res != null)
+                    res.Dispose();
                 IsBusy = false;
+            }
         }
 
         public string bdMessage
