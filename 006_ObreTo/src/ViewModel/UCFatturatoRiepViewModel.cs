@@ -467,6 +467,7 @@ namespace ObreTo.ViewModel
                 {
                     this.IsBusy = true;
                     stateCalled = 2;
+                    isDocElettronicoCalled = false;
                     _documentoModel.GetTestateDocsAsyncForReprint(this.TmpDtStart, this.TmpDtEnd, stateCalled, false, false, 0);
                 }
             });
@@ -481,6 +482,7 @@ namespace ObreTo.ViewModel
                 {
                     this.IsBusy = true;
                     stateCalled = 3;
+                    isDocElettronicoCalled = false;
                     _documentoModel.GetTestateDocsAsyncForReprint(this.TmpDtStart, this.TmpDtEnd, stateCalled, false, false, 0);
                 }
             });
@@ -495,6 +497,7 @@ namespace ObreTo.ViewModel
                 {
                     this.IsBusy = true;
                     stateCalled = 4;
+                    isDocElettronicoCalled = false;
                     _documentoModel.GetTestateDocsAsyncForReprint(this.TmpDtStart, this.TmpDtEnd, stateCalled, false, false, 0);
                 }
             });
