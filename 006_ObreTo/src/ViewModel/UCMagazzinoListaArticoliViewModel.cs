@@ -715,6 +715,8 @@ namespace ObreTo.ViewModel
                                 else
                                 {
                                     Articoli.Remove(artSelected);
+                                    if (ArticoliInShow != null && ArticoliInShow != Articoli)
+                                        ArticoliInShow.Remove(artSelected);
                                     artSelected = null;
                                 }
                             }
