@@ -876,6 +876,9 @@ namespace ObreTo.ViewModel
                 default:
                     break;
             }
+            lastClientiGridFiltered = PbListaClientiGrid;
+            lastFornitoriGridFiltered = PbListaFornitoriGrid;
+            lastAutoveicoliGridFiltered = PbListaAutoveicoliGrid;
         }
 
         private void clearAllSelection()
@@ -889,9 +892,9 @@ namespace ObreTo.ViewModel
 
         private void setOriginalList()
         {
-            if (PbListaClientiGridOriginal == null) PbListaClientiGridOriginal = PbListaClientiGrid;
-            if (PbListaFornitoriGridOriginal == null) PbListaFornitoriGridOriginal = PbListaFornitoriGrid;
-            if (PbListaAutoveicoliGridOriginal == null) PbListaAutoveicoliGridOriginal = PbListaAutoveicoliGrid;
+            if (PbListaClientiGridOriginal == null || !ReferenceEquals(PbListaClientiGrid, lastClientiGridFiltered)) PbListaClientiGridOriginal = PbListaClientiGrid;
+            if (PbListaFornitoriGridOriginal == null || !ReferenceEquals(PbListaFornitoriGrid, lastFornitoriGridFiltered)) PbListaFornitoriGridOriginal = PbListaFornitoriGrid;
+            if (PbListaAutoveicoliGridOriginal == null || !ReferenceEquals(PbListaAutoveicoliGrid, lastAutoveicoliGridFiltered)) PbListaAutoveicoliGridOriginal = PbListaAutoveicoliGrid;
         }
 
         #endregion
@@ -1661,6 +1664,10 @@ namespace ObreTo.ViewModel
 
         private bool visibilityInfoTestoSms = false;
         private string bdInfoTestoSms = string.Empty;
+
+        private List<Anagrafica> lastClientiGridFiltered;
+        private List<Anagrafica> lastFornitoriGridFiltered;
+        private List<VeicoloCliente> lastAutoveicoliGridFiltered;
         #endregion
     }
 }
