@@ -500,6 +500,7 @@ namespace ObreTo.ViewModel
 
         private void model_OnGetElencoCompleted(object sender, OpzioniEventArgs pe)
         {
+            Boolean initStepDone = false;
             try
             {
                 data = new Dictionary<string, Opzione>();
@@ -523,9 +524,11 @@ namespace ObreTo.ViewModel
                     _image = new HeaderImage();
                     _image.Filename = data["HeaderImage"].Value;
                     _headerModel.GetHeaderFileAsync(_image);
+                    initStepDone = true;
                 }
                 else
                 {
+                    initStepDone = true;
                     CheckInitCompleted();
                 }
 
@@ -534,6 +537,8 @@ namespace ObreTo.ViewModel
             catch (Exception ex)
             {
                 Session.Instance.GoLog.Trace(this, ex);
+                if (!initStepDone)
+                    CheckInitCompleted();
             }
         }
 
