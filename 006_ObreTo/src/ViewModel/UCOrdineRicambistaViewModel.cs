@@ -154,7 +154,7 @@ namespace ObreTo.ViewModel
 
         public override void Init()
         {
-            if (docOrdine.Dettagli != null && docOrdine.Dettagli.Any(a => !string.IsNullOrWhiteSpace(a.CodiceGriglia)))
+            if (docOrdine != null && docOrdine.Dettagli != null && docOrdine.Dettagli.Any(a => !string.IsNullOrWhiteSpace(a.CodiceGriglia)))
             {
                 IsBusy = true;
                 _mivoraOrderModel.CompletedOrderQuantityForArticles(docOrdine.Dettagli.Where(b => !string.IsNullOrWhiteSpace(b.CodiceGriglia) && b.ArticoloAssociato.AzCode != null && b.ArticoloAssociato.AzCode.Equals("RH")).Select(a => new MivoraArticolo(a)).ToArray(), Documento.DocPrevNum);
