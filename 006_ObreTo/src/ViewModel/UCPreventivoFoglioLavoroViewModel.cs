@@ -473,6 +473,8 @@ namespace ObreTo.ViewModel
                 catch (Exception ex)
                 {
                     Session.Instance.GoLog.Trace(this, ex);
+                    InternetExplorerManager.Instance.OnCloseAll -= TagliandoChiuso;
+                    if (UnlockApplication != null) UnlockApplication(this, EventArgs.Empty);
                 }
             }), DispatcherPriority.Send);
         }
