@@ -364,12 +364,10 @@ namespace ObreTo.ViewModel
                     CatCodice = "",
                     CatDesc = LocRM.GetString("AllRicambi")
                 };
-                if (Categorie == null)
-                {
-                    Categorie = new List<Categoria>();
-                }
-                Categorie.Add(tuttiRicambi);
-                Categorie.AddRange(cea.Elenco.ToList());
+                List<Categoria> nuoveCategorie = new List<Categoria>();
+                nuoveCategorie.Add(tuttiRicambi);
+                nuoveCategorie.AddRange(cea.Elenco.ToList());
+                Categorie = nuoveCategorie;
             }
 
             //ora carico la lista di articoli in magazzino
