@@ -381,7 +381,7 @@ namespace ObreTo.ViewModel
             if (CallerState == ViewModelState.Wait)
             {
                 result = new Dictionary<string, object>() { { "artSelezionati", ArticoliSelezionati.ToList() } };
-                if (versioneSelected!=null && versioneSelected.CatalogCode.Equals("W"))
+                if (versioneSelected!=null && "W".Equals(versioneSelected.CatalogCode))
                 {
                     result.Add(REF_VERSIONE_SELECTED, versioneSelected);
                 }
@@ -609,6 +609,7 @@ namespace ObreTo.ViewModel
                     versioneSelected.CatalogCode.Equals("E"))// Eurocat
                 {
                     CloseUserControl(null);
+                    return;
                 }
                 _modelloViewModel_EndInitEvent(this, EventArgs.Empty);
                 IsCatalogRHSelected = Session.Instance.AccountProfileEnum == AccountProfile.RH;
