@@ -283,7 +283,7 @@ namespace ObreTo.ViewModel
                 case 0: //Bolle Reso
                     PbListaBolleResoGrid = ((res != null) && (res.Elenco != null)) ? res.Elenco : new List<DocumentoTrasporto>();
                     //se locallymantengo il filtro setto nel query controller per ridisegnare la coda di ricerca su di lui
-                    if (localFiltersForColumns != null && localFiltersForColumns.Count > 0)
+                    if (QueryControllerBollaReso != null && localFiltersForColumns != null && localFiltersForColumns.Count > 0)
                     {
                         QueryControllerBollaReso.FiltersForColumns = localFiltersForColumns;
                     }
@@ -292,7 +292,7 @@ namespace ObreTo.ViewModel
                 case 1: //DDT
                     PbListaDDTGrid = ((res != null) && (res.Elenco != null)) ? res.Elenco : new List<DocumentoTrasporto>();
                     //se locallymantengo il filtro setto nel query controller per ridisegnare la coda di ricerca su di lui
-                    if (localFiltersForColumns != null && localFiltersForColumns.Count > 0)
+                    if (QueryControllerDdt != null && localFiltersForColumns != null && localFiltersForColumns.Count > 0)
                     {
                         QueryControllerDdt.FiltersForColumns = localFiltersForColumns;
                     }
@@ -464,7 +464,7 @@ namespace ObreTo.ViewModel
         {
             if (QueryControllerDdt != null)
             {
-                localFiltersForColumns = QueryControllerDdt.FiltersForColumns;
+                localFiltersForColumns = selectedTabIndex == 1 ? QueryControllerDdt.FiltersForColumns : null;
                 QueryControllerDdt.Dispose();
                 QueryControllerDdt = null;
             }
@@ -477,6 +477,8 @@ namespace ObreTo.ViewModel
         {
             if (queryControllerDdt != null)
                 queryControllerDdt.ClearFilter();
+            if (queryControllerBollaReso != null)
+                queryControllerBollaReso.ClearFilter();
             if (localFiltersForColumns != null)
                 localFiltersForColumns.Clear();
         }
