@@ -377,7 +377,7 @@ namespace ObreTo.ViewModel
                 PbListaGrid = new List<DocumentoEmesso>();
             }
 
-            if (localFiltersForColumns != null && localFiltersForColumns.Count > 0)
+            if (localFiltersForColumns != null && localFiltersForColumns.Count > 0 && QueryControllerDocEmessi != null)
             {
                 QueryControllerDocEmessi.FiltersForColumns = localFiltersForColumns;
             }
@@ -515,10 +515,23 @@ namespace ObreTo.ViewModel
                 queryControllerDocEmessi.ClearFilter();
 
             soloFatt = false;
+            soloFattElettrVenditaB2B = soloFattElettrB2B = soloFattElettrPA = soloFattCartaceaVendita = soloFattCartaceaGenerica = false;
             soloLavEseg = false;
             soloRicFisc = false;
             soloRFNoPag = false;
             soloNotaCred = false;
+
+            OnPropertyChanged("SoloFatt");
+            OnPropertyChanged("SoloFattElettrPA");
+            OnPropertyChanged("SoloFattElettrB2B");
+            OnPropertyChanged("SoloFattElettrVenditaB2B");
+            OnPropertyChanged("SoloFattCartaceaGenerica");
+            OnPropertyChanged("SoloFattCartaceaVendita");
+            OnPropertyChanged("IsCheckSoloFatt");
+            OnPropertyChanged("SoloLavEseg");
+            OnPropertyChanged("SoloRicFisc");
+            OnPropertyChanged("SoloRFNoPag");
+            OnPropertyChanged("SoloNotaCred");
 
             if (localFiltersForColumns != null)
                 localFiltersForColumns.Clear();
