@@ -232,7 +232,7 @@ namespace ObreTo.ViewModel
                 PbListaGrid = new List<DocumentoEmesso>();
             }
 
-            if (localFiltersForColumns != null && localFiltersForColumns.Count > 0)
+            if (QueryControllerFDL != null && localFiltersForColumns != null && localFiltersForColumns.Count > 0)
             {
                 QueryControllerFDL.FiltersForColumns = localFiltersForColumns;
             }
