@@ -217,7 +217,7 @@ namespace ObreTo.ViewModel
                 PbListaGrid = new List<Preventivo>();
             }
 
-            if (localFiltersForColumns != null && localFiltersForColumns.Count > 0)
+            if (QueryControllerPreventivi != null && localFiltersForColumns != null && localFiltersForColumns.Count > 0)
             {
                 QueryControllerPreventivi.FiltersForColumns = localFiltersForColumns;                
             }
@@ -445,6 +445,7 @@ namespace ObreTo.ViewModel
                                                else
                                                {
                                                    PbListaGrid.Remove(pbRecScelto);
+                                                   PbListaGrid = new List<Preventivo>(PbListaGrid);
                                                    PbRecScelto = null;
                                                }
                                            }
