@@ -573,8 +573,8 @@ namespace ObreTo.ViewModel
 
         public override Boolean CanPrint
         {
-            get { return base.CanPrint && pbListaClientiGrid != null 
-                || pbListaFornitoriGrid != null; }
+            get { return base.CanPrint && (selectedTabIndex == 0 ? pbListaClientiGrid != null 
+                : pbListaFornitoriGrid != null); }
         }
 
         public override Boolean CanAddNew
