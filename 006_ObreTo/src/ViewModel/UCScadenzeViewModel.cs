@@ -465,7 +465,12 @@ namespace ObreTo.ViewModel
                             ScpImporto = importo
                         };
 
-                        _scadenziarioModel.InsertScadenziarioPag(pag);
+                        int result = _scadenziarioModel.InsertScadenziarioPag(pag);
+                        if (result < 0)
+                        {
+                            ShowMessage(LocRM.GetString(Utils.GetErrorMessage(result)).Replace("|", Environment.NewLine), MessageBoxButton.OK, MessageBoxImage.Hand);
+                            return;
+                        }
                         if (ScadenzePagList == null)
                         {
                             ScadenzePagList = new ObservableCollection<ScadenziarioPag>();
@@ -477,7 +482,9 @@ namespace ObreTo.ViewModel
                     }
                     catch (Exception ex)
                     {
-                        Console.Write(ex.Message);
+                        Session.Instance.GoLog.Trace(this, ex);
+                        ShowMessage(LocRM.GetString("ERR_GENERIC"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        return;
                     }
                 }
                 
