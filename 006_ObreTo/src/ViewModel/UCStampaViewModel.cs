@@ -2460,7 +2460,7 @@ namespace ObreTo.ViewModel
                         };
                     }
 
-                    if (!string.IsNullOrEmpty(this.bdRiferimentoAmministrazione))
+                    if (faPAMap != null && !string.IsNullOrEmpty(this.bdRiferimentoAmministrazione))
                     {
                         faPAMap.Add("Rif_Amministrazione", this.bdRiferimentoAmministrazione);
                     }
