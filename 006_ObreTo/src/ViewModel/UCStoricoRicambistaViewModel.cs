@@ -123,6 +123,8 @@ namespace ObreTo.ViewModel
                 return;
 
             MivoraOrdine order = (MivoraOrdine)sender;
+            if (Ordine == null || !Equals(Ordine.NumeroOrdine, order.NumeroOrdine))
+                return;
 
             Ordine.Articoli = order.Articoli; //Aggiorno con i dettagli nella lista principale
         }
@@ -174,7 +176,8 @@ namespace ObreTo.ViewModel
             if (param != null && param is ComboBox)
             {
                 IsBusy = true;
-                this.Ordini.Clear();
+                if (this.Ordini != null)
+                    this.Ordini.Clear();
                 this.Ordine = null;
                 ComboBox cbo = (ComboBox)param;
                 
