@@ -242,6 +242,7 @@ namespace ObreTo.ViewModel
             OnPropertyChanged("CanUndo");
             OnPropertyChanged("bdComuneSel");
 
+            comuneInserito = string.Empty;
             recordInCorso = null;
             PbRecScelto = null;
 
@@ -756,7 +757,7 @@ namespace ObreTo.ViewModel
         public override void DeleteRecord()
         {
             Validator.Enabled = false;
-            if (recordInCorso == null && pbRecScelto != null)
+            if ((recordInCorso == null || !seEditRecord) && pbRecScelto != null)
                 recordInCorso = pbRecScelto;
             try
             {
