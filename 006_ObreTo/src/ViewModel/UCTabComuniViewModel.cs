@@ -391,6 +391,9 @@ namespace ObreTo.ViewModel {
                         lDittaTmp.ComuneCAP = recToEdit.ComuneCAP;
                         lDittaTmp.ComuneIdProv = recToEdit.ComuneIdProv;
                         lDittaTmp.ComuneProv = recToEdit.ComuneProv;
+                        lDittaTmp.ComuneEsteroCodPostale = recToEdit.ComuneEsteroCodPostale;
+                        lDittaTmp.ComuneEsteroSiglaProvincia = recToEdit.ComuneEsteroSiglaProvincia;
+                        lDittaTmp.ComuneEsteroNazione = recToEdit.ComuneEsteroNazione;
                         lDittaTmp.DatiEsteriAccorpati = recToEdit.DatiEsteriCalculated;
                     }
                 }
