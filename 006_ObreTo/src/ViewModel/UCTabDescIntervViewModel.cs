@@ -169,7 +169,7 @@ namespace ObreTo.ViewModel
 
         public override void DeleteRecord()
         {
-            if (recordInCorso == null) recordInCorso = pbRecScelto;
+            if (recordInCorso == null || !seEditRecord) recordInCorso = pbRecScelto;
             if (recordInCorso == null) return;
             DialogService.Show(LocRM.GetString("Elimina"), LocRM.GetString("ERR_UC_CONFIRM_DELETE"), MessageBoxButton.YesNo, MessageBoxImage.Question, result =>
             {
