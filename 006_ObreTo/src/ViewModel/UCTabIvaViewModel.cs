@@ -506,7 +506,7 @@ namespace ObreTo.ViewModel
 
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && PbRecScelto != null) recordInCorso = PbRecScelto;
+            if ((recordInCorso == null || !seEditRecord) && PbRecScelto != null) recordInCorso = PbRecScelto;
 
             try
             {
