@@ -453,7 +453,7 @@ namespace ObreTo.ViewModel
         /// </summary>
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && PbRecScelto != null)
+            if ((recordInCorso == null || !seEditRecord) && PbRecScelto != null)
                 recordInCorso = PbRecScelto;
 
             try
