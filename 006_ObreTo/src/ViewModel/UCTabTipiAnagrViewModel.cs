@@ -454,7 +454,7 @@ namespace ObreTo.ViewModel
         /// Cancella il record scelto
         /// </summary>
         public override void DeleteRecord() { 
-            if (recordInCorso == null && PbRecScelto != null)
+            if ((recordInCorso == null || !seEditRecord) && PbRecScelto != null)
                 recordInCorso = PbRecScelto;
             try {
                 DialogService.Show( LocRM.GetString("Elimina"),
