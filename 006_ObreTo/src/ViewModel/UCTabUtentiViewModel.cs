@@ -294,7 +294,7 @@ namespace ObreTo.ViewModel
         {
             get
             {
-                return base.CanRead && pbRecScelto != null && !seEditRecord;
+                return base.CanModify && pbRecScelto != null && !seEditRecord;
             }
         }
 
