@@ -188,7 +188,7 @@ namespace ObreTo.ViewModel
 
         void _veicoloClienteModel_OnGetVeicoliClientiCompleted(object sender, ObreTo.Utilities.VeicoliClientiEventArgs ae)
         {
-            if (ae.List.Count > 0)
+            if (ae.List != null)
             {               
                 VeicoliClienteList = ae.List;
             }
