@@ -86,7 +86,7 @@ namespace ObreTo.ViewModel
 
         private void _veicoliModel_OnGetVeicoliElencoCompleted(object sender, Utilities.VeicoliElencoEventArgs e)
         {
-            if (e.List.Count > 0)
+            if (e.List != null)
             {
                 VeicoliList = new ObservableCollection<Veicolo>(e.List);
             }
