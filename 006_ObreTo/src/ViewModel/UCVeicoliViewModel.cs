@@ -1326,6 +1326,8 @@ namespace ObreTo.ViewModel
             {
                 Dialogs.ShowMessage(LocRM.GetString("alert"), LocRM.GetString("ERR_UC_VEICOLI_NODATA"),
                                  MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                AttachNotifySelectedObject();
+                return;
             }
             if (CheckData(false))
             {
