@@ -281,7 +281,7 @@ namespace ObreTo.ViewModel
                                 break;
                             //devo chiudere in ordine tutte le user control fino arrivare ad una in wait (con esplicita operazione di remove) oppure ad una con stato reload
                             case ViewModelState.CloseOnCallback:
-                                while (ucbvmo_state == ViewModelState.CloseOnCallback)
+                                while (ucbvmo_state == ViewModelState.CloseOnCallback && stackUC.Count > 0)
                                 {
                                     ucb = stackUC.Pop();
                                     ucbvmo = (UserControlAbstractViewModel)((UserControl)ucb).DataContext;
