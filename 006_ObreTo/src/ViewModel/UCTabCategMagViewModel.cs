@@ -402,7 +402,7 @@ namespace ObreTo.ViewModel
         /// </summary>
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && PbRecScelto != null) recordInCorso = PbRecScelto;
+            if ((recordInCorso == null || !seEditRecord) && PbRecScelto != null) recordInCorso = PbRecScelto;
             try
             {
                 DialogService.Show(LocRM.GetString("Elimina"), LocRM.GetString("ERR_UC_CONFIRM_DELETE"), MessageBoxButton.YesNo, MessageBoxImage.Question,

@@ -624,7 +624,7 @@ namespace ObreTo.ViewModel
 
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && PbRecScelto != null)
+            if ((recordInCorso == null || !seEditRecord) && PbRecScelto != null)
                 recordInCorso = PbRecScelto;
             try
             {

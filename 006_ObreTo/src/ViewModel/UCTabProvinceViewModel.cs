@@ -385,7 +385,7 @@ namespace ObreTo.ViewModel
 
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && ProvinciaScelta != null) recordInCorso = ProvinciaScelta;
+            if ((recordInCorso == null || !seEditRecord) && ProvinciaScelta != null) recordInCorso = ProvinciaScelta;
             try
             {
                 DialogService.Show(

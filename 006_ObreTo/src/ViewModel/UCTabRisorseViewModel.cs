@@ -490,7 +490,7 @@ namespace ObreTo.ViewModel
 
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && PbRecScelto != null) recordInCorso = PbRecScelto;
+            if ((recordInCorso == null || !seEditRecord) && PbRecScelto != null) recordInCorso = PbRecScelto;
             try
             {
                 DialogService.Show(

@@ -333,7 +333,7 @@ namespace ObreTo.ViewModel
         /// </summary>
         public override void DeleteRecord()
         {
-            if (recordInCorso == null && pbRecScelto != null)
+            if ((recordInCorso == null || !seEditRecord) && pbRecScelto != null)
                 recordInCorso = pbRecScelto;
 
             try
