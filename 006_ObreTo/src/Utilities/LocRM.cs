@@ -337,10 +337,10 @@ namespace ObreTo.Utilities
                             }
                             else if (ti.Content != null)
                             {
-                                var spiti = ti.Content as System.Windows.Controls.Panel;
-                                if (spiti != null)
+                                var pannello = ti.Content as System.Windows.Controls.Panel;
+                                if (pannello != null)
                                 {
-                                    traslate(spiti.Children);
+                                    traslate(pannello.Children);
                                 }
 
                             }

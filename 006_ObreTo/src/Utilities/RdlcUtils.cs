@@ -512,8 +512,8 @@ namespace ObreTo.Utilities
                 case ReportEnum.FattRiepSplitPayment:
                 case ReportEnum.FattRiepRegimeForfettario:
                 case ReportEnum.FattRiepElettronicaRegimeForfettario:
-                    var reab = (DocumentoEmesso[])rep;
-                    CompilaFatturaRiep(ref _localReport, ref ive, ref totals, reab, _tipoReport == ReportEnum.FattRiepElettronica
+                    var documentiRiepilogati = (DocumentoEmesso[])rep;
+                    CompilaFatturaRiep(ref _localReport, ref ive, ref totals, documentiRiepilogati, _tipoReport == ReportEnum.FattRiepElettronica
                                                                                     ? 30 : _tipoReport == ReportEnum.FattRiepSplitPayment ? 30 : 30
                                                                 , _tipoReport == ReportEnum.FattRiepElettronica
                                                                 ? 14 : _tipoReport == ReportEnum.FattRiepSplitPayment ? 14 : 14
@@ -685,15 +685,15 @@ namespace ObreTo.Utilities
             var parametriTestata = new Intestazione(_doc, string.IsNullOrWhiteSpace(_doc.DocFattNum), "Anteprima");
 
             bool isVisible = showHeaderGarage;
-            string separatorIntestazioneCliente = headerCliente ?? string.Empty;
-            string tipoDAndDocument = (!string.IsNullOrWhiteSpace(_tipoDoc) ? _tipoDoc : "Fattura");
+            string intestazioneCliente = headerCliente ?? string.Empty;
+            string titolo = (!string.IsNullOrWhiteSpace(_tipoDoc) ? _tipoDoc : "Fattura");
             string note = StringArrayConcatenateWithSeparatorAndDefault(new[] { Session.Instance.CurrentUser.NotaFattura, _doc.NoteDoc }, "|", "-");
 
             string paidInvoice = (_doc.DocFlagCorrispNonPag == 1 ? LocRM.GetString("PaidInvoice") : string.Empty);
 
             SetParameterInIntestazione(ref parametriTestata, isVisible,
-                                        separatorIntestazioneCliente,
-                                        tipoDAndDocument,
+                                        intestazioneCliente,
+                                        titolo,
                                         note,
                                         paidInvoice,
                                         string.Empty,
@@ -721,8 +721,8 @@ namespace ObreTo.Utilities
         {
             var parameters = _localReport.GetParameters();
 
-            decimal massimalead = 0, capparid = 0;
-            decimal mdac = 0, mdc = 0, scac = 0;
+            decimal totale = 0, caparra = 0;
+            decimal manodoperaTotValore = 0, materialeDiConsumo = 0, manodoperaTotQtaOraria = 0;
 
             List<DettaglioDocumentoPerRiepilogativa> dettaglifatt = new List<DettaglioDocumentoPerRiepilogativa>();
             int numeroRigaCorr = 0;
@@ -735,12 +735,12 @@ namespace ObreTo.Utilities
                                                 CARATTERI_PER_CODICE, CARATTERI_PER_DESCRIZIONE)
                                                 .ForEach(d => dettaglifatt.Add(new DettaglioDocumentoPerRiepilogativa(d, doc)));
                 numeroRigaCorr += dettaglifatt.Count - before + 1;
-                mdac += doc.ManodoperaTotValore;
-                mdc += doc.MaterialeDiConsumo;
-                scac += doc.ManodoperaTotQtaOraria;
-                capparid += doc.Caparra;
+                manodoperaTotValore += doc.ManodoperaTotValore;
+                materialeDiConsumo += doc.MaterialeDiConsumo;
+                manodoperaTotQtaOraria += doc.ManodoperaTotQtaOraria;
+                caparra += doc.Caparra;
             }
-            massimalead = (_doc.Sum(o => o.Totale));
+            totale = (_doc.Sum(o => o.Totale));
 
             if (_doc.Length == 0)
             {
@@ -750,11 +750,11 @@ namespace ObreTo.Utilities
             }
 
             DocumentoEmesso doc2 = _doc[0];
-            doc2.Totale = massimalead;
-            doc2.ManodoperaTotValore = mdac;
-            doc2.MaterialeDiConsumo = mdc;
-            doc2.ManodoperaTotQtaOraria = scac;
-            doc2.Caparra = capparid;
+            doc2.Totale = totale;
+            doc2.ManodoperaTotValore = manodoperaTotValore;
+            doc2.MaterialeDiConsumo = materialeDiConsumo;
+            doc2.ManodoperaTotQtaOraria = manodoperaTotQtaOraria;
+            doc2.Caparra = caparra;
 
             ive = doc2.ElaboraCastellettoIVA(dettaglifatt, Session.Instance.CurrentUser.PercIva,
                                                 LocRM.GetString("IvaLbl"),
@@ -800,10 +800,10 @@ namespace ObreTo.Utilities
             }
             _localReport.DataSources.Add(new ReportDataSource("DataSet1", dettaglifatt));
 
-            var ajajr = new List<string> { Session.Instance.CurrentUser.NotaFattura };
+            var note = new List<string> { Session.Instance.CurrentUser.NotaFattura };
             if (_doc.Any(a => !string.IsNullOrWhiteSpace(a.NoteDoc)))
             {
-                ajajr.AddRange(_doc.Where(a => !string.IsNullOrWhiteSpace(a.NoteDoc)).Select(b => b.NoteDoc));
+                note.AddRange(_doc.Where(a => !string.IsNullOrWhiteSpace(a.NoteDoc)).Select(b => b.NoteDoc));
             }
 
             string headerCliente = doc2.IntestazioneFatturaForReport;
@@ -813,7 +813,7 @@ namespace ObreTo.Utilities
             SetParameterInIntestazione(ref parametriTestata, showHeaderGarage,
                                         headerCliente ?? string.Empty,
                                         (!string.IsNullOrWhiteSpace(_tipoDoc) ? _tipoDoc : "Fattura"),
-                                        StringArrayConcatenateWithSeparatorAndDefault(ajajr.ToArray(), "|", "-"),
+                                        StringArrayConcatenateWithSeparatorAndDefault(note.ToArray(), "|", "-"),
                                         string.Empty,
                                         string.Empty,
                                         string.Empty);
