@@ -62,7 +62,7 @@ namespace ObreTo.Service
         }
 
         /// <summary>
-        /// Chiude tutti gli Internet Explorer gestitti dall' applicativo tramite la libreria SHDoc32 -> Solution Explorer -> References
+        /// Chiude tutti gli Internet Explorer gestitti dall' applicativo tramite la libreria SHDocVw -> Solution Explorer -> References
         /// </summary>
         public void CloseAll()
         {
