@@ -8,18 +8,18 @@ namespace ObreTo.View
     /// </summary>
     public partial class UCCodificaVeicoli : UCBase
     {
-        private readonly UCCodificaVeicoliViewModel t;
+        private readonly UCCodificaVeicoliViewModel ucbViewModel;
 
         public UCCodificaVeicoli()
         {
             InitializeComponent();
 
-            t = new UCCodificaVeicoliViewModel();
+            ucbViewModel = new UCCodificaVeicoliViewModel();
             if (ModelloSearch.DataContext is ModelloComponentViewModel)
             {
-                t.ModelloViewModel = ModelloSearch.ModelloComponentVM;
+                ucbViewModel.ModelloViewModel = ModelloSearch.ModelloComponentVM;
             }
-            DataContext = t;
+            DataContext = ucbViewModel;
         }
 
         public override void Close()

@@ -232,12 +232,12 @@ namespace ObreTo.ViewModel
             }
             else if (InputArguments.ContainsKey("REF_LISTA_CARICHI_FORNITORE"))
             {
-                var jsRes = (List<OperazioneMagazzinoWithDettaglio>)InputArguments["REF_LISTA_CARICHI_FORNITORE"];
-                if (jsRes != null && jsRes.Count > 0)
+                var listaCarichiFornitore = (List<OperazioneMagazzinoWithDettaglio>)InputArguments["REF_LISTA_CARICHI_FORNITORE"];
+                if (listaCarichiFornitore != null && listaCarichiFornitore.Count > 0)
                 {
                     if (bdDettagli != null && bdDettagli.Count > 0)
-                        CheckDettagliSelezionati(ref jsRes);
-                    var dettRes = jsRes.Select(dett => new DettaglioDocumentoDataGrid
+                        CheckDettagliSelezionati(ref listaCarichiFornitore);
+                    var dettRes = listaCarichiFornitore.Select(dett => new DettaglioDocumentoDataGrid
                     {
                         IdCaricoMagazzino = dett.Id,
                         DescArt = dett.DescrizioneArticolo + "(N° Doc.: " + (!String.IsNullOrEmpty(dett.NumeroDocRiferimento) ? dett.NumeroDocRiferimento : dett.NumeroMovimento) + " - Data Doc.: " + dett.DataDocRiferimento.ToString("dd/MM/yyyy") + ")",

@@ -470,11 +470,11 @@ namespace ObreTo.ViewModel
             if (bdFiltroDateRicDocList == null)
             {
                 bdFiltroDateRicDocList = new List<Coppia>();
-                Coppia mype;
+                Coppia voceFiltro;
                 for (int i = 0; i < tipoFiltroDateName.Length; i++)
                 {
-                    mype = new Coppia() { Key = (i + 1).ToString(), Value = LocRM.GetString(tipoFiltroDateName[i].ToString()) };
-                    bdFiltroDateRicDocList.Add(mype);
+                    voceFiltro = new Coppia() { Key = (i + 1).ToString(), Value = LocRM.GetString(tipoFiltroDateName[i].ToString()) };
+                    bdFiltroDateRicDocList.Add(voceFiltro);
                 }
 
                 filtroDateRicDocSel = bdFiltroDateRicDocList.Select(p => p).FirstOrDefault();

@@ -25,12 +25,12 @@ namespace ObreTo.ViewModel
         private List<DocumentoEmesso> pbListaGrid = null;
         private DocumentoEmesso pbRecScelto = null;
         private QueryController queryControllerFDL = null;
-        private ActiveCommand alw;
+        private ActiveCommand enterKeyCommand;
 
         public ActiveCommand EnterKeyCommand
         {
-            get { return alw; }
-            set { alw = value; }
+            get { return enterKeyCommand; }
+            set { enterKeyCommand = value; }
         }
         //Params
 

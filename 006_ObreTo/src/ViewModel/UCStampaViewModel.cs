@@ -169,17 +169,17 @@ namespace ObreTo.ViewModel
         {
             if (dettaglioLiberoNC.ClsIvaArt != null && importoDettaglioLiberoNC > 0)
             {
-                decimal totDualeScarpato = Math.Round(100 * importoDettaglioLiberoNC / (100 + dettaglioLiberoNC.ClsIvaArt.IvaPerc), 2, MidpointRounding.AwayFromZero);
-                decimal totDuale = importoDettaglioLiberoNC - Math.Round(totDualeScarpato * (1 + dettaglioLiberoNC.ClsIvaArt.IvaPerc / 100), 2, MidpointRounding.AwayFromZero);
-                if (totDuale != 0)
+                decimal imponibileScorporato = Math.Round(100 * importoDettaglioLiberoNC / (100 + dettaglioLiberoNC.ClsIvaArt.IvaPerc), 2, MidpointRounding.AwayFromZero);
+                decimal approssimazioneSuIva = importoDettaglioLiberoNC - Math.Round(imponibileScorporato * (1 + dettaglioLiberoNC.ClsIvaArt.IvaPerc / 100), 2, MidpointRounding.AwayFromZero);
+                if (approssimazioneSuIva != 0)
                 {
-                    DettaglioLiberoNC.ApprossimazioneSuIva = totDuale;
+                    DettaglioLiberoNC.ApprossimazioneSuIva = approssimazioneSuIva;
                 } else
                 {
                     DettaglioLiberoNC.ApprossimazioneSuIva = 0;
                 }
 
-                DettaglioLiberoNC.PrezArt = totDualeScarpato;
+                DettaglioLiberoNC.PrezArt = imponibileScorporato;
             } else
             {
                 DettaglioLiberoNC.PrezArt = 0;

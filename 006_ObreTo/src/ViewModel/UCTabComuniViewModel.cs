@@ -385,16 +385,16 @@ namespace ObreTo.ViewModel {
                 recToEdit.DatiEsteriAccorpati = recToEdit.DatiEsteriCalculated;
                 ret = model.Update(recToEdit);
                 if (ret > 0) {
-                    var lDittaTmp = PbListaGrid.FirstOrDefault(b => (b.IdComune == recToEdit.IdComune));
-                    if (lDittaTmp != null) {
-                        lDittaTmp.ComuneCitta = recToEdit.ComuneCitta;
-                        lDittaTmp.ComuneCAP = recToEdit.ComuneCAP;
-                        lDittaTmp.ComuneIdProv = recToEdit.ComuneIdProv;
-                        lDittaTmp.ComuneProv = recToEdit.ComuneProv;
-                        lDittaTmp.ComuneEsteroCodPostale = recToEdit.ComuneEsteroCodPostale;
-                        lDittaTmp.ComuneEsteroSiglaProvincia = recToEdit.ComuneEsteroSiglaProvincia;
-                        lDittaTmp.ComuneEsteroNazione = recToEdit.ComuneEsteroNazione;
-                        lDittaTmp.DatiEsteriAccorpati = recToEdit.DatiEsteriCalculated;
+                    var comuneInLista = PbListaGrid.FirstOrDefault(b => (b.IdComune == recToEdit.IdComune));
+                    if (comuneInLista != null) {
+                        comuneInLista.ComuneCitta = recToEdit.ComuneCitta;
+                        comuneInLista.ComuneCAP = recToEdit.ComuneCAP;
+                        comuneInLista.ComuneIdProv = recToEdit.ComuneIdProv;
+                        comuneInLista.ComuneProv = recToEdit.ComuneProv;
+                        comuneInLista.ComuneEsteroCodPostale = recToEdit.ComuneEsteroCodPostale;
+                        comuneInLista.ComuneEsteroSiglaProvincia = recToEdit.ComuneEsteroSiglaProvincia;
+                        comuneInLista.ComuneEsteroNazione = recToEdit.ComuneEsteroNazione;
+                        comuneInLista.DatiEsteriAccorpati = recToEdit.DatiEsteriCalculated;
                     }
                 }
             }

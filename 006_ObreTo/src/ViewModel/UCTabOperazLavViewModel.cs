@@ -277,19 +277,19 @@ namespace ObreTo.ViewModel
         /// </summary>
         protected override void SelOperation()
         {
-            Dictionary<string, object> resCercaCliToGo = null;
+            Dictionary<string, object> operazioniScelte = null;
             if (CallerState == ViewModelState.Wait && PbRecScelto != null)
             {
                 if(operazioniSelezionate != null && operazioniSelezionate.Count > 0){
-                    resCercaCliToGo = new Dictionary<string, object>(){{REF_OPERAZIONE_LAV_SELECTED, operazioniSelezionate}                };
+                    operazioniScelte = new Dictionary<string, object>(){{REF_OPERAZIONE_LAV_SELECTED, operazioniSelezionate}                };
                 }else{
-                    resCercaCliToGo = new Dictionary<string, object>(){
+                    operazioniScelte = new Dictionary<string, object>(){
                         {REF_OPERAZIONE_LAV_SELECTED, new List<OperazioniLav>(){PbRecScelto}}
                     };
                 }
             }
 
-            CloseUserControl(resCercaCliToGo);
+            CloseUserControl(operazioniScelte);
         }
 
         #region label manipulation

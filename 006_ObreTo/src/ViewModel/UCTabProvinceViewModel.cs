@@ -75,11 +75,11 @@ namespace ObreTo.ViewModel
             set
             {
                 if (recToEdit == null) recToEdit = new Provincia();
-                bool bOkByte;
-                bOkByte = IsOkProvincia;
+                bool okPrima;
+                okPrima = IsOkProvincia;
                 recToEdit.Sigla = value;
                 OnPropertyChanged("ProvSigla");
-                if (bOkByte != IsOkProvincia) RefreshDelegateCommand();
+                if (okPrima != IsOkProvincia) RefreshDelegateCommand();
             }
         }
 
@@ -94,11 +94,11 @@ namespace ObreTo.ViewModel
                 return recToEdit.Descrizione; }
             set {
                 if (recToEdit == null) recToEdit = new Provincia(); 
-                bool bOkByte;
-                bOkByte = IsOkProvincia;
+                bool okPrima;
+                okPrima = IsOkProvincia;
                 recToEdit.Descrizione = value;
                 OnPropertyChanged("ProvDescr");
-                if (bOkByte != IsOkProvincia) RefreshDelegateCommand();
+                if (okPrima != IsOkProvincia) RefreshDelegateCommand();
             }
         }
 

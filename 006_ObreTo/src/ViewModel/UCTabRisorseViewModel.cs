@@ -99,11 +99,11 @@ namespace ObreTo.ViewModel
             set
             {
                 if (recToEdit == null) recToEdit = new RisorsaOfficina();
-                bool bOkByte;
-                bOkByte = IsOkRisorsa;
+                bool okPrima;
+                okPrima = IsOkRisorsa;
                 recToEdit.RisDesc = value;
                 OnPropertyChanged("EditDesc");
-                if (bOkByte != IsOkRisorsa) RefreshDelegateCommand();
+                if (okPrima != IsOkRisorsa) RefreshDelegateCommand();
             }
         }
 
@@ -147,11 +147,11 @@ namespace ObreTo.ViewModel
             }
             set
             {
-                bool bOkByte;
-                bOkByte = IsOkRisorsa;
+                bool okPrima;
+                okPrima = IsOkRisorsa;
                 editTipoOk = value;
                 OnPropertyChanged("EditTipoOk");
-                if (bOkByte != IsOkRisorsa) RefreshDelegateCommand();
+                if (okPrima != IsOkRisorsa) RefreshDelegateCommand();
             }
         }
 
@@ -176,11 +176,11 @@ namespace ObreTo.ViewModel
             set
             {
                 if (recToEdit == null) recToEdit = new RisorsaOfficina();
-                bool bOkByte;
-                bOkByte = IsOkRisorsa;
+                bool okPrima;
+                okPrima = IsOkRisorsa;
                 recToEdit.RisColore = value;
                 OnPropertyChanged("EditColorOk");
-                if (bOkByte != IsOkRisorsa) RefreshDelegateCommand();
+                if (okPrima != IsOkRisorsa) RefreshDelegateCommand();
             }
         }
 
