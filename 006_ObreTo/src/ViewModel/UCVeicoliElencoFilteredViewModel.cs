@@ -78,10 +78,10 @@ namespace ObreTo.ViewModel
                 return selectedTabIndex;
             }
             set {
-                bool noReload = true;
+                bool needToInit = true;
                 try
                 {
-                    noReload = selectedTabIndex != value;
+                    needToInit = selectedTabIndex != value;
 
                 }
                 catch (Exception ex)
@@ -89,7 +89,7 @@ namespace ObreTo.ViewModel
                     Session.Instance.GoLog.Trace(this, ex);
                 }
                 selectedTabIndex = value;
-                if (noReload)
+                if (needToInit)
                     Init();
                 OnPropertyChanged("SelectedTabIndex");
             }
@@ -313,8 +313,8 @@ namespace ObreTo.ViewModel
             if (InputArguments.ContainsKey(REF_FILTERS))
             {
                 string[] appFilter = (string[])InputArguments[REF_FILTERS];
-                bdFilterRagSoc = appFilter[0];
-                bdFilterTarga = appFilter[1];
+                bdFilterRagSoc = appFilter[INDEX_RAGSOC];
+                bdFilterTarga = appFilter[INDEX_TARGA];
             }
             if (InputArguments.ContainsKey(REF_LIST_FILTEED))
                 VeicoliClienteList = (List<VeicoloCliente>)InputArguments[REF_LIST_FILTEED];
