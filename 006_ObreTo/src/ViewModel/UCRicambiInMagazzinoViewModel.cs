@@ -366,7 +366,7 @@ namespace ObreTo.ViewModel
                 };
                 List<Categoria> nuoveCategorie = new List<Categoria>();
                 nuoveCategorie.Add(tuttiRicambi);
-                nuoveCategorie.AddRange(cea.Elenco.ToList());
+                nuoveCategorie.AddRange(cea.Elenco);
                 Categorie = nuoveCategorie;
             }
 

@@ -10,7 +10,6 @@ using ObreTo.Service;
 
 namespace ObreTo.ViewModel
 {
-    #region DHSRM-11
     internal class UCRicercaDDTViewModel : UserControlAbstractViewModel
     {
         #region Constants
@@ -566,5 +565,4 @@ namespace ObreTo.ViewModel
 
         #endregion
     }
-    #endregion DHSRM-11
 }
