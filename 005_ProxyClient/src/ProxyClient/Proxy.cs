@@ -157,20 +157,20 @@ namespace ProxyClient
             }
         }
 
-        private static object DiscoveryServiceViaUdp(Type t_for_proxyice, Type IService)
+        private static object DiscoveryServiceViaUdp(Type clientType, Type contractType)
         {
-            object CMF = null;
+            object generatedClient = null;
 
             System.Configuration.Configuration cfg = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             AppSettingsSection staticRemoteEndpoints = (AppSettingsSection)cfg.GetSection("appSettings");
             if (staticRemoteEndpoints.Settings.AllKeys.Contains("TimeoutMinute")) timeoutMinute = int.Parse(staticRemoteEndpoints.Settings["TimeoutMinute"].Value);
 
             DiscoveryClient client = new DiscoveryClient(new UdpDiscoveryEndpoint());
-            Console.WriteLine("Finding {0} endpoints...", IService.ToString());
-            FindCriteria criteria = new FindCriteria(IService);
+            Console.WriteLine("Finding {0} endpoints...", contractType.ToString());
+            FindCriteria criteria = new FindCriteria(contractType);
             criteria.Duration = TimeSpan.FromSeconds(searchEndPointTimeoutSecond);
             FindResponse findResponse = client.Find(criteria);
-            Console.WriteLine("Found {0} {1} endpoint(s).", findResponse.Endpoints.Count, IService.ToString());
+            Console.WriteLine("Found {0} {1} endpoint(s).", findResponse.Endpoints.Count, contractType.ToString());
             if (findResponse.Endpoints.Count > 0)
             {
                 EndpointDiscoveryMetadata endPointMetadata = findResponse.Endpoints.Where(a => a.Address.Uri.Host.ToLower().Equals(System.Environment.MachineName.ToLower())).FirstOrDefault();
@@ -183,11 +183,11 @@ namespace ProxyClient
                 {
                     if (endPointMetadata.ListenUris.Count > 0 && endPointMetadata.Address.Uri != endPointMetadata.ListenUris[0])
                     {
-                        CMF = Proxy.Instance.GenerateClient(t_for_proxyice, endPointMetadata.Address, endPointMetadata.ListenUris[0]);
+                        generatedClient = Proxy.Instance.GenerateClient(clientType, endPointMetadata.Address, endPointMetadata.ListenUris[0]);
                     }
                     else
                     {
-                        CMF = Proxy.Instance.GenerateClient(t_for_proxyice, endPointMetadata.Address, null);
+                        generatedClient = Proxy.Instance.GenerateClient(clientType, endPointMetadata.Address, null);
                     }
 
                 }
@@ -198,7 +198,7 @@ namespace ProxyClient
                 }
 
             }
-            return CMF;
+            return generatedClient;
         }
 
         private Object GenerateClient(Type t, EndpointAddress endpointAddress, Uri viaUri)
