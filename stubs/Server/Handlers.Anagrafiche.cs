@@ -73,7 +73,7 @@ namespace ObreTo.Server
                         return true;
                     case "GetDettagliDocumentoWithTestataFromVeicoloCliente":
                         answer = All<AbstractDocumento>().Where(d => d.Veicolo != null && d.Veicolo.Id == (int)arg(0) && d.Dettagli != null)
-                            .Select(d => new { Doc = d, Tipo = d is Preventivo ? "P" : !(d is DocumentoEmesso) ? null : d.Stato < 2 ? "F" : "D" })
+                            .Select(d => new { Doc = d, Tipo = d is Preventivo ? "P" : !(d is DocumentoEmesso) ? null : d.Stato < (byte)TipoDocumentoEmesso.FT ? "F" : "D" })
                             .Where(x => ((bool)arg(1) && x.Tipo == "P") || ((bool)arg(2) && x.Tipo == "F") || ((bool)arg(3) && x.Tipo == "D"))
                             .SelectMany(x => x.Doc.Dettagli.Select(r =>
                             {
@@ -116,11 +116,11 @@ namespace ObreTo.Server
                 var fattura = entity as AnagraficaFattura;
                 if (fattura == null) return;
                 if (fattura.Indirizzo == null) fattura.Indirizzo = new IndirizzoGeografico();
-                Anagrafica di = anagrafiche.Value.FirstOrDefault(x => x.Id == fattura.AnaId);
-                if (di == null) return;
-                fattura.CodiceAna = di.Codice;
-                fattura.RagioneSocialeAna = di.RagioneSociale;
-                fattura.IdTipologiaAnaPrincipale = di.IdTipo;
+                Anagrafica anagrafica = anagrafiche.Value.FirstOrDefault(x => x.Id == fattura.AnaId);
+                if (anagrafica == null) return;
+                fattura.CodiceAna = anagrafica.Codice;
+                fattura.RagioneSocialeAna = anagrafica.RagioneSociale;
+                fattura.IdTipologiaAnaPrincipale = anagrafica.IdTipo;
             };
         }
 

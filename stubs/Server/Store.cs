@@ -157,7 +157,7 @@ namespace ObreTo.Server
                 if (type == null)
                 {
                     if (verb == Verb.Delete) DropFiles(others);
-                    return result == typeof(bool) ? (object)(verb != Verb.Exist) : DefaultOf(result);
+                    return result == typeof(bool) ? verb != Verb.Exist : DefaultOf(result);
                 }
 
                 var filters = others.ToList();
