@@ -87,21 +87,29 @@ namespace ObreTo.ViewModel
             }
             set
             {
-                soloFattElettrVenditaB2B = soloFattElettrB2B = soloFattElettrPA = soloFattCartaceaVendita = soloFattCartaceaGenerica  = soloFatt = value;
-
-                OnPropertyChanged("SoloFatt");   
-                OnPropertyChanged("SoloFattElettrPA");
-                OnPropertyChanged("SoloFattElettrB2B");
-                OnPropertyChanged("SoloFattElettrVenditaB2B");
-                OnPropertyChanged("SoloFattCartaceaGenerica");
-                OnPropertyChanged("SoloFattCartaceaVendita");
-
-                OnPropertyChanged("IsCheckSoloFatt");                                
+                ImpostaSoloFatt(value);
 
                 LoadData();
 
                 OnPropertyChanged("SoloFatt");   
             }
+        }
+
+        /// <summary>
+        /// Imposta il filtro delle fatture con tutti i suoi sottotipi e ne notifica il cambio
+        /// </summary>
+        private void ImpostaSoloFatt(bool value)
+        {
+            soloFattElettrVenditaB2B = soloFattElettrB2B = soloFattElettrPA = soloFattCartaceaVendita = soloFattCartaceaGenerica  = soloFatt = value;
+
+            OnPropertyChanged("SoloFatt");   
+            OnPropertyChanged("SoloFattElettrPA");
+            OnPropertyChanged("SoloFattElettrB2B");
+            OnPropertyChanged("SoloFattElettrVenditaB2B");
+            OnPropertyChanged("SoloFattCartaceaGenerica");
+            OnPropertyChanged("SoloFattCartaceaVendita");
+
+            OnPropertyChanged("IsCheckSoloFatt");                                
         }
         public Boolean SoloLavEseg
         {
@@ -514,20 +522,12 @@ namespace ObreTo.ViewModel
             if (queryControllerDocEmessi != null)
                 queryControllerDocEmessi.ClearFilter();
 
-            soloFatt = false;
-            soloFattElettrVenditaB2B = soloFattElettrB2B = soloFattElettrPA = soloFattCartaceaVendita = soloFattCartaceaGenerica = false;
+            ImpostaSoloFatt(false);
             soloLavEseg = false;
             soloRicFisc = false;
             soloRFNoPag = false;
             soloNotaCred = false;
 
-            OnPropertyChanged("SoloFatt");
-            OnPropertyChanged("SoloFattElettrPA");
-            OnPropertyChanged("SoloFattElettrB2B");
-            OnPropertyChanged("SoloFattElettrVenditaB2B");
-            OnPropertyChanged("SoloFattCartaceaGenerica");
-            OnPropertyChanged("SoloFattCartaceaVendita");
-            OnPropertyChanged("IsCheckSoloFatt");
             OnPropertyChanged("SoloLavEseg");
             OnPropertyChanged("SoloRicFisc");
             OnPropertyChanged("SoloRFNoPag");
