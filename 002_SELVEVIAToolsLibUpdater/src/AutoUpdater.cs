@@ -510,7 +510,6 @@ namespace SELVEVIA.Tools.LibUpdater
             var dResult = false;
             List<DownloadFileInfo> executedFiles = null;
 
-            Version maxScriptDbVersion = null;
             try
             {
                 if (downloadScripts != null && downloadScripts.Count > 0)
@@ -528,7 +527,7 @@ namespace SELVEVIA.Tools.LibUpdater
 
                     if (updateLocal)
                     {
-                        maxScriptDbVersion = new Version(_config.DBVersion);
+                        var maxScriptDbVersion = new Version(_config.DBVersion);
                         foreach (var script in executedFiles)
                         {
                             var scriptVersion = new Version(script.Version);
