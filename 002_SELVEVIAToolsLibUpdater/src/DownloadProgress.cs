@@ -88,6 +88,8 @@ namespace SELVEVIA.Tools.LibUpdater
                 {
                     ShowErrorAndRestartApplication();
                     AULog.Add(this, ex);
+                    // i file non scaricati mancano nella cartella temporanea: lo spostamento fallisce e l'aggiornamento non si applica
+                    _files.Clear();
                 }
 
                 if (_files.Count > 0)

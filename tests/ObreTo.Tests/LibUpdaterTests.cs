@@ -15,13 +15,15 @@ namespace ObreTo.Tests
         private string Server { get { return Path.Combine(root, "server"); } }
 
         /// <summary>Reads the remote XML and the files from a folder, as the server's Update service does;
-        /// BreaksOff: a download that stops after the first byte, as the Downloaders' stream copy does when the line drops.</summary>
+        /// BreaksOff: a download that stops after the first byte, as the Downloaders' stream copy does when the line drops;
+        /// Fails: the local copy can't be written, as on a full disk.</summary>
         private class FolderDownloader : DownloadProgress
         {
-            public bool BreaksOff;
+            public bool BreaksOff, Fails;
             public override Stream GetRemoteXmlFile(string path) { return File.OpenRead(path); }
             public override bool startDownload(string localPath, DownloadFileInfo file)
             {
+                if (Fails) throw new IOException("disk full");
                 if (BreaksOff)
                 {
                     File.WriteAllText(localPath, File.ReadAllText(file.Path).Substring(0, 1));
@@ -41,7 +43,7 @@ namespace ObreTo.Tests
 
         public void Dispose() { Directory.Delete(root, true); }
 
-        private AutoUpdater Prepare(string localVersion, string remoteVersion, bool breaksOff = false)
+        private AutoUpdater Prepare(string localVersion, string remoteVersion, bool breaksOff = false, bool fails = false)
         {
             File.WriteAllText(Path.Combine(Client, "a.dll"), "old");
             File.WriteAllText(Path.Combine(Server, "a.dll"), "new");
@@ -50,7 +52,7 @@ namespace ObreTo.Tests
                 "<LocalFile path=\"gone.dll\" version=\"1.0.0.0\" sector=\"CLIENT\"/></LocalFiles></LocalSettings>");
             File.WriteAllText(Path.Combine(Server, "AutoUpdater.remote"), "<RemoteSettings><RemoteFiles><Sector name=\"CLIENT\">" +
                 "<RemoteFile path=\"a.dll\" version=\"" + remoteVersion + "\" size=\"3\"/></Sector></RemoteFiles></RemoteSettings>");
-            var updater = new AutoUpdater(null, new FolderDownloader { BreaksOff = breaksOff });
+            var updater = new AutoUpdater(null, new FolderDownloader { BreaksOff = breaksOff, Fails = fails });
             Assert.True(updater.init("local.xml", Client, "CLIENT", Xml, "AutoUpdater.remote"));
             return updater;
         }
@@ -71,11 +73,17 @@ namespace ObreTo.Tests
         }
 
         [Fact]
-        public void Update_ADownloadBrokenOffLeavesTheOldFile()
+        public void Update_ADownloadBrokenOffOrFailedLeavesTheOldFile()
         {
             var updater = Prepare("1.0.0.0", "1.2.0.0", true);
 
             Assert.False(updater.update("CLIENT", string.Empty));
+            Assert.Equal("old", File.ReadAllText(Path.Combine(Client, "a.dll")));
+
+            var failing = Prepare("1.0.0.0", "1.2.0.0", fails: true);
+            var update = System.Threading.Tasks.Task.Run(() => failing.update("CLIENT", string.Empty));
+            Assert.True(update.Wait(30000), "the update waits forever for a download that failed");
+            Assert.False(update.Result);
             Assert.Equal("old", File.ReadAllText(Path.Combine(Client, "a.dll")));
         }
 
