@@ -4,6 +4,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Text;
 using Mivora.Common.CommonObject;
+using ObreTo.Command;
 using ObreTo.Model;
 using ObreTo.Server;
 using ObreTo.Service;
@@ -79,6 +80,15 @@ namespace ObreTo.Tests
                 Assert.Equal(1, model.DeletePreventivo(b.IdTestata));
                 Assert.Equal("1", cerca(new DateTime(2031, 1, 1), new DateTime(2031, 12, 31)).Single().Codice);
             }
+        }
+
+        [Fact]
+        public void OkCommand_IlDocumentoSiSalvaSulWorkerPoiSiCompleta()
+        {
+            // UCAbstractDocumentoViewModel.OkCommand: SaveOperation on the command's worker, then ICommandOperationCompleted
+            int salvataggio = 0;
+            Wait.For<object>(completed => new AsyncronousDelegateCommand(o => salvataggio = Environment.CurrentManagedThreadId, o => true, completed).Execute());
+            Assert.NotEqual(Environment.CurrentManagedThreadId, salvataggio);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Input;
 
 namespace ObreTo.Command
 {
@@ -22,12 +23,12 @@ namespace ObreTo.Command
 
         public void Execute()
         {
-            Execute(null);
+            ((ICommand)this).Execute(null);
         }
 
         public bool CanExecute()
         {
-            return CanExecute(null);
+            return ((ICommand)this).CanExecute(null);
         }
 
         public void Dispose()
