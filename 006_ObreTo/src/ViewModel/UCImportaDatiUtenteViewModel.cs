@@ -225,6 +225,12 @@ namespace ObreTo.ViewModel
                     this.IsBusy = false;
                 }
             }
+            else
+            {
+                this.ProgressValue = 0;
+                this.OperationLabel = LocRM.GetString("ImportError");
+                this.IsBusy = false;
+            }
         }
       
         private string[] listaTables;
@@ -448,7 +454,15 @@ namespace ObreTo.ViewModel
                 catch (Exception ex)
                 {
                     Session.Instance.GoLog.Trace(this, ex);
+                    this.ProgressValue = 0;
+                    this.OperationLabel = LocRM.GetString("ImportError");
+                    this.IsBusy = false;
                 }
+            }
+            else
+            {
+                this.OperationLabel = LocRM.GetString("ImportError");
+                this.IsBusy = false;
             }
            
         }
